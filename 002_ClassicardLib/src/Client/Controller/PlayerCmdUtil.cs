@@ -1,0 +1,18 @@
+using Libs.Audio.Sound.Plain;
+using Libs.UI.Legacy;
+using Libs.Util.Rumble;
+using BeltaRo.Constants;
+using Libs.Render;
+
+namespace ClassicardLib.Client.Controller
+{
+    /// <summary>
+    /// Has no state; the constructor does nothing.
+    /// </summary>
+    public class PlayerCmdUtil
+    {
+        public PlayerCmdUtil()
+        {
+        }
+    }
+}

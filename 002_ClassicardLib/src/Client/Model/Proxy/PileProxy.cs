@@ -1,0 +1,15 @@
+using Libs.Net.Shadow;
+using ClassicardLib.Facade.Model;
+using ClassicardLib.Shared.Model;
+using ClassicardLib.Facade.Audio;
+using ClassicardLib.Facade.Game;
+
+namespace ClassicardLib.Client.Model.Proxy
+{
+	/// <summary>
+	/// This is a proxy for the pile. It has no members of its own.
+	/// </summary>
+	public class PileProxy : ProxyBase
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace ClassicardLib.Client.View.Game
+{
+	public enum GameOptionMatsSetting
+	{
+		Off = 0,
+		Dark,
+		Glass,
+		Classic
+	}
+}

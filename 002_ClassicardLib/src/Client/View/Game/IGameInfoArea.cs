@@ -1,0 +1,7 @@
+namespace ClassicardLib.Client.View.Game
+{
+	public interface IGameInfoArea
+	{
+		void WriteLine(string str);
+	}
+}

@@ -1,0 +1,9 @@
+namespace ClassicardLib.Client.View.Game
+{
+	public interface IPlayerCardSelectionInfo : IPlayerCmdInfo
+	{
+		int MinSelect						{ get; }
+		int MaxSelect						{ get; }
+		int NumCurrentlySelected			{ get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace ClassicardLib.Client.View.Game
+{
+	public enum TrickDisplayMethod
+	{
+		Circle = 0,
+		Score,
+		Hide
+	}
+}

@@ -1,0 +1,201 @@
+using ClassicardLib.Client.Model;
+using ClassicardLib.Client.View.Menu;
+using ClassicardLib.Facade.Model;
+using ClassicardLib.Properties;
+using Libs.Net;
+using Libs.Net.Concepts;
+using Libs.Net.Concepts.Facade;
+using Libs.Net.Concepts.Impl;
+using Libs.Net.Concepts.Message;
+using Libs.Net.Concepts.Message.Facade;
+using Libs.UI.Legacy;
+using Libs.UI.Legacy.Game;
+using Libs.UI.Legacy.OldMenu;
+using Libs.UI.Legacy.OldWidgets;
+using Libs.UI.Render.Effects.Misc;
+using Libs.UI.Widgets;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Storage;
+using System.Net.Sockets;
+using BeltaRo;
+using BeltaRo.Collections;
+using BeltaRo.Transition;
+using BeltaRo.UI.Prefabs;
+using BeltaRo.UI.Widgets;
+#if !XBOX_1_BUILD
+using Libs.UI.Legacy.SinglePlayer;
+#endif
+
+namespace ClassicardLib.Client.View.Game
+{
+    public class ViewGameSimpleEx :
+        ViewBase,
+        IVirtualNetClientCallback,
+        IViewGame
+    {
+        #region declarations
+
+        private enum State
+        {
+            Waiting,
+            Connected,
+            BeginClose,
+            DisconnectedDueToOldClientVersion,
+            DisconnectedDueToOldServerVersion
+        }
+
+        private GameTestConfig m_testConfig;
+        private ViewSimple m_view;
+        private bool m_bHideCards;
+        private bool m_bHasFocus;
+        private State m_state = State.Waiting;
+        private PlayerIndex m_playerIdx;
+        private byte m_connId;
+        private IGame m_world;
+        private string m_strTest;
+        private bool m_bTestWait;
+        private ShadowClassFactory m_shadowClassFactory;
+
+        #endregion
+
+        #region IViewGame
+
+        public IGame DEBUG_MODEL
+        {
+            get
+            {
+                return m_world;
+            }
+        }
+
+        public int DEBUG_LocalPlayerIdx
+        {
+            get;
+        }
+
+        ~ViewGameSimpleEx()
+        {
+            Dispose(); // at least dispose dynamic objects
+        }
+
+        public bool CloseRequested
+        {
+            get
+            {
+                return m_state == State.BeginClose;
+            }
+        }
+
+        public void HideCards(bool bEnabled)
+        {
+            m_bHideCards = bEnabled;
+            if (m_view != null)
+            {
+                m_view.HideCards(bEnabled);
+            }
+        }
+
+        public void SetFocus(bool bHasFocus)
+        {
+            m_bHasFocus = bHasFocus;
+            if (m_view != null)
+            {
+                m_view.SetFocus(bHasFocus);
+            }
+        }
+
+        #endregion
+
+        #region IViewGame implementation for command line tests
+
+        public bool DEBUG_HasPendingCmd
+        {
+            get
+            {
+                return m_view != null && m_view.DEBUG_HasPendingCmd;
+            }
+        }
+
+        public bool DEBUG_HasPendingCardCmd
+        {
+            get
+            {
+                return m_view != null && m_view.DEBUG_HasPendingCardCmd;
+            }
+        }
+
+        public bool DEBUG_AllowPass
+        {
+            get
+            {
+                return m_view != null && m_view.DEBUG_AllowPass;
+            }
+        }
+
+        #endregion
+
+        #region ViewBase
+
+        public override void Dispose()
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+
+            m_audioMgr.stop(m_baseServices.SoundEffects.music2Id);
+            if (m_baseServices.Options.Music)
+            {
+                m_audioMgr.playStopping(m_baseServices.SoundEffects.music1Id);
+            }
+
+            if (m_view != null)
+            {
+                m_view.Dispose();
+                m_view = null;
+            }
+
+            base.Dispose();
+        }
+
+        public override void OnEvent(ViewEvent viewEvent, bool b)
+        {
+            if (m_view != null)
+            {
+                m_view.OnEvent(viewEvent);
+            }
+            base.OnEvent(viewEvent, b);
+        }
+
+        #endregion
+
+        #region network
+
+        public void OnConnectionReady(byte connId, object obj)
+        {
+            if (m_state == State.Waiting)
+            {
+                m_state = State.Connected;
+                m_connId = connId;
+                m_world = (IGame)obj;
+                m_view = new ViewSimple(m_baseServices, m_net, m_world, connId, m_playerIdx);
+                HideCards(m_bHideCards);
+                SetFocus(m_bHasFocus);
+            }
+        }
+
+        #endregion
+
+        #region event handlers
+
+        private void OnPauseMenuResult(bool bCloseNow)
+        {
+            if (bCloseNow && m_state == State.Connected)
+            {
+                m_state = State.BeginClose;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,62 @@
+using Libs.UI.Legacy;
+
+namespace ClassicardLib.Client.View
+{
+    /// <summary>
+    /// Holds the sound ids the game looks up; the move, select and out ids have no getters.
+    /// </summary>
+    public class GameSoundMgr : ISoundManager
+    {
+	    private int m_music1Id;
+        private int m_music2Id;
+        private int m_tackleId;
+        private int m_slideFastId;
+        private int m_slideSlowId;
+        private int m_pileDeckId;
+        private int m_applauseId;
+        private int m_awardId;
+        private int m_moveSoundId   ;
+        private int m_selectSoundId ;
+        private int m_outSoundId;
+
+        public int music1Id
+        {
+            get { return m_music1Id; }
+        }
+
+        public int music2Id
+        {
+            get { return m_music2Id; }
+        }
+
+        public int tackleId
+        {
+            get { return m_tackleId; }
+        }
+
+        public int slideFastId
+        {
+            get { return m_slideFastId; }
+        }
+
+        public int slideSlowId
+        {
+            get { return m_slideSlowId; }
+        }
+
+        public int pileDeckId
+        {
+            get { return m_pileDeckId; }
+        }
+
+        public int applauseId
+        {
+            get { return m_applauseId; }
+        }
+
+        public int awardId
+        {
+            get { return m_awardId; }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ClassicardLib.Facade.Model
+{
+	public enum BidSharing
+	{
+		Individual = 0,
+		Team
+	}
+}

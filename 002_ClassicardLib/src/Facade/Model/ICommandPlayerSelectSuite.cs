@@ -1,0 +1,9 @@
+namespace ClassicardLib.Facade.Model
+{
+	public interface ICommandPlayerSelectSuite : ICommand
+	{
+		IPlayer Player								{ get; }
+		SuiteSelectReason Reason					{ get; }
+		void SelectSuite(CardSuite suite);
+	}
+}

@@ -1,0 +1,11 @@
+using ClassicardLib.Properties;
+
+namespace ClassicardLib.Facade.Model
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class ModelVersionDesc
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace ClassicardLib.Facade.Model
+{
+	public enum SuiteSelectReason
+	{
+		Trump = 0,
+	}
+}

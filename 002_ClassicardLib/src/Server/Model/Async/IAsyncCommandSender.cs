@@ -1,0 +1,7 @@
+namespace ClassicardLib.Server.Model.Async
+{
+	public interface IAsyncCommandSender
+	{
+		void OnCommandCompleted(IAsyncCommand cmd);
+	}
+}

@@ -1,0 +1,9 @@
+using ClassicardLib.Facade.Model;
+
+namespace ClassicardLib.Server.Model.Async
+{
+	public interface ICommandPlayerSelectBidResult
+	{
+		IPlayerEx PlayerEx							{ get; }
+	}
+}

@@ -1,0 +1,9 @@
+using ClassicardLib.Facade.Model;
+
+namespace ClassicardLib.Server.Model
+{
+	public interface IPileEx : IPile
+	{
+		ICardListEx CardsEx							{ get; }
+	}
+}

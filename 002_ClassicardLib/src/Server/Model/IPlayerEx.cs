@@ -1,0 +1,19 @@
+using ClassicardLib.Facade.Model;
+using Libs.Net.Concepts.Facade;
+using ClassicardLib.Server.Model.Async;
+
+namespace ClassicardLib.Server.Model
+{
+	public interface IPlayerEx : IPlayer
+	{
+		bool IsDealerEx								{ get; set; }
+		ICardListEx CardsInHandEx					{ get; }
+		ITricksEx TricksEx							{ get; }
+		ITeamEx TeamEx								{ get; }
+		PlayerState StateEx							{ get; set; }
+		bool IsBlindBidEx							{ get; set; }
+
+		void SetPoints(PointType type, int points);
+		void AddPoints(PointType type, int points);
+	}
+}

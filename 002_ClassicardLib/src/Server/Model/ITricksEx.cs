@@ -1,0 +1,12 @@
+using ClassicardLib.Facade.Model;
+
+namespace ClassicardLib.Server.Model
+{
+	public interface ITricksEx : ITricks
+	{
+		// Note: If the context is know - e.g. in Last-Minute Card play, one might use
+		//       Stack for efficiency. But for rule development, static code analysis
+		//       where this is clear is too complicated and a source of errors.
+		ICardListEx CardsEx							{ get; }
+	}
+}

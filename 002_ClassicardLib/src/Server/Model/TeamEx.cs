@@ -1,0 +1,31 @@
+using ClassicardLib.Facade.Model;
+
+using ShadowConstructorOnly = Libs.Net.Shadow.ShadowConstructorOnly;
+
+using Libs.Util.Container;
+
+namespace ClassicardLib.Server.Model
+{
+	internal class TeamEx : ClassicardLib.Shared.Model.TeamBase, ITeamEx
+	{
+		private DynamicArrayWrapper<IPlayerEx, IPlayer> m_membersEx;
+
+		public TeamEx(ShadowConstructorOnly v)
+		: base(v)
+		{
+		}
+
+		/// <summary>
+		/// Writable view of the members; the explicit interface version below exposes the same list
+		/// read-only.
+		/// </summary>
+		public IDynamicArray<IPlayerEx> MembersEx { get { return m_membersEx; } }
+
+		/// <summary>
+		/// Passes straight through to the base BidSharing value.
+		/// </summary>
+		public BidSharing BidSharingEx { get { return BidSharing; } set { BidSharing = value; } }
+
+		IConstArray<IPlayerEx> ITeamEx.MembersEx { get { return m_membersEx; } }
+	} 
+}

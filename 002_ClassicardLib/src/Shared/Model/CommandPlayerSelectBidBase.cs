@@ -1,0 +1,109 @@
+using ClassicardLib.Facade.Model;
+using Libs.Net.Concepts.Shared;
+using Libs.Util.Container;
+using HArr = Libs.Util.Container.HighPerformanceArray.HighPerformanceArray;
+using HList = Libs.Util.Container.HighPerformanceCollection.HighPerformanceList;
+using Libs.Net.Shadow;
+
+namespace ClassicardLib.Shared.Model
+{
+    public abstract partial class CommandPlayerSelectBidBase : ICommandPlayerSelectBid
+    {
+        IPlayer m_player;
+        BidReason m_reason;
+        DynamicIntArrayEx m_bidTypes
+            = new DynamicIntArrayEx();
+        int m_commandVersion;
+        bool m_bHasBeenAskedBefore = false;
+        bool m_bIsAnswered = false;
+        bool m_bAskAI = false;
+        ShadowTag m_shadowTag;
+        
+        /// <summary>
+        /// Only the wrapper is built here. m_player stays null, so PlayerId throws until a player
+        /// is assigned.
+        /// </summary>
+        public CommandPlayerSelectBidBase(ShadowConstructorOnly v)
+        {
+            // PossibleBids returns this wrapper around m_bidTypes, not the DynamicIntArrayEx
+            // itself.
+            m_bidTypesWrapper = new ConstBidTypeArrayWrapper
+                (m_bidTypes);
+        }
+
+        public int CommandVersion
+        {
+            get { return m_commandVersion; }
+            set { m_commandVersion = value; }
+        }
+
+        /// <summary>
+        /// This reads m_player directly, so a null player throws instead of returning a value.
+        /// </summary>
+        public int PlayerId 
+        {
+            get { return m_player.Id; }
+        }
+
+        public bool SYS_HasBeenAskedBefore
+        {
+            get { return m_bHasBeenAskedBefore; }
+            set { m_bHasBeenAskedBefore = value; }
+        }
+
+        public bool IsAnswered
+        {
+            get { return m_bIsAnswered; }
+            set { m_bIsAnswered = value; }
+        }
+
+        /// <summary>
+        /// The command counts as locked once it is answered or once it has been handed to the AI.
+        /// Clearing AskAI unlocks it again while it is still unanswered.
+        /// </summary>
+        public bool IsLocked
+        {
+            get { return m_bIsAnswered || m_bAskAI; }
+        }
+
+        public bool AskAI
+        {
+            get { return m_bAskAI; }
+            set { m_bAskAI = value; }
+        }
+
+        public IPlayer Player
+        {
+            get { return m_player; }
+        }
+
+        public BidReason Reason
+        {
+            get { return m_reason; }
+        }
+
+        public IConstArray<BidType> PossibleBids
+        {
+            get { return m_bidTypesWrapper; }
+        }
+
+        public ShadowTag SYS_Tag
+        {
+            get { return m_shadowTag; }
+            set { m_shadowTag = value; }
+        }
+
+        /// <summary>
+        /// Derived commands decide what handing the choice to the AI means.
+        /// </summary>
+        public abstract void SYS_AskAI();
+
+        #region IGameState Members
+
+        public void DeserializationComplete()
+        {
+        }
+
+        #endregion
+    }
+}
