@@ -11,7 +11,10 @@ namespace Libs.Util
 			Auto,
 			SD,
 			HD720,
-			HD1080
+			HD1080,
+			Xbox360,
+			WindowsWide,
+			WindowsWidePlus
 		}
 
 		private static bool	g_bDebugEnabled							= false;		// Debug related

@@ -14,7 +14,10 @@ namespace Libs.Util.Rumble
 		Low,
 		Medium,
 		High,
-		LastEntry
+		LastEntry,
+		Full = High,
+		MediumRumble = Medium,
+		MostIntense = High
 	}
 
 	public class Rumble
