@@ -221,35 +221,44 @@ namespace Microsoft.Xna.Framework.GamerServices
 		public static StandInAsyncResult Start(AsyncCallback callback, object state, Func<object> work)
 		{
 			StandInAsyncResult result = new StandInAsyncResult(state);
+			result.m_work = work;
 			StandIn.Defer(() =>
 			{
-				try
-				{
-					result.Result = work();
-				}
-				catch (Exception e)
-				{
-					result.Error = e;
-				}
-				result.IsCompleted = true;
-				result.m_wait.Set();
+				result.Complete();
 				if (callback != null)
 					callback(result);
 			});
 			return result;
 		}
 
+		Func<object> m_work;
+
+		void Complete()
+		{
+			if (IsCompleted)
+				return;
+			try
+			{
+				Result = m_work();
+			}
+			catch (Exception e)
+			{
+				Error = e;
+			}
+			IsCompleted = true;
+			m_wait.Set();
+		}
+
 		/// <summary>
-		/// The work's result; throws what the work threw. Ending a call that has not completed
-		/// yet throws.
+		/// The work's result; throws what the work threw. A call that has not completed yet is
+		/// completed at once, as XNA's End calls wait for it.
 		/// </summary>
 		public static T End<T>(IAsyncResult asyncResult)
 		{
 			StandInAsyncResult result = asyncResult as StandInAsyncResult;
 			if (result == null)
 				throw new ArgumentException("Not a result of this call.", "asyncResult");
-			if (!result.IsCompleted)
-				throw new InvalidOperationException("The call has not completed.");
+			result.Complete();
 			if (result.Error != null)
 				throw result.Error;
 			return (T)result.Result;
