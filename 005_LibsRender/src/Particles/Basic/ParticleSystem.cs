@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using BeltaRo.Math2;
-using BeltaRo.Core.ComponentModel;
 
 namespace Libs.Render.Particles.Basic
 {
