@@ -20,6 +20,7 @@ namespace Microsoft.Xna.Framework
 		#region Member Vars:
 		const int PressFrames = 3;
 		const int ReleaseFrames = 3;
+		const float ShadowPixels = 4;
 
 		static readonly object g_lock = new object();
 		static readonly Queue<string> g_lines = new Queue<string>();
@@ -288,9 +289,20 @@ namespace Microsoft.Xna.Framework
 					c = a.X.CompareTo(b.X);
 				return c != 0 ? c : a.Order.CompareTo(b.Order);
 			});
+			// A string drawn again within a few pixels (a shadow under it) is one string on screen.
 			List<string> text = new List<string>(g_drawn.Count);
-			foreach (TextRecord record in g_drawn)
-				text.Add(record.Text);
+			for (int i = 0; i < g_drawn.Count; i++)
+			{
+				bool shadow = false;
+				for (int j = 0; j < i && !shadow; j++)
+				{
+					shadow = g_drawn[j].Text == g_drawn[i].Text
+						&& Math.Abs(g_drawn[j].X - g_drawn[i].X) <= ShadowPixels
+						&& Math.Abs(g_drawn[j].Y - g_drawn[i].Y) <= ShadowPixels;
+				}
+				if (!shadow)
+					text.Add(g_drawn[i].Text);
+			}
 
 			bool changed = text.Count != g_screenText.Count;
 			for (int i = 0; !changed && i < text.Count; i++)

@@ -71,24 +71,37 @@ namespace Microsoft.Xna.Framework.Graphics
 		#region DrawString:
 		public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color)
 		{
-			StandIn.RecordString(text, position, color);
+			Record(spriteFont, text, position, color, Vector2.One);
 		}
 
 		public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
 		{
-			if (scale > 0)
-				StandIn.RecordString(text, position - origin * scale, color);
+			Record(spriteFont, text, position - origin * scale, color, new Vector2(scale));
 		}
 
 		public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color, float rotation, Vector2 origin, Vector2 scale, SpriteEffects effects, float layerDepth)
 		{
-			if (scale.X > 0 && scale.Y > 0)
-				StandIn.RecordString(text, position - origin * scale, color);
+			Record(spriteFont, text, position - origin * scale, color, scale);
 		}
 
 		public void DrawString(SpriteFont spriteFont, StringBuilder text, Vector2 position, Color color)
 		{
-			StandIn.RecordString(text.ToString(), position, color);
+			Record(spriteFont, text.ToString(), position, color, Vector2.One);
+		}
+
+		/// <summary>
+		/// Records the text at its place on the screen (the viewport's corner added), unless it
+		/// lies wholly outside the viewport or is drawn with no size.
+		/// </summary>
+		void Record(SpriteFont font, string text, Vector2 position, Color color, Vector2 scale)
+		{
+			if (text == null || scale.X <= 0 || scale.Y <= 0)
+				return;
+			Viewport viewport = m_device.Viewport;
+			Vector2 size = font.MeasureString(text) * scale;
+			if (position.X >= viewport.Width || position.Y >= viewport.Height || position.X + size.X <= 0 || position.Y + size.Y <= 0)
+				return;
+			StandIn.RecordString(text, new Vector2(position.X + viewport.X, position.Y + viewport.Y), color);
 		}
 		#endregion
 
