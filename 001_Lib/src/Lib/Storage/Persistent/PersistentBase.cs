@@ -110,9 +110,9 @@ namespace Lib.Storage.Persistent
         }
         #endregion
 
-        public abstract void SetToDefault();
-        public abstract void Serialize(IWriter writer, out int rVersion);
-        public abstract void Deserialize(IReader reader, int version); 
+        public virtual void SetToDefault() { }
+        public virtual void Serialize(IWriter writer, out int rVersion) { rVersion = 0; }
+        public virtual void Deserialize(IReader reader, int version) { }
     }
 
     public interface IPersistenceRegistry
