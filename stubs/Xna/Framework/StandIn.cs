@@ -332,7 +332,8 @@ namespace Microsoft.Xna.Framework
 		#endregion
 
 		/// <summary>
-		/// Puts the console back as a new process finds it: no input, pad One connected, unpaid.
+		/// Puts the console back as a new process finds it: no input, pad One connected, unpaid, no
+		/// network sessions open (those still open are disposed).
 		/// </summary>
 		public static void Reset()
 		{
@@ -352,6 +353,7 @@ namespace Microsoft.Xna.Framework
 			g_bGamerServices = true;
 			g_frame = 0;
 			GamerServices.Gamer.ResetSignedInGamers();
+			Net.NetworkSession.DisposeAll();
 			g_drawn.Clear();
 			g_screenText = new List<string>();
 		}
