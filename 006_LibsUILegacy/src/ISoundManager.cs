@@ -11,6 +11,7 @@ namespace Libs.UI.Legacy
 	    Select,
 	    Move,
 	    Out,
+	    Back = Out,
     };
     
     public interface ISoundManager

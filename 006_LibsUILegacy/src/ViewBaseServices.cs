@@ -60,7 +60,7 @@ namespace Libs.UI.Legacy
         private UConsole m_console = null;
         private StorageMgr m_storageMgr = null;
         private GameServiceContainer m_service = null;
-        private ITextureManager m_texMgr = null;
+        protected ITextureManager m_texMgr = null;
         private SpriteBatch m_spriteBatch = null;
         private ISoundManager m_soundMgr = null;
         private IMenuConfig m_menuConfig = null;

@@ -5,12 +5,16 @@ namespace Libs.UI.Legacy
         None,
         Fade,
         Scroll,
+        OLD_LEFT = Scroll,
     }
 
     public enum ViewEvent
     {
         ViewportResized,
         Focus,
+        ViewOpened = Focus,
+        ViewState = Focus,
+        gameFocusMgmt = Focus,
     }
 
     /// <summary>
@@ -21,5 +25,8 @@ namespace Libs.UI.Legacy
         Solid,
         Transparent,
         TransparentSingleton,
+        Opaque = Solid,
+        Exclusive = Solid,
+        RenderOnPresent = TransparentSingleton,
     }
 }

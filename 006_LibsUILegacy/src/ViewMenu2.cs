@@ -125,7 +125,6 @@ namespace Libs.UI.Legacy
 
             Rectangle rect = m_listBox.ScreenSpaceRect;
 
-                Config config = baseServices.Config;
                 int xLeft = Position.X;
                 int yTop = Position.Y;
                 Viewport vp = baseServices.Device.Viewport;
@@ -178,7 +177,6 @@ namespace Libs.UI.Legacy
                 && rect.Width == 0
                 && rect.Height == 0)
             {
-                Config config = baseServices.Config;
                 int xLeft = 0;
                 int yTop = 0;
                 Viewport vp = baseServices.Device.Viewport;

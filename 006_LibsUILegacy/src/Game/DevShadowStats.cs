@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Libs.Net;
 using Libs.Util;
+using Config = Libs.Util.Config;
 using BeltaRo.Render;
 
 namespace Libs.UI.Legacy.Game {

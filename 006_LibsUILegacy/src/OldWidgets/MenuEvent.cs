@@ -15,5 +15,9 @@ namespace Libs.UI.Legacy.OldWidgets
         EMenuEventSelect2,
         EMenuEventSelectDev,
         EMenuEventBack,
+        OnMenuEvent = EMenuEventSelect,
+        OnButtonB = EMenuEventBack,
+        OnMouseMoveFocus,
+        OnMouseMovePosition,
     }
 }

@@ -1,7 +1,6 @@
 using Libs.Util.Xna;
 using BeltaRo.Transition;
 using Microsoft.Xna.Framework;
-using BeltaRo.Logging;
 namespace Libs.UI.Legacy.OldWidgets
 {
     /// <summary>

@@ -152,6 +152,10 @@ namespace Libs.UI.Legacy.OldWidgets
 
                 case MenuEvent.EMenuEventBack:
                     break;
+
+                case MenuEvent.OnMouseMoveFocus:
+                case MenuEvent.OnMouseMovePosition:
+                    break;
             }
         }
 

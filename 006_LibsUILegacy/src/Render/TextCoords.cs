@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 
-using BeltaRo.Controls;
-using BeltaRo.Controls.Menu;
 
 namespace Libs.UI.Legacy.Render
 {

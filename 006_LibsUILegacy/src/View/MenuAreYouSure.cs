@@ -3,18 +3,13 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
-using BeltaRo.UI.Color;
-using BeltaRo.UI.Controls;
 using BeltaRo.UI.Widgets;
 using Libs.Util;
-using Libs.Util.Xna.Primitives2D;
 using Libs.Net;
 using Libs.Storage;
 using BeltaRo.Transition;
 using BeltaRo.Input;
-using Libs.Util.Xna.VirtualController;
 using BeltaRo.Render;
-using BeltaRo.Controls;
 using Libs.Render;
 using Libs.UI.Legacy.Dialogs;
 

@@ -365,6 +365,7 @@ namespace Microsoft.Xna.Framework
 			g_bGamerServices = true;
 			g_frame = 0;
 			GamerServices.Gamer.ResetSignedInGamers();
+			GamerServices.Guide.Reset();
 			Net.NetworkSession.DisposeAll();
 			g_drawn.Clear();
 			g_screenText = new List<string>();

@@ -295,6 +295,14 @@ namespace Microsoft.Xna.Framework.GamerServices
 			get { Available(); return StandIn.Frame <= g_visibleUntilFrame; }
 		}
 
+		/// <summary>
+		/// Closes any guide screen, for StandIn.Reset.
+		/// </summary>
+		internal static void Reset()
+		{
+			g_visibleUntilFrame = -1;
+		}
+
 		static void Available()
 		{
 			if (!StandIn.GamerServicesAvailable)

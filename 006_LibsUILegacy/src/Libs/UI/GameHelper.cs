@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Libs.Util;
 using Libs.Util.Xna;
-using BeltaRo.Net;
 
 namespace Libs.UI
 {

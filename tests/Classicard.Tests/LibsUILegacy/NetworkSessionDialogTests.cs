@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using Libs.UI.Legacy;
+using Libs.UI.Legacy.Dialogs;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Net;
+using Xunit;
+
+namespace Classicard.Tests.LibsUILegacy
+{
+	public class NetworkSessionDialogTests : IDisposable
+	{
+		ViewTestBed m_bed = new ViewTestBed();
+		List<object> m_results = new List<object>();
+
+		public void Dispose()
+		{
+			foreach (object result in m_results)
+			{
+				if (result is IDisposable)
+					((IDisposable)result).Dispose();
+			}
+			m_bed.Dispose();
+		}
+
+		static NetworkSession Host(NetworkSessionType type)
+		{
+			IAsyncResult result = NetworkSession.BeginCreate(type, new SignedInGamer[] { Gamer.SignedInGamers[PlayerIndex.One] }, 4, 0, new NetworkSessionProperties(), null, null);
+			return NetworkSession.EndCreate(result);
+		}
+
+		static AvailableNetworkSessionCollection Find(NetworkSessionType type)
+		{
+			IAsyncResult result = NetworkSession.BeginFind(type, new SignedInGamer[] { Gamer.SignedInGamers[PlayerIndex.One] }, new NetworkSessionProperties(), null, null);
+			return NetworkSession.EndFind(result);
+		}
+
+		[Fact]
+		public void Create_SignsInAndHostsTheSession_HandingItToTheReceiver()
+		{
+			m_bed.Push(new ViewNetworkSessionCreate<ViewBaseServices>(m_bed.Services, "Creating", "Please wait", new NetworkSessionProperties(),
+				m_results.Add, new NetSessionConfig(PlayerIndex.One, NetworkSessionType.Local, true)));
+			m_bed.Settle();
+
+			Assert.Equal(0, m_bed.ViewMgr.Count);
+			NetworkSession session = Assert.IsType<NetworkSession>(Assert.Single(m_results));
+			Assert.True(session.IsHost);
+			Assert.Equal(NetworkSessionType.Local, session.SessionType);
+			Assert.False(session.AllowHostMigration);
+			Assert.True(session.AllowJoinInProgress);
+		}
+
+		[Fact]
+		public void Find_ListsTheAdvertisedSessions_ForTheReceiver()
+		{
+			m_results.Add(Host(NetworkSessionType.SystemLink));
+
+			m_bed.Push(new ViewNetworkSessionFind<ViewBaseServices>(m_bed.Services, "Searching", "Please wait", new NetworkSessionProperties(),
+				m_results.Add, new NetSessionConfig(PlayerIndex.One, NetworkSessionType.SystemLink, false)));
+			m_bed.Settle();
+
+			Assert.Equal(0, m_bed.ViewMgr.Count);
+			Assert.Equal(2, m_results.Count);
+			AvailableNetworkSessionCollection found = Assert.IsType<AvailableNetworkSessionCollection>(m_results[1]);
+			Assert.Equal(Gamer.SignedInGamers[PlayerIndex.One].Gamertag, Assert.Single(found).HostGamertag);
+		}
+
+		[Fact]
+		public void Join_JoinsTheFoundSession_HandingItToTheReceiver()
+		{
+			NetworkSession host = Host(NetworkSessionType.SystemLink);
+			m_results.Add(host);
+			AvailableNetworkSessionCollection found = Find(NetworkSessionType.SystemLink);
+
+			m_bed.Push(new ViewNetworkSessionJoin<ViewBaseServices>(m_bed.Services, "Joining", "Please wait", m_results.Add, found[0]));
+			m_bed.Settle();
+
+			Assert.Equal(0, m_bed.ViewMgr.Count);
+			NetworkSession joined = Assert.IsType<NetworkSession>(m_results[1]);
+			Assert.False(joined.IsHost);
+			Assert.Equal(2, joined.AllGamers.Count);
+		}
+	}
+}
