@@ -76,5 +76,20 @@ namespace ClassicardLib
 		static float g_defaultSoundFxVolume = 0.8f;
 
 		#endregion
+
+		#region Getters
+
+		/// <summary>
+		/// Delays, in ms; the server counts them in ticks (see GameWorld.Sleep).
+		/// </summary>
+		public static int DefaultAIThinkDelay { get { return g_defaultAIThinkDelay; } }
+		public static int DefaultTrickDelay { get { return g_defaultTrickDelay; } }
+		public static int DefaultEndRoundDelay { get { return g_defaultEndRoundDelay; } }
+		public static int DefaultCardDealingDelay { get { return g_defaultCardDealingDelay; } }
+
+		public static float DefaultMusicVolume { get { return g_defaultMusicVolume; } }
+		public static float DefaultSoundFxVolume { get { return g_defaultSoundFxVolume; } }
+
+		#endregion
 	}
 }

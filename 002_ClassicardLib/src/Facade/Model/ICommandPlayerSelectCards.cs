@@ -6,6 +6,9 @@ namespace ClassicardLib.Facade.Model
 		int MinCards								{ get; }
 		int MaxCards								{ get; }
 		bool AllowPass								{ get; }
+		CardSelectReason Reason						{ get; }
+		CardTarget Target							{ get; }
 		void Pass();
+		void SelectCards(int[] cardIds);			// The ids of the chosen cards
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using ClassicardLib.Facade.Game;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
 

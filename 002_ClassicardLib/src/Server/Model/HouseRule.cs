@@ -1,6 +1,5 @@
 using Libs.Net.Concepts.Shared;
 using Libs.Net.Shadow;
-using Libs.Util.UI.Model;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
 

@@ -17,5 +17,20 @@ namespace ClassicardLib.Server.Model
 			// unset values.
 			SetToDefaults();
 		}
+
+		/// <summary>
+		/// The rule set's variant and the value of each of its active house rules, as the
+		/// clients are to see them.
+		/// </summary>
+		public HouseRulesSettings(RuleSet ruleSet, IRuleSetActiveHouseRules activeHouseRules) :
+		base(ruleSet, activeHouseRules.RuleCount)
+		{
+			RuleVariantId = activeHouseRules.VariantId;
+			for (int i = 0; i < activeHouseRules.RuleCount; i++)
+			{
+				int id = activeHouseRules.RuleIdAt(i);
+				m_rules.Add(new HouseRule(id, activeHouseRules.RuleGet(id)));
+			}
+		}
 	}
 }

@@ -54,5 +54,6 @@ namespace ClassicardLib.Server.Model
 		void AsyncPlayerSelectCards(IPlayerEx player, int numCards, CardSelectReason reason, CardTarget target, bool bAllowPass, IAsyncCommandSender sender);
 		void AsyncPlayerSelectCards(IPlayerEx player, int minCards, int maxCards, CardSelectReason reason, CardTarget target, bool bAllowPass, IAsyncCommandSender sender);
 		void AsyncPlayerSelectSuit(IPlayerEx player, SuiteSelectReason reason, IAsyncCommandSender sender);
+		void AsyncPlayerSelectBid(IPlayerEx player, IConstArray<BidType> bidTypes, BidReason reason, IAsyncCommandSender sender);
 	}
 }

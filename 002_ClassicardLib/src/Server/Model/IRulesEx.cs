@@ -10,5 +10,13 @@ namespace ClassicardLib.Server.Model
 		new CardSuite TrumpSuiteEx					{ get; set; }
 
 		void SendEvent(int eventId, int playerId);
+
+		// What the places of the score display (Primary, Secondary, Score) show; see RulesEx
+		void SetPointsDisplayHints(int hints);
+		void SetPointsDisplayHints(DisplayPointsType place);
+		void SetPointsDisplayHints(DisplayPointsType place, int pointTypeBits);
+		void SetPointsDisplayHints(DisplayPointsType place, PointsDisplayHints hints);
+		void SetPointsDisplayHints(DisplayPointsType place, params DisplayPointsType[] counters);
+		void SetPointsDisplayHints(DisplayPointsType place, DisplayPointsHints hints);
 	}
 }

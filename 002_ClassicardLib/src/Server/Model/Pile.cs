@@ -10,6 +10,14 @@ namespace ClassicardLib.Server.Model {
     internal class Pile : PileBase, IPileEx {
         CardListWrapper m_cardsEx;
 
+        /// <summary>
+        /// An empty pile whose cards are face up.
+        /// </summary>
+        public Pile() {
+            m_cardsEx = new CardListWrapper(m_cards);
+            SetToDefaults();
+        }
+
         public override void SetToDefaults() {
             base.SetToDefaults();
             if (m_cardsEx != null) {

@@ -1,5 +1,4 @@
 using Libs.Net.Concepts.Facade;
-using ClassicardLib.Facade.Game;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
 using Libs.Net.Shadow;
@@ -21,6 +20,17 @@ namespace ClassicardLib.Server.Model
             // zero even before replication.
             SetToDefaults();
         }
+
+		/// <summary>
+		/// The player of seat id: an empty hand shown to its owner and no tricks.
+		/// </summary>
+		public Player(int id)
+			: base(id)
+		{
+			m_tricks = m_tricksEx;
+			m_cardsInHandEx = new CardListWrapper(m_cardsInHand);
+			SetToDefaults();
+		}
 
 		public override void SetToDefaults()
 		{
@@ -77,6 +87,19 @@ namespace ClassicardLib.Server.Model
             SendOnCardToPile();
         }
 
+		/// <summary>
+		/// The command goes to the player's pending commands, which the clients see.
+		/// </summary>
+		public void AddCommand(ICommand command)
+		{
+			m_pendingCommands.Add(command);
+		}
+
+		public void RemoveCommand(ICommand command)
+		{
+			m_pendingCommands.Remove(command);
+		}
+
 		//---------------------------------------------
 		//IPlayerEx
 
@@ -100,6 +123,27 @@ namespace ClassicardLib.Server.Model
 		public BidType BidEx { get { return Bid; } set { Bid = value; } }
 		public BidType TeamBidEx { get { return TeamBid; } set { TeamBid = value; } }
 		public bool IsBlindBidEx { get { return IsBlindBid; } set { IsBlindBid = value; } }
+
+		public void SetPoints(PointType type, int points)
+		{
+			switch (type)
+			{
+				case PointType.Round: m_points = points; break;
+				case PointType.Turn: m_pointsTurn = points; break;
+				case PointType.Match: m_pointsMatch = points; break;
+				case PointType.Sandbags: m_pointsSandbags = points; break;
+				case PointType.Reserved1: m_pointsReserved1 = points; break;
+				case PointType.Reserved2: m_pointsReserved2 = points; break;
+				case PointType.Reserved3: m_pointsReserved3 = points; break;
+				case PointType.Reserved4: m_pointsReserved4 = points; break;
+				case PointType.Reserved5: m_pointsReserved5 = points; break;
+			}
+		}
+
+		public void AddPoints(PointType type, int points)
+		{
+			SetPoints(type, GetPoints(type) + points);
+		}
 
 		//---------------------------------------------
 

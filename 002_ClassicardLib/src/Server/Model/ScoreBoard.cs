@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using ClassicardLib.Facade.Model;
 using Libs.Util.Container;
-using HArr = Libs.Util.Container.HighPerformanceArray.HighPerformanceArray;
-using HList = Libs.Util.Container.HighPerformanceCollection.HighPerformanceList;
 using ClassicardLib.Shared.Model;
 
 namespace ClassicardLib.Server.Model
 {
     class ScoreBoard : ScoreBoardBase
     {
-        private DynamicArray<TeamRecord> m_teamScore;
+        private DynamicArray<TeamRecord> m_teamScore = new DynamicArray<TeamRecord>(TeamMgrBase.MAX_TEAMS);
+        private ITeamMgr m_teamMgr;
+        private IRules m_rules;
 
         private struct TeamRecord
         {
@@ -42,5 +42,48 @@ namespace ClassicardLib.Server.Model
             new CompareLowestFirst();
         static IComparer<TeamRecord> g_sortHigh = 
             new CompareHighestFirst();
+
+        /// <summary>
+        /// Ranks the teams of teamMgr by their points, as the point system of rules says.
+        /// </summary>
+        public ScoreBoard(ITeamMgr teamMgr, IRules rules)
+        {
+            m_teamMgr = teamMgr;
+            m_rules = rules;
+        }
+
+        public override void SetToDefaults()
+        {
+            base.SetToDefaults();
+            m_teamScore.Clear();
+        }
+
+        /// <summary>
+        /// Orders the teams best first. A team's score is the sum of its members' match points
+        /// (PointType.Round); the best is the lowest or the highest, as the point system says.
+        /// </summary>
+        public void Rank()
+        {
+            m_teamScore.Clear();
+            for (int i = 0; i < m_teamMgr.Teams.Count; i++)
+            {
+                TeamRecord record;
+                record.Team = m_teamMgr.Teams[i];
+                record.Score = 0;
+                for (int j = 0; j < record.Team.Members.Count; j++)
+                {
+                    record.Score += record.Team.Members[j].GetPoints(PointType.Round);
+                }
+                m_teamScore.Add(record);
+            }
+
+            m_teamScore.Sort(m_rules.PointSystem == PointSystem.LOWEST_IS_BEST ? g_sortLow : g_sortHigh);
+
+            m_teams.Clear();
+            for (int i = 0; i < m_teamScore.Count; i++)
+            {
+                m_teams.Add(m_teamScore[i].Team);
+            }
+        }
     }
 }

@@ -16,6 +16,15 @@ namespace ClassicardLib.Server.Model
 		}
 
 		/// <summary>
+		/// An empty team; configChanged is told of every change to its members.
+		/// </summary>
+		public TeamEx(byte id, DConfigChanged configChanged)
+		: base(id, configChanged)
+		{
+			m_membersEx = new DynamicArrayWrapper<IPlayerEx, IPlayer>(m_members);
+		}
+
+		/// <summary>
 		/// Writable view of the members; the explicit interface version below exposes the same list
 		/// read-only.
 		/// </summary>

@@ -123,6 +123,37 @@ namespace ClassicardLib.Shared.Model
 		ShadowTag m_shadowTag;
 		public ShadowTag SYS_Tag { get { return m_shadowTag; } set { m_shadowTag = value; } }
 
+		public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+		{
+			// Deserialize reads the fields back in this order.
+			writer.Write(m_suite);
+			writer.Write(m_typeId);
+			writer.Write(m_ruleBasedSuite);
+			writer.Write(m_ruleBasedTypeId);
+			writer.Write(m_ruleBasedValue);
+			writer.Write(m_ruleBasedPoints);
+			writer.Write(m_id);
+			writer.Write(m_groupIdx);
+			writer.Write(m_lastPlayer);
+			writer.Write(m_bCanBeSelected);
+			writer.Write(m_bShow);
+		}
+
+		public void Deserialize(IShadowReader reader)
+		{
+			reader.Read(out m_suite);
+			reader.Read(out m_typeId);
+			reader.Read(out m_ruleBasedSuite);
+			reader.Read(out m_ruleBasedTypeId);
+			reader.Read(out m_ruleBasedValue);
+			reader.Read(out m_ruleBasedPoints);
+			reader.Read(out m_id);
+			reader.Read(out m_groupIdx);
+			reader.Read(out m_lastPlayer);
+			reader.Read(out m_bCanBeSelected);
+			reader.Read(out m_bShow);
+		}
+
 		//IGameState
 		public void DeserializationComplete()
 		{

@@ -1,13 +1,11 @@
 using ClassicardLib.Facade.Model;
 using Libs.Net.Concepts.Shared;
 using Libs.Util.Container;
-using HArr = Libs.Util.Container.HighPerformanceArray.HighPerformanceArray;
-using HList = Libs.Util.Container.HighPerformanceCollection.HighPerformanceList;
 using Libs.Net.Shadow;
 
 namespace ClassicardLib.Shared.Model
 {
-    public abstract partial class CommandPlayerSelectBidBase : ICommandPlayerSelectBid
+    public abstract partial class CommandPlayerSelectBidBase : ICommandPlayerSelectBid, IGameState
     {
         IPlayer m_player;
         BidReason m_reason;
@@ -18,6 +16,7 @@ namespace ClassicardLib.Shared.Model
         bool m_bIsAnswered = false;
         bool m_bAskAI = false;
         ShadowTag m_shadowTag;
+        ConstBidTypeArrayWrapper m_bidTypesWrapper;
         
         /// <summary>
         /// Only the wrapper is built here. m_player stays null, so PlayerId throws until a player
@@ -29,6 +28,20 @@ namespace ClassicardLib.Shared.Model
             // itself.
             m_bidTypesWrapper = new ConstBidTypeArrayWrapper
                 (m_bidTypes);
+        }
+
+        /// <summary>
+        /// Asks the player for one of bidTypes; the bids are copied.
+        /// </summary>
+        public CommandPlayerSelectBidBase(IPlayer player, IConstArray<BidType> bidTypes, BidReason reason)
+        {
+            m_player = player;
+            m_reason = reason;
+            for (int i = 0; i < bidTypes.Count; i++)
+            {
+                m_bidTypes.Add((int)bidTypes[i]);
+            }
+            m_bidTypesWrapper = new ConstBidTypeArrayWrapper(m_bidTypes);
         }
 
         public int CommandVersion
@@ -97,6 +110,37 @@ namespace ClassicardLib.Shared.Model
         /// Derived commands decide what handing the choice to the AI means.
         /// </summary>
         public abstract void SYS_AskAI();
+
+        /// <summary>
+        /// The player's answer: one of PossibleBids.
+        /// </summary>
+        public abstract void SelectBid(BidType bid);
+
+        #region IShadowable Members
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            writer.Write(m_commandVersion);
+            writer.Write(m_player);
+            writer.Write(m_reason);
+            m_bidTypes.Serialize(writer);
+            writer.Write(m_bHasBeenAskedBefore);
+            writer.Write(m_bIsAnswered);
+            writer.Write(m_bAskAI);
+        }
+
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_commandVersion);
+            reader.Read(out m_player);
+            reader.Read(out m_reason);
+            m_bidTypes.Deserialize(reader);
+            reader.Read(out m_bHasBeenAskedBefore);
+            reader.Read(out m_bIsAnswered);
+            reader.Read(out m_bAskAI);
+        }
+
+        #endregion
 
         #region IGameState Members
 

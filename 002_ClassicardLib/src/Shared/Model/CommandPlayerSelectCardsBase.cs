@@ -1,11 +1,9 @@
 using Libs.Util;
 using Libs.Util.Container;
-using Libs.Net.Serialization;
 using Libs.Net.Shadow;
+using Libs.Net.Concepts.Shared;
 
 using ClassicardLib.Properties;
-using ClassicardLib.Shared.Net;
-using ClassicardLib.Facade.Net;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
 
@@ -15,7 +13,7 @@ namespace ClassicardLib.Shared.Model
 	/// Shared state of a card-selection request; min and max card counts and the pass flag limit
 	/// valid answers.
 	/// </summary>
-	public abstract class CommandPlayerSelectCardsBase : ICommandPlayerSelectCards
+	public abstract class CommandPlayerSelectCardsBase : ICommandPlayerSelectCards, IGameState
 	{
 		#region Fields
 
@@ -43,6 +41,11 @@ namespace ClassicardLib.Shared.Model
         public abstract void SYS_AskAI();
 
 		public abstract void Pass();
+
+		/// <summary>
+		/// The player's answer: the ids of the cards chosen.
+		/// </summary>
+		public abstract void SelectCards(int[] cardIds);
 		#endregion
 
 		#region Public Members
@@ -53,6 +56,19 @@ namespace ClassicardLib.Shared.Model
 		/// </summary>
 		public CommandPlayerSelectCardsBase(ShadowConstructorOnly v)
 		{
+		}
+
+		/// <summary>
+		/// Asks the player for minCards to maxCards cards, for the reason and the target given.
+		/// </summary>
+		public CommandPlayerSelectCardsBase(IPlayer player, int minCards, int maxCards, CardSelectReason reason, CardTarget target, bool bAllowPass)
+		{
+			m_player = player;
+			m_minCards = minCards;
+			m_maxCards = maxCards;
+			m_reason = reason;
+			m_target = target;
+			m_bAllowPass = bAllowPass;
 		}
 
 		public bool IsAnswered
@@ -116,6 +132,16 @@ namespace ClassicardLib.Shared.Model
 			get { return m_bAllowPass; }
 		}
 
+		public CardSelectReason Reason
+		{
+			get { return m_reason; }
+		}
+
+		public CardTarget Target
+		{
+			get { return m_target; }
+		}
+
 		#endregion URDs
 		#region IShadowable
 
@@ -123,6 +149,34 @@ namespace ClassicardLib.Shared.Model
 		{
 			get { return m_shadowTag; }
 			set { m_shadowTag = value; }
+		}
+
+		public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+		{
+			writer.Write(m_commandVersion);
+			writer.Write(m_reason);
+			writer.Write(m_target);
+			writer.Write(m_player);
+			writer.Write(m_minCards);
+			writer.Write(m_maxCards);
+			writer.Write(m_bAllowPass);
+			writer.Write(m_bHasBeenAskedBefore);
+			writer.Write(m_bIsAnswered);
+			writer.Write(m_bAskAI);
+		}
+
+		public void Deserialize(IShadowReader reader)
+		{
+			reader.Read(out m_commandVersion);
+			reader.Read(out m_reason);
+			reader.Read(out m_target);
+			reader.Read(out m_player);
+			reader.Read(out m_minCards);
+			reader.Read(out m_maxCards);
+			reader.Read(out m_bAllowPass);
+			reader.Read(out m_bHasBeenAskedBefore);
+			reader.Read(out m_bIsAnswered);
+			reader.Read(out m_bAskAI);
 		}
 
 		public void DeserializationComplete()

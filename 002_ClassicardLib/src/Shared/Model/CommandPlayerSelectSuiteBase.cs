@@ -1,4 +1,5 @@
 using Libs.Net.Shadow;
+using Libs.Net.Concepts.Shared;
 
 using ClassicardLib.Facade.Model;
 
@@ -7,7 +8,7 @@ namespace ClassicardLib.Shared.Model {
     /// Command asking a player to choose a suit. Once it is answered, or handed to the AI, it is
     /// locked.
     /// </summary>
-    public abstract class CommandPlayerSelectSuiteBase : ICommandPlayerSelectSuite {
+    public abstract class CommandPlayerSelectSuiteBase : ICommandPlayerSelectSuite, IGameState {
         SuiteSelectReason m_reason;
         IPlayer m_player;
 
@@ -91,6 +92,24 @@ namespace ClassicardLib.Shared.Model {
         public ShadowTag SYS_Tag {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan) {
+            writer.Write(m_reason);
+            writer.Write(m_player);
+            writer.Write(m_commandVersion);
+            writer.Write(m_bHasBeenAskedBefore);
+            writer.Write(m_bIsAnswered);
+            writer.Write(m_bAskAI);
+        }
+
+        public void Deserialize(IShadowReader reader) {
+            reader.Read(out m_reason);
+            reader.Read(out m_player);
+            reader.Read(out m_commandVersion);
+            reader.Read(out m_bHasBeenAskedBefore);
+            reader.Read(out m_bIsAnswered);
+            reader.Read(out m_bAskAI);
         }
         #endregion
 

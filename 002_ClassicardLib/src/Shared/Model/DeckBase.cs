@@ -138,6 +138,22 @@ namespace ClassicardLib.Shared.Model
             set { m_shadowTag = value; }
         }
 
+        /// <include file='IShadowable.xdoc' path='IShadowable/Serialize/*'/>
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            writer.Write(m_preferedLocation);
+            writer.Write(m_cards);
+            writer.Write(m_allCards);
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Deserialize/*'/>
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_preferedLocation);
+            reader.Read(out m_cards);
+            reader.Read(out m_allCards);
+        }
+
         #endregion
 
         #region IDeserializationTrigger Members

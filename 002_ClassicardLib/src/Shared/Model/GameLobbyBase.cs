@@ -84,6 +84,12 @@ namespace ClassicardLib.Shared.Model
             writer.Write(m_dummy);
         }
 
+        /// <include file='IShadowable.xdoc' path='IShadowable/Deserialize/*'/>
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_dummy);
+        }
+
         #endregion
 
         #region IDeserializationTrigger Members

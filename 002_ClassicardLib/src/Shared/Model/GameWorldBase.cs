@@ -28,6 +28,7 @@ namespace ClassicardLib.Shared.Model
         /// </summary>
         public GameWorldBase(ShadowConstructorOnly v)
         {
+            m_players = new DynamicArrayEx<IPlayer>(MAX_PLAYERS);
         }
 
         /// <summary>
@@ -35,6 +36,7 @@ namespace ClassicardLib.Shared.Model
         /// </summary>
         public GameWorldBase()
         {
+            m_players = new DynamicArrayEx<IPlayer>(MAX_PLAYERS);
             // Only the default constructor resets; the deserialization constructor leaves state to
             // the incoming data.
             SetToDefaults();
@@ -188,6 +190,7 @@ namespace ClassicardLib.Shared.Model
         }
 
         /// <include file='IGame.xdoc' path='IGame/AwardInfoMgr/*'/>
+        IAwardInfoMgr m_awardInfoMgr;
         public IAwardInfoMgr AwardInfoMgr
         {
             get { return m_awardInfoMgr; }
@@ -247,6 +250,47 @@ namespace ClassicardLib.Shared.Model
         {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Serialize/*'/>
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            // The values first, then the references to the rest of the model.
+            writer.Write(m_gameState);
+            writer.Write(m_bIsSinglePlayer);
+            writer.Write(m_round);
+            writer.Write(m_turnCycle);
+            writer.Write(m_turn);
+            writer.Write(m_match);
+            writer.Write(m_responseTimeLimit);
+            writer.Write(m_rules);
+            writer.Write(m_deck);
+            m_players.Serialize(writer);
+            writer.Write(m_pile);
+            writer.Write(m_teamMgr);
+            writer.Write(m_scoreBoard);
+            writer.Write(m_gameLobby);
+            writer.Write(m_awardInfoMgr);
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Deserialize/*'/>
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_gameState);
+            reader.Read(out m_bIsSinglePlayer);
+            reader.Read(out m_round);
+            reader.Read(out m_turnCycle);
+            reader.Read(out m_turn);
+            reader.Read(out m_match);
+            reader.Read(out m_responseTimeLimit);
+            reader.Read(out m_rules);
+            reader.Read(out m_deck);
+            m_players.Deserialize(reader);
+            reader.Read(out m_pile);
+            reader.Read(out m_teamMgr);
+            reader.Read(out m_scoreBoard);
+            reader.Read(out m_gameLobby);
+            reader.Read(out m_awardInfoMgr);
         }
 
         #endregion

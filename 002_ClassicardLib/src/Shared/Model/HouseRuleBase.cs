@@ -2,7 +2,6 @@ using System;
 using ClassicardLib.Facade.Model;
 using Libs.Net.Shadow;
 using Libs.Net.Concepts.Shared;
-using ClassicardLib.Facade.Net;
 
 
 namespace ClassicardLib.Shared.Model

@@ -5,14 +5,31 @@ using ClassicardLib.Facade.Model;
 using Libs.Util.Container;
 
 namespace ClassicardLib.Shared.Model {
-    public partial class HouseRulesSettingsBase : IHouseRuleSettings {
+    public partial class HouseRulesSettingsBase : IHouseRuleSettings, IGameState {
         /// <summary>
         /// Base house rule settings: a variant id, the rule list and an opaque tag that is synced
         /// through shadowing.
         /// </summary>
+        RuleSet m_ruleSet;
         int m_variantId;
         protected DynamicArrayEx<IHouseRule> m_rules;
         object m_tag;
+
+        /// <summary>
+        /// Builds the blank settings that replication fills; the list grows to what arrives.
+        /// </summary>
+        public HouseRulesSettingsBase(ShadowConstructorOnly v) {
+            m_rules = new DynamicArrayEx<IHouseRule>(0);
+        }
+
+        /// <summary>
+        /// Settings of the rule set with room for maxRules rules, which the subclass adds.
+        /// </summary>
+        public HouseRulesSettingsBase(RuleSet ruleSet, int maxRules) {
+            m_ruleSet = ruleSet;
+            m_rules = new DynamicArrayEx<IHouseRule>(maxRules);
+            SetToDefaults();
+        }
 
         /// <summary>
         /// Empty here; subclasses fill in rule defaults.
@@ -57,6 +74,18 @@ namespace ClassicardLib.Shared.Model {
         public ShadowTag SYS_Tag {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan) {
+            writer.Write(m_ruleSet);
+            writer.Write(m_variantId);
+            m_rules.Serialize(writer);
+        }
+
+        public void Deserialize(IShadowReader reader) {
+            reader.Read(out m_ruleSet);
+            reader.Read(out m_variantId);
+            m_rules.Deserialize(reader);
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using ClassicardLib.Shared.Model;
+using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Shared.Model
 {
@@ -7,5 +8,6 @@ namespace ClassicardLib.Shared.Model
 	{
         IRuleSetHouseRules HouseRules       { get; }
 		string Name							{ get; }			// = HouseRules.Name; - NAME OF THE HOUSE RULE SET
+		RuleSet RuleSet						{ get; }			// The game these rules play
 	}
 }

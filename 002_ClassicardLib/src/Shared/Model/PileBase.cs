@@ -10,7 +10,7 @@ namespace ClassicardLib.Shared.Model {
     /// Card pile such as a trick or discard heap. The card list is created with the pile and reset
     /// rather than replaced.
     /// </summary>
-    public class PileBase : IPile {
+    public class PileBase : IPile, IShadowable, IGameState {
 
         protected CardListBase m_cards = new CardListBase();
         object m_tag;
@@ -75,6 +75,14 @@ namespace ClassicardLib.Shared.Model {
         public ShadowTag SYS_Tag {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan) {
+            writer.Write(m_cards);
+        }
+
+        public void Deserialize(IShadowReader reader) {
+            reader.Read(out m_cards);
         }
 
         public void DeserializationComplete() {

@@ -7,7 +7,7 @@ using Libs.Util.Container;
 using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Shared.Model {
-    public abstract partial class PlayerBase : IPlayer {
+    public abstract partial class PlayerBase : IPlayer, IGameState {
         /// <summary>
         /// Base player model shared by client and server: seat, team, bid state, points, hand and
         /// tricks.
@@ -20,6 +20,8 @@ namespace ClassicardLib.Shared.Model {
         protected bool m_bIsDealer;
         protected bool m_bIsAIControlled;
         protected PlayerState m_playerState;
+        BidType m_bid;
+        BidType m_teamBid;
 
         bool m_bIsBlindBid;
         bool m_bIsAFK;
@@ -45,9 +47,29 @@ namespace ClassicardLib.Shared.Model {
         /// </summary>
         int m_bidChangeId = int.MinValue;  // allow first bid right away
 
-        DynamicArrayEx<ICommand> m_pendingCommands;
+        /// <summary>
+        /// The commands the player has still to answer; the server adds and removes them.
+        /// </summary>
+        protected DynamicArrayEx<ICommand> m_pendingCommands;
 
         object m_tag;
+
+        /// <summary>
+        /// Builds the blank player that replication fills.
+        /// </summary>
+        public PlayerBase(ShadowConstructorOnly v) {
+            m_pendingCommands = new DynamicArrayEx<ICommand>(MAX_COMMANDS);
+        }
+
+        /// <summary>
+        /// Builds the player of seat id with an empty hand; the subclass gives it its tricks and
+        /// then resets it.
+        /// </summary>
+        public PlayerBase(int id) {
+            m_id = id;
+            m_pendingCommands = new DynamicArrayEx<ICommand>(MAX_COMMANDS);
+            m_cardsInHand = new CardListBase();
+        }
 
         #region IPlayer Members
 
@@ -83,6 +105,31 @@ namespace ClassicardLib.Shared.Model {
                 m_tricks.SetToDefaults();
             }
             m_bidChangeId = Int32.MinValue;
+        }
+
+        /// <summary>
+        /// The newest command the player has still to answer, or null.
+        /// </summary>
+        public ICommand GetPendingCommand() {
+            if (m_pendingCommands.Count == 0) {
+                return null;
+            }
+            return m_pendingCommands[m_pendingCommands.Count - 1];
+        }
+
+        public int GetPoints(PointType type) {
+            switch (type) {
+                case PointType.Round: return m_points;
+                case PointType.Turn: return m_pointsTurn;
+                case PointType.Match: return m_pointsMatch;
+                case PointType.Sandbags: return m_pointsSandbags;
+                case PointType.Reserved1: return m_pointsReserved1;
+                case PointType.Reserved2: return m_pointsReserved2;
+                case PointType.Reserved3: return m_pointsReserved3;
+                case PointType.Reserved4: return m_pointsReserved4;
+                case PointType.Reserved5: return m_pointsReserved5;
+            }
+            return 0;
         }
 
         public abstract void SYS_SetAFK(bool bAFK);
@@ -203,6 +250,63 @@ namespace ClassicardLib.Shared.Model {
         public ShadowTag SYS_Tag {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan) {
+            // Deserialize reads the fields back in this order.
+            writer.Write(m_id);
+            writer.Write(m_connId);
+            writer.Write(m_team);
+            writer.Write(m_bIsDealer);
+            writer.Write(m_bIsAIControlled);
+            writer.Write(m_playerState);
+            writer.Write(m_bid);
+            writer.Write(m_teamBid);
+            writer.Write(m_bIsBlindBid);
+            writer.Write(m_bIsAFK);
+            writer.Write(m_bIsDeveloper);
+            writer.Write(m_bIsInvisible);
+            writer.Write(m_points);
+            writer.Write(m_pointsTurn);
+            writer.Write(m_pointsMatch);
+            writer.Write(m_pointsSandbags);
+            writer.Write(m_pointsReserved1);
+            writer.Write(m_pointsReserved2);
+            writer.Write(m_pointsReserved3);
+            writer.Write(m_pointsReserved4);
+            writer.Write(m_pointsReserved5);
+            writer.Write(m_bidChangeId);
+            writer.Write(m_cardsInHand);
+            writer.Write(m_tricks);
+            m_pendingCommands.Serialize(writer);
+        }
+
+        public void Deserialize(IShadowReader reader) {
+            reader.Read(out m_id);
+            reader.Read(out m_connId);
+            reader.Read(out m_team);
+            reader.Read(out m_bIsDealer);
+            reader.Read(out m_bIsAIControlled);
+            reader.Read(out m_playerState);
+            reader.Read(out m_bid);
+            reader.Read(out m_teamBid);
+            reader.Read(out m_bIsBlindBid);
+            reader.Read(out m_bIsAFK);
+            reader.Read(out m_bIsDeveloper);
+            reader.Read(out m_bIsInvisible);
+            reader.Read(out m_points);
+            reader.Read(out m_pointsTurn);
+            reader.Read(out m_pointsMatch);
+            reader.Read(out m_pointsSandbags);
+            reader.Read(out m_pointsReserved1);
+            reader.Read(out m_pointsReserved2);
+            reader.Read(out m_pointsReserved3);
+            reader.Read(out m_pointsReserved4);
+            reader.Read(out m_pointsReserved5);
+            reader.Read(out m_bidChangeId);
+            reader.Read(out m_cardsInHand);
+            reader.Read(out m_tricks);
+            m_pendingCommands.Deserialize(reader);
         }
         #endregion
 

@@ -5,10 +5,17 @@ using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Shared.Model
 {
-    public partial class RulesBase : IRules
+    public partial class RulesBase : IRules, IGameState
     {
+        RuleSet m_ruleSet;
         protected CardSuite m_trumpSuite;
         protected PointSystem m_pointSystem;
+        /// <summary>
+        /// What each place of the score display shows; the server's RulesEx sets them.
+        /// </summary>
+        protected DisplayPointsHints m_displayPointsHintsPrimary;
+        protected DisplayPointsHints m_displayPointsHintsSecondary;
+        protected DisplayPointsHints m_displayPointsHintsScore;
         IHouseRuleSettings m_houseRules;
         object m_tag;
         public event DOnRuleEvent OnRuleEvent;
@@ -80,6 +87,21 @@ namespace ClassicardLib.Shared.Model
             get { return m_trumpSuite; }
         }
 
+        public DisplayPointsHints DisplayPointsHintsPrimary
+        {
+            get { return m_displayPointsHintsPrimary; }
+        }
+
+        public DisplayPointsHints DisplayPointsHintsSecondary
+        {
+            get { return m_displayPointsHintsSecondary; }
+        }
+
+        public DisplayPointsHints DisplayPointsHintsScore
+        {
+            get { return m_displayPointsHintsScore; }
+        }
+
         public object Tag
         {
             get { return m_tag; }
@@ -90,6 +112,28 @@ namespace ClassicardLib.Shared.Model
         {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            writer.Write(m_ruleSet);
+            writer.Write(m_trumpSuite);
+            writer.Write(m_pointSystem);
+            writer.Write(m_displayPointsHintsPrimary);
+            writer.Write(m_displayPointsHintsSecondary);
+            writer.Write(m_displayPointsHintsScore);
+            writer.Write(m_houseRules);
+        }
+
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_ruleSet);
+            reader.Read(out m_trumpSuite);
+            reader.Read(out m_pointSystem);
+            reader.Read(out m_displayPointsHintsPrimary);
+            reader.Read(out m_displayPointsHintsSecondary);
+            reader.Read(out m_displayPointsHintsScore);
+            reader.Read(out m_houseRules);
         }
 
         #region IGameState Members

@@ -1,4 +1,4 @@
-using BeltaRo.Assert;
+using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Shared.Model
 {
@@ -14,12 +14,39 @@ namespace ClassicardLib.Shared.Model
         private bool m_bIsDev;
         private int m_timeLimit;
 
+        /// <summary>
+        /// A session of the rule set with ClassicardLib.Config's delays, no response time limit
+        /// and no developer rights.
+        /// </summary>
+        public ServerConfig(IRuleSetInfo initialRuleSet, bool isSinglePlayer)
+        {
+            m_initialRuleset = initialRuleSet;
+            m_bIsSinglePlayer = isSinglePlayer;
+            // Indexed by DelayTypes.
+            m_delays = new int[]
+            {
+                Config.DefaultAIThinkDelay,
+                Config.DefaultTrickDelay,
+                Config.DefaultEndRoundDelay,
+                Config.DefaultCardDealingDelay
+            };
+        }
+
         public bool IsSinglePlayer => m_bIsSinglePlayer;
 
         public bool IsDev => m_bIsDev;
 
+        /// <summary>
+        /// The time a player has to answer a command, in seconds; 0 for no limit.
+        /// </summary>
         public int TimeLimit => m_timeLimit;
 
-        public IRuleSetInfo InitialRuleSet { set => m_initialRuleset = value; }
+        public IRuleSetInfo InitialRuleSet { get => m_initialRuleset; set => m_initialRuleset = value; }
+
+        /// <returns>The length of the delay in ms.</returns>
+        public int GetDelay(DelayTypes type)
+        {
+            return m_delays[(int)type];
+        }
     }
 }

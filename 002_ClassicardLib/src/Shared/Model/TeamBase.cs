@@ -11,7 +11,7 @@ namespace ClassicardLib.Shared.Model {
     /// Team of players. Every change to the member list bumps ConfigurationId so that observers can
     /// detect a new lineup.
     /// </summary>
-    public class TeamBase : ITeam {
+    public class TeamBase : ITeam, IGameState {
         private const int MAX_PLAYERS = 8;
         protected DynamicArrayEx<IPlayer> m_members;
         byte m_teamId;
@@ -24,6 +24,23 @@ namespace ClassicardLib.Shared.Model {
         public delegate void DConfigChanged();
 
         DConfigChanged m_configChanged;
+
+        /// <summary>
+        /// Builds the blank team that replication fills.
+        /// </summary>
+        public TeamBase(ShadowConstructorOnly v) {
+            m_members = new DynamicArrayEx<IPlayer>(MAX_PLAYERS);
+        }
+
+        /// <summary>
+        /// An empty team; configChanged (may be null) is told of every change to the members.
+        /// </summary>
+        public TeamBase(byte id, DConfigChanged configChanged) {
+            m_teamId = id;
+            m_configChanged = configChanged;
+            m_members = new DynamicArrayEx<IPlayer>(MAX_PLAYERS);
+            m_members.AddEventListener(MembersOnChangeBegin);
+        }
 
         /// <summary>
         /// Runs before the member array changes, so listeners are told about a new configuration
@@ -73,6 +90,27 @@ namespace ClassicardLib.Shared.Model {
             set { m_bidSharing = value; }
         }
 
+        public bool IsMember(int playerId) {
+            for (int i = 0; i < m_members.Count; i++) {
+                if (m_members[i].Id == playerId) {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The first other member of the team, or null when the player plays alone.
+        /// </summary>
+        public IPlayer GetPartner(IPlayer player) {
+            for (int i = 0; i < m_members.Count; i++) {
+                if (m_members[i] != player) {
+                    return m_members[i];
+                }
+            }
+            return null;
+        }
+
         #endregion
 
         #region ITeam Members
@@ -90,6 +128,20 @@ namespace ClassicardLib.Shared.Model {
         public ShadowTag SYS_Tag {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan) {
+            m_members.Serialize(writer);
+            writer.Write(m_teamId);
+            writer.Write(m_bidSharing);
+            writer.Write(m_configurationId);
+        }
+
+        public void Deserialize(IShadowReader reader) {
+            m_members.Deserialize(reader);
+            reader.Read(out m_teamId);
+            reader.Read(out m_bidSharing);
+            reader.Read(out m_configurationId);
         }
         #endregion
 

@@ -27,6 +27,37 @@ namespace ClassicardLib.Shared.Model
         TeamTemplate m_teamTemplate;
         int m_configurationId;
 
+        #region Constructors
+
+        /// <summary>
+        /// Deserialization Constructor.
+        /// </summary>
+        public TeamMgrBase(ShadowConstructorOnly v)
+        {
+            m_teams = new DynamicArrayEx<ITeam>(MAX_TEAMS);
+            m_teamCacheOrg = new DynamicArrayEx<ITeam>(MAX_TEAMS);
+        }
+
+        /// <summary>
+        /// Default Constructor. The subclass fills m_teamCacheOrg with the teams it can use.
+        /// </summary>
+        public TeamMgrBase()
+        {
+            m_teams = new DynamicArrayEx<ITeam>(MAX_TEAMS);
+            m_teamCacheOrg = new DynamicArrayEx<ITeam>(MAX_TEAMS);
+        }
+
+        /// <summary>
+        /// No team is in use any more and every player plays alone.
+        /// </summary>
+        public virtual void SetToDefaults()
+        {
+            m_teams.Clear();
+            m_teamTemplate = TeamTemplate.Individuals;
+            ConfigurationChanged();
+        }
+        #endregion
+
         /// <summary>
         /// Call whenever the configuration changes.
         /// E.g. <see cref="Model.Rules.RuleSetIndividual.BeginMatch()"/>
@@ -93,6 +124,22 @@ namespace ClassicardLib.Shared.Model
         {
             get { return m_shadowTag; }
             set { m_shadowTag = value; }
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Serialize/*'/>
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            m_teams.Serialize(writer);
+            writer.Write(m_teamTemplate);
+            writer.Write(m_configurationId);
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Deserialize/*'/>
+        public void Deserialize(IShadowReader reader)
+        {
+            m_teams.Deserialize(reader);
+            reader.Read(out m_teamTemplate);
+            reader.Read(out m_configurationId);
         }
 
         #endregion

@@ -76,6 +76,18 @@ namespace ClassicardLib.Shared.Model
             set { m_shadowTag = value; }
         }
 
+        /// <include file='IShadowable.xdoc' path='IShadowable/Serialize/*'/>
+        public void Serialize(IShadowWriter writer, bool bIsClassFieldScan)
+        {
+            writer.Write(m_cards);
+        }
+
+        /// <include file='IShadowable.xdoc' path='IShadowable/Deserialize/*'/>
+        public void Deserialize(IShadowReader reader)
+        {
+            reader.Read(out m_cards);
+        }
+
         #endregion
 
         #region IDeserializationTrigger Members

@@ -14,6 +14,7 @@ namespace ClassicardLib.Server.Model.Async
         /// This is a separate field from the base m_player and is typed as IPlayerEx for PlayerEx.
         /// </summary>
         IPlayerEx m_player;
+        BidType m_bidType;
 
         public CommandPlayerSelectBid(ShadowConstructorOnly v)
             : base(v) { }
@@ -41,6 +42,18 @@ namespace ClassicardLib.Server.Model.Async
                 this.IsAnswered = true;
                 m_bidType = bid;
                 m_mgr.Completed(this);
+            }
+        }
+
+        /// <summary>
+        /// A client's answer: ignored when it answers an older version of the command or the
+        /// command is locked (answered, or handed to the AI).
+        /// </summary>
+        public void SelectBid(int commandVersion, BidType bid)
+        {
+            if (commandVersion == CommandVersion && !IsLocked)
+            {
+                SelectBid(bid);
             }
         }
 

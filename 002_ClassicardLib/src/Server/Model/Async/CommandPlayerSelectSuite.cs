@@ -46,6 +46,18 @@ namespace ClassicardLib.Server.Model.Async
 			}
 		}
 
+		/// <summary>
+		/// A client's answer: ignored when it answers an older version of the command or the
+		/// command is locked (answered, or handed to the AI).
+		/// </summary>
+		public void SelectSuite(int commandVersion, CardSuite suite)
+		{
+			if (commandVersion == CommandVersion && !IsLocked)
+			{
+				SelectSuite(suite);
+			}
+		}
+
 		// Called internally by CommandPlayerSelectSuiteBase on Timeout
 		public override void SYS_AskAI()
 		{

@@ -11,6 +11,7 @@ namespace ClassicardLib.Server.Model.Async
 		private IPlayerEx m_player;
 		private BidReason m_reason;
 		private ICommandPlayerSelectBidResult m_realAnswer;
+		private IConstArray<BidType> m_bidTypes;
 
 		public CommandValidatedPlayerSelectBid
 		(
@@ -32,6 +33,27 @@ namespace ClassicardLib.Server.Model.Async
 		}
 
 		public int CommandVersion { get { return m_commandVersion; } set { m_commandVersion = value; } }
+
+		/// <summary>
+		/// A bid among the possible bids completes this command; another asks the player again,
+		/// marked SYS_HasBeenAskedBefore.
+		/// </summary>
+		public void OnCommandCompleted(IAsyncCommand cmd)
+		{
+			ICommandPlayerSelectBidResult answer = (ICommandPlayerSelectBidResult)cmd;
+			for (int i = 0; i < m_bidTypes.Count; i++)
+			{
+				if (m_bidTypes[i] == answer.Bid)
+				{
+					m_realAnswer = answer;
+					m_mgr.Completed(this);
+					return;
+				}
+			}
+
+			CommandPlayerSelectBid retry = new CommandPlayerSelectBid(m_mgr, this, m_player, m_bidTypes, m_reason);
+			retry.SYS_HasBeenAskedBefore = true;
+		}
 
 		/// <summary>
 		/// Valid only after the inner command has answered; before that m_realAnswer is null.

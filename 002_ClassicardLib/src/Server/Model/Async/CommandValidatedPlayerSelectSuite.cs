@@ -32,8 +32,27 @@ namespace ClassicardLib.Server.Model.Async
         }
 
         /// <summary>
-        /// Both answer properties read m_realAnswer, which the shown code never sets, so they fail
-        /// with a null reference until it has been assigned.
+        /// One of the four suits completes this command; anything else asks the player again,
+        /// marked SYS_HasBeenAskedBefore.
+        /// </summary>
+        public void OnCommandCompleted(IAsyncCommand cmd)
+        {
+            ICommandPlayerSelectSuiteResult answer = (ICommandPlayerSelectSuiteResult)cmd;
+            if (System.Array.IndexOf(CardSuiteHelper.Suites, answer.Suite) >= 0)
+            {
+                m_realAnswer = answer;
+                m_mgr.Completed(this);
+            }
+            else
+            {
+                CommandPlayerSelectSuite retry = new CommandPlayerSelectSuite(m_mgr, this, m_player, m_reason);
+                retry.SYS_HasBeenAskedBefore = true;
+            }
+        }
+
+        /// <summary>
+        /// Both answer properties read m_realAnswer, which is set once a valid answer arrived, so
+        /// they fail with a null reference before that.
         /// </summary>
         public IPlayerEx PlayerEx
         {

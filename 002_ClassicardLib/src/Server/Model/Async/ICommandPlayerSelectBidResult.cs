@@ -5,5 +5,6 @@ namespace ClassicardLib.Server.Model.Async
 	public interface ICommandPlayerSelectBidResult
 	{
 		IPlayerEx PlayerEx							{ get; }
+		BidType Bid									{ get; }
 	}
 }
