@@ -1,8 +1,6 @@
 using Libs.Util;
 using ClassicardLib.Facade.Model;
-using ClassicardLib.Client.View;
 using ClassicardLib.Shared.Model;
-using ClassicardLib.Shared.Net;
 using ClassicardLib.Server.Net;
 
 namespace ClassicardLib.Client.Model
@@ -22,6 +20,20 @@ namespace ClassicardLib.Client.Model
 		static public ISupportedRuleSets GetSupportedRuleSets()
 		{
 			return (ISupportedRuleSets)TheServer.GetServerInfoObject();
+		}
+
+		/// <returns>The supported rule set of that game, or null.</returns>
+		static public IRuleSetInfo GetRuleSet(RuleSet ruleSet)
+		{
+			ISupportedRuleSets ruleSets = GetSupportedRuleSets();
+			for (int i = 0; i < ruleSets.Count; i++)
+			{
+				if (ruleSets[i].RuleSet == ruleSet)
+				{
+					return ruleSets[i];
+				}
+			}
+			return null;
 		}
 		#endregion
 	}

@@ -12,6 +12,8 @@ namespace ClassicardLib.Server.Model
 		ITeamEx TeamEx								{ get; }
 		PlayerState StateEx							{ get; set; }
 		bool IsBlindBidEx							{ get; set; }
+		BidType BidEx								{ get; set; }
+		BidType TeamBidEx							{ get; set; }
 
 		void SetPoints(PointType type, int points);
 		void AddPoints(PointType type, int points);

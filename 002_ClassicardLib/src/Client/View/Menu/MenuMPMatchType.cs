@@ -24,7 +24,7 @@ namespace ClassicardLib.Client.View.Menu
 {
 	public class MenuMPMatchType : ViewMenu
 	{
-		ISupportedRuleSets m_ruleSets = LocalServices.SupportedRuleSets;
+		ISupportedRuleSets m_ruleSets = ServerInfo.GetSupportedRuleSets();
 
 		MenuItem m_menuItemAny;
 

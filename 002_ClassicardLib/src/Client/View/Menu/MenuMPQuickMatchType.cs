@@ -20,7 +20,7 @@ namespace ClassicardLib.Client.View.Menu
 {
 	public class MenuMPQuickMatchType : ViewMenu
 	{
-		ISupportedRuleSets m_ruleSets = LocalServices.SupportedRuleSets;
+		ISupportedRuleSets m_ruleSets = ClassicardLib.Client.Model.ServerInfo.GetSupportedRuleSets();
 
 		MenuItem m_menuItemAny;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Server.Model.Rules.Concepts;
 using ClassicardLib.Server.Model.Rules.Util;
@@ -67,6 +68,13 @@ namespace ClassicardLib.Server.Model.Rules
         private int m_hrTargetPoints;
         private int m_hrNumJokers;
 
+        private DynamicBidArray m_dynamicBidArrayNormal;
+
+        /// <summary>
+        /// The answers to the go-alone question: alone, or with the partner.
+        /// </summary>
+        private static BidType[] g_validGoAloneBids = new BidType[] { BidType.GoAlone, BidType.Pass };
+
         #endregion
 
         #region ctor
@@ -127,6 +135,31 @@ namespace ClassicardLib.Server.Model.Rules
         public void BeginMatch()
         {
             m_state = State.GameBegin;
+        }
+
+        /// <summary>
+        /// One step of the match; the states without a handler yet wait (later issue).
+        /// </summary>
+        public void Update()
+        {
+            switch (m_state)
+            {
+                case State.GameBegin:
+                    DoBeginGame();
+                    break;
+                case State.BiddingBegin:
+                    DoBiddingBegin();
+                    break;
+                case State.RoundEndInit:
+                    DoRoundEndInit();
+                    break;
+                case State.RoundEnd:
+                    DoRoundEnd();
+                    break;
+                case State.GameEnd:
+                    DoEndGame();
+                    break;
+            }
         }
 
         #endregion
@@ -220,6 +253,79 @@ namespace ClassicardLib.Server.Model.Rules
         /// <summary>
         /// Moves the player's hand into the deck while marking the player as GameOver.
         /// </summary>
+        /// <summary>
+        /// The bids of ordering up: pass or accept. The later Euchre issue adds what the house
+        /// rules allow.
+        /// </summary>
+        private void PrepareBidArray()
+        {
+            m_dynamicBidArrayNormal.Clear();
+            m_dynamicBidArrayNormal.Add(BidType.Pass);
+            m_dynamicBidArrayNormal.Add(BidType.Accept);
+        }
+
+        /// <summary>
+        /// Nine to ace in each suit, and the eights (and sevens) that ExtraCards adds.
+        /// </summary>
+        private List<CardTypeId> PrepareCardTypes()
+        {
+            List<CardTypeId> cardTypes = new List<CardTypeId>
+            {
+                CardTypeId.Nine, CardTypeId.Ten, CardTypeId.Jack, CardTypeId.Queen, CardTypeId.King, CardTypeId.Ace
+            };
+            if (m_hrExtraCards != EuchreHR.ValueExtraCards.None)
+            {
+                cardTypes.Add(CardTypeId.Eight);
+            }
+            if (m_hrExtraCards == EuchreHR.ValueExtraCards.SevenAndEights)
+            {
+                cardTypes.Add(CardTypeId.Seven);
+            }
+            return cardTypes;
+        }
+
+        /// <summary>
+        /// Makers' and defenders' scoring and the end of game awards come with the later Euchre
+        /// issue.
+        /// </summary>
+        private void CalcMakerPoints()
+        {
+        }
+
+        private void CalcDefenderPoints()
+        {
+        }
+
+        private void CheckForEndGameScoreAwards()
+        {
+        }
+
+        private bool OnPreparePlayerGoAloneCheckIfPartnerWentAlone(IPlayerEx player, IConstArray<SimpleBidRecord> bidsSoFar)
+        {
+            IPlayer partner = m_gameWorld.TeamMgrEx.GetPartner(player);
+            for (int i = 0; i < bidsSoFar.Count; i++)
+            {
+                if (bidsSoFar[i].Bid == BidType.GoAlone && m_gameWorld.PlayerListEx[bidsSoFar[i].PlayerIdx] == partner)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <returns>The index of the player who made the first bid other than a pass, or -1.</returns>
+        private int PlayerIndexOfValidBid(IConstArray<SimpleBidRecord> bidsSoFar)
+        {
+            for (int i = 0; i < bidsSoFar.Count; i++)
+            {
+                if (bidsSoFar[i].Bid != BidType.Pass)
+                {
+                    return bidsSoFar[i].PlayerIdx;
+                }
+            }
+            return -1;
+        }
+
         private void MarkPlayerAsGameOver(IPlayerEx player)
         {
             player.StateEx = PlayerState.GameOver;

@@ -79,6 +79,7 @@ namespace ClassicardLib.Server.Model.Rules
             SuperEuchre,
         }
         /// <summary>
+        /// The target choices carry their points (9 to 21) as associated values.
         /// Members run in steps of one point, so POINTS_9 is 0 and POINTS_21 is 12. Euchre reads
         /// the target through RuleGetAssociatedValue rather than from the enum index.
         /// </summary>
@@ -162,19 +163,19 @@ namespace ClassicardLib.Server.Model.Rules
         };
         private static readonly RuleSetHouseRuleValue[] m_target = new[]
         {
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_9, Strings.TEXT_HR_POINTS_9),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_10, Strings.TEXT_HR_POINTS_10),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_11, Strings.TEXT_HR_POINTS_11),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_12, Strings.TEXT_HR_POINTS_12),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_13, Strings.TEXT_HR_POINTS_13),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_14, Strings.TEXT_HR_POINTS_14),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_15, Strings.TEXT_HR_POINTS_15),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_16, Strings.TEXT_HR_POINTS_16),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_17, Strings.TEXT_HR_POINTS_17),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_18, Strings.TEXT_HR_POINTS_18),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_19, Strings.TEXT_HR_POINTS_19),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_20, Strings.TEXT_HR_POINTS_20),
-            new RuleSetHouseRuleValue(ValueTarget.POINTS_21, Strings.TEXT_HR_POINTS_21)
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_9, Strings.TEXT_HR_POINTS_9, 9),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_10, Strings.TEXT_HR_POINTS_10, 10),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_11, Strings.TEXT_HR_POINTS_11, 11),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_12, Strings.TEXT_HR_POINTS_12, 12),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_13, Strings.TEXT_HR_POINTS_13, 13),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_14, Strings.TEXT_HR_POINTS_14, 14),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_15, Strings.TEXT_HR_POINTS_15, 15),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_16, Strings.TEXT_HR_POINTS_16, 16),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_17, Strings.TEXT_HR_POINTS_17, 17),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_18, Strings.TEXT_HR_POINTS_18, 18),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_19, Strings.TEXT_HR_POINTS_19, 19),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_20, Strings.TEXT_HR_POINTS_20, 20),
+            new RuleSetHouseRuleValue(ValueTarget.POINTS_21, Strings.TEXT_HR_POINTS_21, 21)
         };
         /// <summary>
         /// Builds the rule table in order: every Add comes before RulesCompleted, and both variants
@@ -202,6 +203,20 @@ namespace ClassicardLib.Server.Model.Rules
             CreateVariant1();
             CreateVariant2();
             VariantsCompleted();
+        }
+
+        /// <summary>
+        /// The named variants keep every rule at its default; the later Euchre issue sets their
+        /// rules.
+        /// </summary>
+        private void CreateVariant1()
+        {
+            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_NORTH_AMERICAN, null);
+        }
+
+        private void CreateVariant2()
+        {
+            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_BRITISH, null);
         }
     }
 }

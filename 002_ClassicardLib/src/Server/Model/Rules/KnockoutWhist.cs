@@ -58,6 +58,43 @@ namespace ClassicardLib.Server.Model.Rules
 		bool m_bTrumpBroken;
 		bool m_bKnockoutTwoSentInRound;
 
+		public KnockoutWhist(IGameWorld world)
+		{
+			m_gameWorld = world;
+			m_dealCards = new DealCards(world);
+			m_doTurnCycle = new DoTurnCycle(world);
+			m_selectSuite = new SelectSuite(world);
+		}
+
+		/// <summary>
+		/// Reads the house rules; highest score is best and the ace ranks high.
+		/// </summary>
+		public void Init(IRuleSetActiveHouseRules houseRules)
+		{
+			m_houseRules = houseRules;
+
+			m_hrTrickCount = (KnockoutWhistHR.ValueTrickCount)m_houseRules.RuleGet((int)KnockoutWhistHR.Property.Trickcount);
+			m_hrHonours = (KnockoutWhistHR.ValueHonours)m_houseRules.RuleGet((int)KnockoutWhistHR.Property.Honours);
+			m_hrBreakingTrump = (KnockoutWhistHR.ValueBreakingTrump)m_houseRules.RuleGet((int)KnockoutWhistHR.Property.BreakingTrump);
+			m_hrScoring = (KnockoutWhistHR.ValueScoring)m_houseRules.RuleGet((int)KnockoutWhistHR.Property.Scoring);
+			m_hrNumberCards = (KnockoutWhistHR.ValueNumberCards)m_houseRules.RuleGet((int)KnockoutWhistHR.Property.NumberCards);
+
+			m_gameWorld.RulesEx.PointSystemEx = PointSystem.HIGHEST_IS_BEST;
+			m_gameWorld.SetRuleBasedCardValues(CardValueSystem.ACE_HIGHEST);
+			m_gameWorld.PopulateDeck(0);
+		}
+
+		/// <summary>
+		/// The match itself comes with the later Knockout Whist issue.
+		/// </summary>
+		public void BeginMatch()
+		{
+		}
+
+		public void Update()
+		{
+		}
+
 		/// <summary>
 		/// Ending the game ends the whole match in the game world.
 		/// </summary>

@@ -76,6 +76,54 @@ namespace ClassicardLib.Server.Model.Rules
       m_state = State.BeginGame;
     }
 
+    /// <summary>
+    /// Reads the house rules; highest score is best, the ace ranks high, and the deck gets the
+    /// jokers the rules ask for.
+    /// </summary>
+    public void Init( IRuleSetActiveHouseRules houseRules )
+    {
+      m_houseRules = houseRules;
+
+      m_hrValueTrump = (OhHellHR.ValueTrump)m_houseRules.RuleGet( (int)OhHellHR.Property.Trump );
+      m_hrTrumpSelection = (OhHellHR.ValueTrumpSelection)m_houseRules.RuleGet( (int)OhHellHR.Property.TrumpSelection );
+      m_hrRounds = (OhHellHR.ValueRounds)m_houseRules.RuleGet( (int)OhHellHR.Property.Rounds );
+      m_hrTarget = (OhHellHR.ValueTarget)m_houseRules.RuleGet( (int)OhHellHR.Property.Target );
+      m_hrScoring = (OhHellHR.ValueScoring)m_houseRules.RuleGet( (int)OhHellHR.Property.Scoring );
+      // The Jokers choice is the number of jokers.
+      m_hrNumJokers = m_houseRules.RuleGet( (int)OhHellHR.Property.Jokers );
+
+      m_gameWorld.RulesEx.PointSystemEx = F.PointSystem.HIGHEST_IS_BEST;
+      m_gameWorld.SetRuleBasedCardValues( F.CardValueSystem.ACE_HIGHEST );
+      m_gameWorld.PopulateDeck( m_hrNumJokers );
+    }
+
+    /// <summary>
+    /// One step of the match; the states without a handler yet wait (later issue).
+    /// </summary>
+    public void Update()
+    {
+      switch ( m_state )
+      {
+        case State.BeginRound:
+          DoBeginRound();
+          break;
+        case State.EndRoundCycleInit:
+          DoEndRoundCycleInit();
+          break;
+        case State.EndGame:
+          DoEndGame();
+          break;
+      }
+    }
+
+    /// <summary>
+    /// A player must follow the suit led when able.
+    /// </summary>
+    private void MarkSelectableCards( IPileEx pile, IPlayerEx player )
+    {
+      Util.RuleHelper.MarkCardsThatFollowSuite( pile, player );
+    }
+
     private void DoBeginRound()
     {
       // Turn points are reset each round so tricks are counted from zero before bidding.

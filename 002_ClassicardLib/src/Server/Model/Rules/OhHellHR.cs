@@ -119,5 +119,13 @@ namespace ClassicardLib.Server.Model.Rules
 
 			VariantsCompleted();
 		}
+
+		/// <summary>
+		/// Oh Shit, the game under another name: every rule at its default.
+		/// </summary>
+		private void CreateVariant1()
+		{
+			VariantCreate(p.TEXT_HR_OHHELL_VARIANT_OH_SHIT, null);
+		}
 	}
 }

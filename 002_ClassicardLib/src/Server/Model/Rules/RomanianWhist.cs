@@ -74,6 +74,53 @@ namespace ClassicardLib.Server.Model.Rules
       m_state = State.BeginGame;
     }
 
+    /// <summary>
+    /// Reads the house rules; highest score is best, the ace ranks high, and the deck gets the
+    /// jokers the rules ask for.
+    /// </summary>
+    public void Init( IRuleSetActiveHouseRules houseRules )
+    {
+      m_houseRules = houseRules;
+
+      m_hrValueTrump = (RomanianWhistHR.ValueTrump)m_houseRules.RuleGet( (int)RomanianWhistHR.Property.Trump );
+      m_hrTrumpSelection = (RomanianWhistHR.ValueTrumpSelection)m_houseRules.RuleGet( (int)RomanianWhistHR.Property.TrumpSelection );
+      m_hrRounds = (RomanianWhistHR.ValueRounds)m_houseRules.RuleGet( (int)RomanianWhistHR.Property.Rounds );
+      m_hrTarget = (RomanianWhistHR.ValueTarget)m_houseRules.RuleGet( (int)RomanianWhistHR.Property.Target );
+      // The Jokers choice is the number of jokers.
+      m_hrNumJokers = m_houseRules.RuleGet( (int)RomanianWhistHR.Property.Jokers );
+
+      m_gameWorld.RulesEx.PointSystemEx = F.PointSystem.HIGHEST_IS_BEST;
+      m_gameWorld.SetRuleBasedCardValues( F.CardValueSystem.ACE_HIGHEST );
+      m_gameWorld.PopulateDeck( m_hrNumJokers );
+    }
+
+    /// <summary>
+    /// One step of the match; the states without a handler yet wait (later issue).
+    /// </summary>
+    public void Update()
+    {
+      switch ( m_state )
+      {
+        case State.BeginRound:
+          DoBeginRound();
+          break;
+        case State.EndRoundCycleInit:
+          DoEndRoundCycleInit();
+          break;
+        case State.EndGame:
+          DoEndGame();
+          break;
+      }
+    }
+
+    /// <summary>
+    /// A player must follow the suit led when able.
+    /// </summary>
+    private void MarkSelectableCards( IPileEx pile, IPlayerEx player )
+    {
+      Util.RuleHelper.MarkCardsThatFollowSuite( pile, player );
+    }
+
     private void DoBeginRound()
     {
       // Turn points of every player are zeroed at the start of each round before the deal.

@@ -65,6 +65,27 @@ namespace ClassicardLib.Server.Model.Rules
 		private	static readonly	RuleSetHouseRuleValue[]	m_jokers			= new RuleSetHouseRuleValue[3];
 		private	static readonly	RuleSetHouseRuleValue[]	m_target			= new RuleSetHouseRuleValue[3];
 
+		/// <summary>
+		/// Fills the value arrays, each in the order of its Value enum, with Oh Hell's texts.
+		/// </summary>
+		static RomanianWhistHR()
+		{
+			m_trump[0]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TRUMP_FREE, Strings.TEXT_HR_OHHELL_TRUMP_FREE_DESC);
+			m_trump[1]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TRUMP_FORCED, Strings.TEXT_HR_OHHELL_TRUMP_FORCED_DESC);
+			m_trumpSelection[0]	= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_DECK, Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_DECK_DESC);
+			m_trumpSelection[1]	= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_HIGH_DECK, Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_HIGH_DECK_DESC);
+			m_trumpSelection[2]	= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_SPADES, Strings.TEXT_HR_OHHELL_TRUMP_SELECTION_SPADES_DESC);
+			m_rounds[0]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_ROUNDS_HALF, Strings.TEXT_HR_ROMANIANWHIST_ROUNDS_HALF_DESC);
+			m_rounds[1]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_ROUNDS_FULL, Strings.TEXT_HR_ROMANIANWHIST_ROUNDS_FULL_DESC);
+			m_rounds[2]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_ROUNDS_REVERSE, Strings.TEXT_HR_ROMANIANWHIST_ROUNDS_REVERSE_DESC);
+			m_jokers[0]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_NONE, Strings.TEXT_HR_OHHELL_JOKERS_NONE_DESC);
+			m_jokers[1]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_ONE, Strings.TEXT_HR_OHHELL_JOKERS_ONE_DESC);
+			m_jokers[2]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_JOKERS_TWO, Strings.TEXT_HR_OHHELL_JOKERS_TWO_DESC);
+			m_target[0]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TARGET_ROUNDS, Strings.TEXT_HR_OHHELL_TARGET_ROUNDS_DESC);
+			m_target[1]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TARGET_WINNER, Strings.TEXT_HR_OHHELL_TARGET_WINNER_DESC);
+			m_target[2]			= new RuleSetHouseRuleValue(Strings.TEXT_HR_OHHELL_TARGET_POINTS, Strings.TEXT_HR_OHHELL_TARGET_POINTS_DESC);
+		}
+
 		public RomanianWhistHR()
 		{
 			// The last argument is the default value index; Rounds starts at 1, which is

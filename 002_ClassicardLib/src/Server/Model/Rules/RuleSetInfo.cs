@@ -15,8 +15,16 @@ namespace ClassicardLib.Server.Model.Rules
 		/// <summary>
 		/// Read-only descriptors of one rule set: its name, house rules and rule set.
 		/// </summary>
+		RuleSet m_ruleSet;
 		string m_strName;
 		IRuleSetHouseRules m_houseRules;
+
+		public RuleSetInfo(RuleSet ruleSet, string strName, IRuleSetHouseRules houseRules)
+		{
+			m_ruleSet = ruleSet;
+			m_strName = strName;
+			m_houseRules = houseRules;
+		}
 
 		public RuleSet RuleSet
 		{

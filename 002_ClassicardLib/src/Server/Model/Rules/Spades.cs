@@ -196,5 +196,55 @@ namespace ClassicardLib.Server.Model.Rules
         {
             m_state = State.GameBegin;
         }
+
+        /// <summary>
+        /// Highest score is best and the ace ranks high; the house rules are read by the later
+        /// Spades issue, which adds SpadesHR's rule ids.
+        /// </summary>
+        public void Init(IRuleSetActiveHouseRules houseRules)
+        {
+            m_houseRules = houseRules;
+
+            m_game.RulesEx.PointSystemEx = PointSystem.HIGHEST_IS_BEST;
+            m_game.SetRuleBasedCardValues(CardValueSystem.ACE_HIGHEST);
+            m_game.PopulateDeck(0);
+        }
+
+        /// <summary>
+        /// One step of the match; the states without a handler yet wait (later issue).
+        /// </summary>
+        public void Update()
+        {
+            switch (m_state)
+            {
+                case State.GameBegin:
+                    DoBeginGame();
+                    break;
+                case State.RoundBegin:
+                    DoRoundBegin();
+                    break;
+                case State.RoundEndInit:
+                    DoRoundEndInit();
+                    break;
+                case State.RoundEnd:
+                    DoRoundEnd();
+                    break;
+                case State.GameEnd:
+                    DoEndGame();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Contract, bag and nil scoring come with the later Spades issue.
+        /// </summary>
+        void CalcRoundPoints()
+        {
+        }
+
+        bool EndConditionMet()
+        {
+            return RuleHelper.CheckForScore(m_game, PointType.Round, m_hrTargetValue);
+        }
     }
 }

@@ -344,6 +344,17 @@ namespace ClassicardLib.Server.Model.Rules
 		};
 		#endregion
 
+		/// <summary>
+		/// Only the Normal variant so far; the later Spades issue adds the rules and the other
+		/// variants.
+		/// </summary>
+		public SpadesHR()
+		{
+			RulesCompleted();
+			CreateVariantNormal();
+			VariantsCompleted();
+		}
+
 		#region Variant distinguishing functions
 
 		/// <summary>

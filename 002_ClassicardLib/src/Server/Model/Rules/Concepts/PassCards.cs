@@ -71,6 +71,25 @@ namespace ClassicardLib.Server.Model.Rules.Concepts
 			m_result						= null;
 		}
 
+		public void Update()
+		{
+			switch (m_state)
+			{
+				case State.SelectPassCardsNow:
+					DoSelectPassCardsNow();
+					break;
+				case State.SelectPassCardsPlayersDone:
+					DoSelectPassCardsPlayersDone();
+					break;
+			}
+		}
+
+		public void OnCommandCompleted(IAsyncCommand cmd)
+		{
+			m_result = (ICommandPlayersSelectCardsResult)cmd;
+			m_state = State.SelectPassCardsPlayersDone;
+		}
+
 		//---------------------------------------------------------------------
 		// Implementation
 
@@ -87,6 +106,60 @@ namespace ClassicardLib.Server.Model.Rules.Concepts
 					m_activeTargets,
 					m_bActiveAllowPass,
 					this);
+		}
+
+		/// <summary>
+		/// All players have chosen, so every choice moves at once: each player's cards go to the
+		/// player its target names, and with the target Unknown (scatter) one card to each of the
+		/// other players in turn, from the left.
+		/// </summary>
+		private void DoSelectPassCardsPlayersDone()
+		{
+			int numPlayers = m_game.PlayerListEx.Count;
+			for (int i = 0; i < m_result.Count; i++)
+			{
+				ICommandPlayerSelectCardsResult selection = m_result.GetResult(i);
+				if (selection.PlayerPassed)
+				{
+					continue;
+				}
+
+				IPlayerEx from = selection.PlayerEx;
+				int fromIdx = Util.RuleHelper.IndexOfPlayer(m_game, from);
+				if (m_activeTargets[fromIdx] == Facade.Model.CardTarget.Unknown)
+				{
+					for (int j = 0; j < selection.CardsEx.Count; j++)
+					{
+						IPlayerEx to = m_game.PlayerListEx[(fromIdx + 1 + j % (numPlayers - 1)) % numPlayers];
+						m_game.MoveCard(to.CardsInHandEx, from.CardsInHandEx, selection.CardsEx[j]);
+					}
+				}
+				else
+				{
+					IPlayerEx to = m_game.PlayerListEx[TargetPlayerIdx(fromIdx, m_activeTargets[fromIdx], numPlayers)];
+					m_game.MoveCard(to.CardsInHandEx, from.CardsInHandEx, selection.CardsEx);
+				}
+			}
+
+			m_state = State.SelectPassCardsEnded;
+		}
+
+		/// <summary>
+		/// Players sit in seat order clockwise, so the left neighbour is the next seat.
+		/// </summary>
+		private static int TargetPlayerIdx(int fromIdx, Facade.Model.CardTarget target, int numPlayers)
+		{
+			switch (target)
+			{
+				case Facade.Model.CardTarget.PassLeft:
+					return (fromIdx + 1) % numPlayers;
+				case Facade.Model.CardTarget.PassRight:
+					return (fromIdx + numPlayers - 1) % numPlayers;
+				case Facade.Model.CardTarget.PassAcross:
+					return (fromIdx + numPlayers / 2) % numPlayers;
+			}
+			// Player1 to Player4 name the seat itself.
+			return target - Facade.Model.CardTarget.Player1;
 		}
 	}
 }

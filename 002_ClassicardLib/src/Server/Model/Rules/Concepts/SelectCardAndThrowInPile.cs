@@ -3,8 +3,6 @@ using Libs.Net.Concepts.Facade;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Server.Model.Async;
 
-using BeltaRo.Debug;
-
 namespace ClassicardLib.Server.Model.Rules.Concepts
 {
 	/// <summary>
@@ -47,7 +45,33 @@ namespace ClassicardLib.Server.Model.Rules.Concepts
 			m_playerSelection	= null;
 		}
 
+		public void Update()
+		{
+			switch (m_state)
+			{
+				case State.SelectCardNow:
+					DoSelectCardNow();
+					break;
+				case State.SelectCardPlayerDone:
+					DoSelectCardPlayerDone();
+					break;
+			}
+		}
+
+		public void OnCommandCompleted(IAsyncCommand cmd)
+		{
+			m_playerSelection = (ICommandPlayerSelectCardsResult)cmd;
+			m_state = State.SelectCardPlayerDone;
+		}
+
 		// Implementation
+
+		private void DoSelectCardNow()
+		{
+			// Waiting is set first, as the answer may come back during the call.
+			m_state = State.SelectCardWaitForPlayer;
+			m_game.AsyncPlayerSelectCards(m_game.PlayerListEx[m_activePlayerIdx], 1, CardSelectReason.Play, CardTarget.Pile, m_activeAllowPass, this);
+		}
 
 		private void DoSelectCardPlayerDone()
 		{

@@ -74,6 +74,31 @@ namespace ClassicardLib.Server.Model.Rules.Concepts
             m_result = null;
         }
 
+        public void Update()
+        {
+            switch (m_state)
+            {
+                case State.SelectSuiteNow:
+                    DoSelectSuiteNow();
+                    break;
+                case State.SelectSuitePlayerDone:
+                    DoSelectSuitePlayerDone();
+                    break;
+            }
+        }
+
+        public void OnCommandCompleted(IAsyncCommand cmd)
+        {
+            m_result = (ICommandPlayerSelectSuiteResult)cmd;
+            m_state = State.SelectSuitePlayerDone;
+        }
+
+        void DoSelectSuiteNow()
+        {
+            m_state = State.SelectSuiteWaitForPlayer;
+            m_game.AsyncPlayerSelectSuit(m_game.PlayerListEx[m_activePlayerIdx], m_activeReason, this);
+        }
+
         void DoSelectSuitePlayerDone()
         {
             m_state = State.SelectSuiteEnded;

@@ -1,7 +1,5 @@
 using Libs.Net.Concepts.Facade;
 
-using BeltaRo.Debug;
-
 namespace ClassicardLib.Server.Model.Rules.Util
 {
 	/// <summary>

@@ -1,3 +1,6 @@
+using Libs.Util.Container;
+using ClassicardLib.Facade.Model;
+
 namespace ClassicardLib.Server.Model.Rules.Util
 {
     /// <summary>
@@ -7,6 +10,21 @@ namespace ClassicardLib.Server.Model.Rules.Util
     {
         public TeamUtil()
         {
+        }
+
+        /// <summary>
+        /// Gives every member of every team the same team bid.
+        /// </summary>
+        public static void SetBid(IConstArray<ITeamEx> teams, BidType bid)
+        {
+            for (int i = 0; i < teams.Count; i++)
+            {
+                IConstArray<IPlayerEx> members = teams[i].MembersEx;
+                for (int j = 0; j < members.Count; j++)
+                {
+                    members[j].TeamBidEx = bid;
+                }
+            }
         }
     }
 }
