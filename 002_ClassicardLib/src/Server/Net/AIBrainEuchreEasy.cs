@@ -30,6 +30,22 @@ namespace ClassicardLib.Server.Net
 		}
 
 		/// <summary>
+		/// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+		/// </summary>
+		public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards)
+		{
+			m_BrainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
+		}
+
+		/// <summary>
+		/// Plain legal answer until this brain bids from its hand: the first bid offered.
+		/// </summary>
+		public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd)
+		{
+			cmd.SelectBid(cmd.PossibleBids[0]);
+		}
+
+		/// <summary>
 		/// A replacement is the Normal brain, not another Easy one.
 		/// </summary>
 		public IAIBrain NewInstance()

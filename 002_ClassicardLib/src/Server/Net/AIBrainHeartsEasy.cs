@@ -1,18 +1,18 @@
 using Libs.Net.Shadow;
 using Libs.Net.Concepts.Facade;
-using ClassicardLib.Facade.Game.Rule.Score;
-using ClassicardLib.Facade.Game.Rule.Match;
-using ClassicardLib.Facade.Game.Rule.Deal;
-using ClassicardLib.Facade.Game.Rule.Round;
-using ClassicardLib.Facade.Game.Rule.Turn;
+using Libs.Util.Container;
 
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Server.Model;
 using ClassicardLib.Facade.Model;
-using ClassicardLib.Facade.Net;
 
 namespace ClassicardLib.Server.Net
 {
+	/// <summary>
+	/// Hearts AI at easy level: it passes its highest cards, plays its lowest card when it can
+	/// follow suit or leads, and throws away its highest card when it cannot follow. It does not
+	/// look at the points in a trick.
+	/// </summary>
 	class AIBrainHeartsEasy : IAIBrain
 	{
 		BrainHelper m_BrainHelper;
@@ -28,6 +28,31 @@ namespace ClassicardLib.Server.Net
 		//---------------------------------------------
 		//From IAIBrain (called from AIBrainController)
 
+		public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, DynamicArray<int> selectedCards)
+		{
+			IPlayer player = game.Players[playerIdx];
+			ICardList pile = game.Pile.Cards;
+
+			if (cmd.Reason == CardSelectReason.Pass)
+			{
+				m_BrainHelper.SelectHighestCards(player, cmd, selectedCards);
+			}
+			else if (pile.Count > 0 && !CanFollow(player, pile[pile.Count - 1].RuleBasedSuite))
+			{
+				m_BrainHelper.SelectHighestCards(player, cmd, selectedCards);
+			}
+			else
+			{
+				m_BrainHelper.SelectLowestCards(player, cmd, selectedCards);
+			}
+		}
+
+		public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd)
+		{
+			// Hearts has no bidding; the first bid offered is as good as any.
+			cmd.SelectBid(cmd.PossibleBids[0]);
+		}
+
 		public void SelectSuite(IGame game, int playerIdx, ICommandPlayerSelectSuite cmd)
         {
 			// Spades is always chosen, whatever the game state.
@@ -40,6 +65,22 @@ namespace ClassicardLib.Server.Net
 		public IAIBrain NewInstance()
 		{
 			return new AIBrainHeartsEasy(m_ruleSetInfo);
+		}
+
+		/// <summary>
+		/// True when the player may play a card of the led suit.
+		/// </summary>
+		static bool CanFollow(IPlayer player, CardSuite ledSuite)
+		{
+			ICardList hand = player.CardsInHand;
+			for (int i = 0; i < hand.Count; i++)
+			{
+				if (hand[i].RuleBasedSuite == ledSuite && BrainHelper.IsSelectable(hand, hand[i]))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 }

@@ -19,6 +19,20 @@ namespace ClassicardLib.Server.Net {
             cmd.SelectSuite(CardSuite.Clubs);
         }
 
+        /// <summary>
+        /// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+        /// </summary>
+        public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards) {
+            m_BrainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
+        }
+
+        /// <summary>
+        /// Plain legal answer until this brain bids from its hand: the first bid offered.
+        /// </summary>
+        public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd) {
+            cmd.SelectBid(cmd.PossibleBids[0]);
+        }
+
         public IAIBrain NewInstance() {
             return new AIBrainRomanianWhistEasy(m_ruleSetInfo);
         }

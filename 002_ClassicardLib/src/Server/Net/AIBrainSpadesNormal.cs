@@ -22,6 +22,30 @@ namespace ClassicardLib.Server.Net
 		}
 
 		/// <summary>
+		/// Plain legal answer until this brain chooses from its hand.
+		/// </summary>
+		public void SelectSuite(IGame game, int playerIdx, ICommandPlayerSelectSuite cmd)
+		{
+			cmd.SelectSuite(CardSuite.Clubs);
+		}
+
+		/// <summary>
+		/// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+		/// </summary>
+		public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards)
+		{
+			m_brainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
+		}
+
+		/// <summary>
+		/// Plain legal answer until this brain bids from its hand: the first bid offered.
+		/// </summary>
+		public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd)
+		{
+			cmd.SelectBid(cmd.PossibleBids[0]);
+		}
+
+		/// <summary>
 		/// Makes a fresh brain with the same rule set info but none of this one's state.
 		/// </summary>
 		public IAIBrain NewInstance() { return new AIBrainSpadesNormal(m_ruleSetInfo); }

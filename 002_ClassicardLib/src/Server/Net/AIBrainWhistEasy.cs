@@ -16,7 +16,21 @@ namespace ClassicardLib.Server.Net {
 
         public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd) {
             // Always bids 4, whatever the hand or game state.
-            cmd.SelectBid(4);
+            cmd.SelectBid((BidType)4);
+        }
+
+        /// <summary>
+        /// Plain legal answer until this brain chooses from its hand.
+        /// </summary>
+        public void SelectSuite(IGame game, int playerIdx, ICommandPlayerSelectSuite cmd) {
+            cmd.SelectSuite(CardSuite.Clubs);
+        }
+
+        /// <summary>
+        /// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+        /// </summary>
+        public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards) {
+            m_BrainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
         }
 
         /// <summary>

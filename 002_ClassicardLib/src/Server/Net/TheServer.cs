@@ -27,6 +27,7 @@ namespace ClassicardLib.Server.Net
         ServerConfig m_serverConfig;
         partial class ConnRecord
         {
+            private IVirtualGamer m_gamer;
             private AIPlayer m_ai;
             private string m_strLastGamerNick;
             private byte m_fakeConnId;
@@ -87,9 +88,9 @@ namespace ClassicardLib.Server.Net
             }
 
             /// <summary>
-            /// Auto-property without a setter, so it can only be set in a constructor.
+            /// Kept in m_bIsFullyConnected.
             /// </summary>
-            public bool IsFullyConnected { get; }
+            public bool IsFullyConnected { get { return m_bIsFullyConnected; } set { m_bIsFullyConnected = value; } }
 
             public ConnRecord(
                 IGame game,
@@ -103,6 +104,19 @@ namespace ClassicardLib.Server.Net
                 // Starts with no gamer attached, so ConnId returns the fake id, which is 0.
                 SetPlayer(null);
                 m_fakeConnId = 0;
+            }
+
+            /// <summary>
+            /// Seats a gamer, or with null gives the seat back to its AI. The last gamer's nick is
+            /// kept so that the gamer gets this seat back on reconnecting.
+            /// </summary>
+            public void SetPlayer(IVirtualGamer gamer)
+            {
+                m_gamer = gamer;
+                if (null != gamer)
+                {
+                    m_strLastGamerNick = gamer.Gamertag;
+                }
             }
         }
         ServerShadowClassRegistry m_registry;
@@ -149,6 +163,28 @@ namespace ClassicardLib.Server.Net
 
         #endregion
 
+        /// <summary>
+        /// Builds the game world for the configured rule set and gives every seat its AI.
+        /// </summary>
+        public TheServer(ServerConfig serverConfig)
+        {
+            m_serverConfig = serverConfig;
+            m_registry = new ServerShadowClassRegistry();
+            m_world = new GameWorld(serverConfig, this);
+
+            // The config gives the think delay in ms; the server counts in updates, 60 a second.
+            int aiThinkDelay = serverConfig.GetDelay(DelayTypes.AIThinkDelay) * 60 / 1000;
+            int seatCount = m_world.Players.Count;
+            m_gamers = new List<ConnRecord>(seatCount);
+            for (int i = 0; i < seatCount; i++)
+            {
+                m_gamers.Add(new ConnRecord(m_world, serverConfig.InitialRuleSet, i, aiThinkDelay));
+            }
+            m_playerCmds = new CommandInfoRec[seatCount];
+
+            UpdateConnectionIds();
+        }
+
         #region IServer members
 
         public IShadowable GetShadowRoot()
@@ -170,9 +206,143 @@ namespace ClassicardLib.Server.Net
             // Model version given to clients; change it whenever the shared model changes.
             return 8;
         }
+
+        /// <summary>
+        /// One frame of the server: kicked gamers are let go, the game world takes its step, then
+        /// each seat whose command has waited too long is handed to its AI and the AIs answer.
+        /// In single player the match starts without waiting in the lobby.
+        /// </summary>
+        public void Update()
+        {
+            // A single player has no one to wait for in the lobby, so the match starts at once.
+            if (m_serverConfig.IsSinglePlayer && m_world.State == GameState.Lobby)
+            {
+                StartGame();
+            }
+
+            DisconnectKickedGamers();
+
+            m_world.Update();
+
+            // The world's resets clear the players' AI flags; the seats write them back.
+            UpdateConnectionIds();
+            UpdateCommandTimeouts();
+            UpdateAIs();
+        }
+        #endregion
+
+        #region Update
+
+        /// <summary>
+        /// Kicks are carried out here, outside the call that asked for them.
+        /// </summary>
+        void DisconnectKickedGamers()
+        {
+            foreach (ConnRecord rec in m_gamers)
+            {
+                if (rec.ForceDisconnect)
+                {
+                    rec.ForceDisconnect = false;
+                    if (null != rec.Gamer)
+                    {
+                        // OnDisconnect follows and gives the seat back to the AI.
+                        rec.Gamer.Disconnect();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Times each seat's pending command. When a gamer lets the response time limit (seconds,
+        /// 0 for none) run out, the command is handed to the AI and the player is set AFK.
+        /// </summary>
+        void UpdateCommandTimeouts()
+        {
+            int timeLimit = m_world.ResponseTimeLimit;
+            DateTime now = DateTime.Now;
+            for (int i = 0; i < m_playerCmds.Length; i++)
+            {
+                IPlayer player = m_world.Players[i];
+                ICommand cmd = player.GetPendingCommand();
+                if (cmd != m_playerCmds[i].Command
+                    || (null != cmd && cmd.CommandVersion != m_playerCmds[i].CommandVersion))
+                {
+                    m_playerCmds[i].Command = cmd;
+                    m_playerCmds[i].CommandVersion = null != cmd ? cmd.CommandVersion : 0;
+                    m_playerCmds[i].StartTime = now;
+                    m_playerCmds[i].bForcedAFK = false;
+                }
+
+                if (null == cmd || cmd.IsLocked || timeLimit <= 0
+                    || null == m_gamers[i].Gamer || player.IsAFK)
+                {
+                    continue;
+                }
+
+                if ((now - m_playerCmds[i].StartTime).TotalSeconds >= timeLimit)
+                {
+                    cmd.SYS_AskAI();
+                    player.SYS_SetAFK(true);
+                    m_playerCmds[i].bForcedAFK = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The AI answers for seats without a gamer, for AFK players and for commands handed to it;
+        /// a command whose time ran out is answered at once.
+        /// </summary>
+        void UpdateAIs()
+        {
+            for (int i = 0; i < m_gamers.Count; i++)
+            {
+                ConnRecord rec = m_gamers[i];
+                IPlayer player = m_world.Players[i];
+                ICommand cmd = player.GetPendingCommand();
+                if (null == rec.Gamer || player.IsAFK || (null != cmd && cmd.AskAI))
+                {
+                    rec.AI.Enable();
+                }
+                else
+                {
+                    rec.AI.Disable();
+                }
+                rec.AI.Update(m_playerCmds[i].bForcedAFK);
+            }
+        }
         #endregion
 
         #region IServerLobby Members
+
+        /// <summary>
+        /// Moves the gamer fromPlayerConnId to the seat toPlayerIdx, if an AI holds that seat; the
+        /// AI takes the seat left behind.
+        /// </summary>
+        public void SelectSeat(byte connId, byte fromPlayerConnId, int toPlayerIdx)
+        {
+            ConnRecord from = FindGamer(fromPlayerConnId);
+            if (null == from || toPlayerIdx < 0 || toPlayerIdx >= m_gamers.Count
+                || null != m_gamers[toPlayerIdx].Gamer)
+            {
+                return;
+            }
+
+            m_gamers[toPlayerIdx].SetPlayer(from.Gamer);
+            from.SetPlayer(null);
+            UpdateConnectionIds();
+        }
+
+        /// <summary>
+        /// Marks the gamer to be disconnected on the next update; nobody kicks himself.
+        /// </summary>
+        public void KickPlayer(byte connId, byte kickPlayerConnId)
+        {
+            ConnRecord rec = FindGamer(kickPlayerConnId);
+            if (null != rec && connId != kickPlayerConnId)
+            {
+                rec.ForceDisconnect = true;
+            }
+        }
 
         public void StartGame()
         {
@@ -224,6 +394,93 @@ namespace ClassicardLib.Server.Net
                     ConnectToAI(gamer);
                 }
             }
+        }
+
+        /// <summary>
+        /// A returning gamer gets the seat he had, if its AI still holds it.
+        /// </summary>
+        bool ReconnectToSameAI(IVirtualGamer gamer)
+        {
+            foreach (ConnRecord rec in m_gamers)
+            {
+                if (null == rec.Gamer && rec.StrLastGamerNick == gamer.Gamertag)
+                {
+                    rec.SetPlayer(gamer);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Takes the first seat that no gamer holds.
+        /// </summary>
+        bool ConnectToNotUsedAI(IVirtualGamer gamer)
+        {
+            foreach (ConnRecord rec in m_gamers)
+            {
+                if (null == rec.Gamer)
+                {
+                    rec.SetPlayer(gamer);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Every seat has a gamer: the newcomer takes the last seat, whose gamer is left watching.
+        /// </summary>
+        void ConnectToAI(IVirtualGamer gamer)
+        {
+            if (m_gamers.Count > 0)
+            {
+                m_gamers[m_gamers.Count - 1].SetPlayer(gamer);
+            }
+        }
+
+        /// <summary>
+        /// The seat of a leaving gamer goes back to its AI.
+        /// </summary>
+        void ReplaceGamerByAI(IVirtualGamer gamer)
+        {
+            ConnRecord rec = FindGamer(gamer.ConnId);
+            if (null != rec)
+            {
+                rec.SetPlayer(null);
+            }
+        }
+
+        /// <summary>
+        /// Writes each seat's connection id and whether the AI plays it into the model's player.
+        /// </summary>
+        void UpdateConnectionIds()
+        {
+            for (int i = 0; i < m_gamers.Count; i++)
+            {
+                ConnRecord rec = m_gamers[i];
+                Player player = (Player)m_world.PlayerListEx[i];
+                bool bIsAI = null == rec.Gamer;
+
+                // Rewriting an unchanged seat would clear that player's AFK state.
+                if (player.IsAIControlled != bIsAI || (!bIsAI && player.ConnId != rec.ConnId))
+                {
+                    player.SetPlayerInfo(bIsAI, rec.ConnId, false);
+                }
+            }
+        }
+
+        /// <returns>The seat of the gamer with that connection id, or null.</returns>
+        ConnRecord FindGamer(byte connId)
+        {
+            foreach (ConnRecord rec in m_gamers)
+            {
+                if (null != rec.Gamer && rec.Gamer.ConnId == connId)
+                {
+                    return rec;
+                }
+            }
+            return null;
         }
         #endregion
     }

@@ -1,4 +1,5 @@
 using ClassicardLib.Shared.Model;
+using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Shared.Model
 {
@@ -6,6 +7,7 @@ namespace ClassicardLib.Shared.Model
 	public interface IRuleSetInfo
 	{
         IRuleSetHouseRules HouseRules       { get; }
+		RuleSet RuleSet						{ get; }			// The card game the rules are for
 		string Name							{ get; }			// = HouseRules.Name; - NAME OF THE HOUSE RULE SET
 	}
 }
