@@ -6,7 +6,7 @@ namespace ClassicardLib.Facade.Model
 	{
 		IPlayer Player								{ get; }
 		BidReason Reason							{ get; }
-		IConstArray<BidType> PossibleBids			{ get; }
+		IConstArray<BidType> PossibleBids			{ get; }				// The bids the player may choose from
 		void SelectBid(BidType bid);
 	}
 }

@@ -7,6 +7,7 @@ namespace ClassicardLib.Shared.Model
 	public interface IRuleSetInfo
 	{
         IRuleSetHouseRules HouseRules       { get; }
+		RuleSet RuleSet						{ get; }			// The card game the rules are for
 		string Name							{ get; }			// = HouseRules.Name; - NAME OF THE HOUSE RULE SET
 		RuleSet RuleSet						{ get; }			// The game these rules play
 	}
