@@ -20,6 +20,7 @@ namespace Classicard.Storage
         {
             // Anything persistent that has changed since implementing the Persistent library must be copied here
 
+            keepBackup(stream);
             LegacySettings settings = readFile(stream);
             IGameOptions options = registry.Get<IGameOptions>();
             options.BeginUpdate();
@@ -37,6 +38,35 @@ namespace Classicard.Storage
             catch { }
 
             options.EndUpdate();
+        }
+
+        /// <summary>
+        /// Keeps the old file once, beside it, as &lt;profile&gt;.V&lt;n&gt; (n: 1 for the XML file, else
+        /// the binary file's version), as StorageMgr names its own backups; the next save replaces
+        /// the file with the current format.
+        /// </summary>
+        static void keepBackup(IO.Stream stream)
+        {
+            IO.FileStream file = stream as IO.FileStream;
+            if (file == null)
+            {
+                return;
+            }
+            byte[] data = new byte[stream.Length];
+            stream.Position = 0;
+            stream.ReadExactly(data, 0, data.Length);
+            stream.Position = 0;
+
+            int version = 1;
+            if (data.Length >= 12 && System.BitConverter.ToUInt64(data, 0) == DeserializeSettings.HEADER_MAGIC)
+            {
+                version = System.BitConverter.ToInt32(data, 8);
+            }
+            string backup = IO.Path.ChangeExtension(file.Name, ".V" + version);
+            if (!IO.File.Exists(backup))
+            {
+                IO.File.WriteAllBytes(backup, data);
+            }
         }
 
         /*

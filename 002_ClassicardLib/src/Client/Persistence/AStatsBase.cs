@@ -3,6 +3,7 @@ using System;
 using Lib.Storage.Persistent;
 
 using ClassicardLib.Facade.Model;
+using ClassicardLib.Facade.Model.Rules;
 
 namespace ClassicardLib.Client.Persistence {
     /// <summary>
@@ -214,12 +215,120 @@ namespace ClassicardLib.Client.Persistence {
             writer.Write(m_underBidOrRightOnBidStreakMax);
 
         }
+
+        /// <summary>
+        /// Reads the block Serialize wrote. The version argument is the subclass's; this block
+        /// carries its own version first. A block of another version cannot be skipped, so it
+        /// throws and the storage resets the table to its defaults.
+        /// </summary>
+        public override void Deserialize(IReader reader, int version) {
+            int baseVersion;
+            reader.Read(out baseVersion);
+            if (baseVersion != (int)Version.Current) {
+                throw new System.IO.InvalidDataException();
+            }
+            reader.Read(out m_spWins);
+            reader.Read(out m_spSurvivals);
+            reader.Read(out m_spLosses);
+
+            reader.Read(out m_spWinStreakCurrent);
+            reader.Read(out m_spWinStreakMax);
+
+            reader.Read(out m_spSurvivalStreakCurrent);
+            reader.Read(out m_spSurvivalStreakMax);
+
+            reader.Read(out m_spLossStreakCurrent);
+            reader.Read(out m_spLossStreakMax);
+
+            reader.Read(out m_mpWins);
+            reader.Read(out m_mpSurvivals);
+            reader.Read(out m_mpLosses);
+
+            reader.Read(out m_mpWinStreakCurrent);
+            reader.Read(out m_mpWinStreakMax);
+
+            reader.Read(out m_mpSurvivalStreakCurrent);
+            reader.Read(out m_mpSurvivalStreakMax);
+
+            reader.Read(out m_mpLossStreakCurrent);
+            reader.Read(out m_mpLossStreakMax);
+
+            reader.Read(out m_underBid);
+            reader.Read(out m_rightOnBid);
+            reader.Read(out m_overBid);
+
+            reader.Read(out m_underBidStreakCurrent);
+            reader.Read(out m_underBidStreakMax);
+
+            reader.Read(out m_rightOnBidStreakCurrent);
+            reader.Read(out m_rightOnBidStreakMax);
+
+            reader.Read(out m_overBidStreakCurrent);
+            reader.Read(out m_overBidStreakMax);
+
+            reader.Read(out m_underBidOrRightOnBidStreakCurrent);
+            reader.Read(out m_underBidOrRightOnBidStreakMax);
+        }
+
+        #region Rule events
+
+        /// <summary>
+        /// Counts one rule event (RuleEvent and the game's RuleEvent* ids) in the statistics: the
+        /// general table and the table of the game played. Only the local player's events count;
+        /// WIN, SURVIVE and LOSS are kept apart for single-player and multiplayer games, the bid
+        /// results and the game's own events are not. GameAwards calls this for each
+        /// IRules.OnRuleEvent; Awards then unlocks what the new counts reach.
+        /// </summary>
+        public static void AddRuleEvent(IPersistenceRegistry registry, RuleSet ruleSet, int eventId, bool bIsLocalPlayer, bool bIsSinglePlayer) {
+            if (!bIsLocalPlayer) {
+                return;
+            }
+            registry.Get<StatsGeneral>().AddRuleEvent(eventId, bIsSinglePlayer);
+
+            AStatsBase gameStats = null;
+            switch (ruleSet) {
+                case RuleSet.Euchre: gameStats = registry.Get<StatsGameEuchre>(); break;
+                case RuleSet.Hearts: gameStats = registry.Get<StatsGameHearts>(); break;
+                case RuleSet.OhHell: gameStats = registry.Get<StatsGameOhHell>(); break;
+                case RuleSet.Spades: gameStats = registry.Get<StatsGameSpades>(); break;
+                case RuleSet.KnockoutWhist: gameStats = registry.Get<StatsGameWhistKnockout>(); break;
+                case RuleSet.RomanianWhist: gameStats = registry.Get<StatsGameWhistRomanian>(); break;
+            }
+            if (gameStats != null) {
+                gameStats.AddRuleEvent(eventId, bIsSinglePlayer);
+            }
+        }
+
+        /// <summary>
+        /// Counts the events every table keeps; any other id goes to AddGameEvent.
+        /// </summary>
+        void AddRuleEvent(int eventId, bool bIsSinglePlayer) {
+            switch (eventId) {
+                case RuleEvent.WIN: AddWin(bIsSinglePlayer); break;
+                case RuleEvent.SURVIVE: AddSurvival(bIsSinglePlayer); break;
+                case RuleEvent.LOSS: AddLoss(bIsSinglePlayer); break;
+                case RuleEvent.UNDERBID: AddUnderBid(); break;
+                case RuleEvent.RIGHTONBID: AddRightOnBid(); break;
+                case RuleEvent.OVERBID: AddOverBid(); break;
+                default: AddGameEvent(eventId); break;
+            }
+        }
+
+        /// <summary>
+        /// Counts an event only this table knows (the general table's developer events, a game's
+        /// RuleEvent* ids); others are ignored.
+        /// </summary>
+        protected virtual void AddGameEvent(int eventId) {
+        }
+
+        #endregion
+
         /// <summary>
         /// A win extends the win streak and ends both the loss and survival streaks for the same
         /// mode. Single-player and multiplayer streaks are kept apart.
         /// </summary>
-        void AddWin(IGame game) {
-            if (game.IsSinglePlayer) {
+        void AddWin(bool bIsSinglePlayer) {
+            if (bIsSinglePlayer) {
                 Add(ref m_spWins, ref m_spWinStreakCurrent, ref m_spWinStreakMax, ref m_spLossStreakCurrent, ref m_spSurvivalStreakCurrent);
                 SendOnChanged();
                 return;
@@ -231,8 +340,8 @@ namespace ClassicardLib.Client.Persistence {
         /// A survival extends the survival streak and ends the win and loss streaks for the same
         /// mode.
         /// </summary>
-        void AddSurvival(IGame game) {
-            if (game.IsSinglePlayer) {
+        void AddSurvival(bool bIsSinglePlayer) {
+            if (bIsSinglePlayer) {
                 Add(ref m_spSurvivals, ref m_spSurvivalStreakCurrent, ref m_spSurvivalStreakMax, ref m_spWinStreakCurrent, ref m_spLossStreakCurrent);
                 SendOnChanged();
                 return;
@@ -243,8 +352,8 @@ namespace ClassicardLib.Client.Persistence {
         /// <summary>
         /// A loss extends the loss streak and ends the win and survival streaks for the same mode.
         /// </summary>
-        void AddLoss(IGame game) {
-            if (game.IsSinglePlayer) {
+        void AddLoss(bool bIsSinglePlayer) {
+            if (bIsSinglePlayer) {
                 Add(ref m_spLosses, ref m_spLossStreakCurrent, ref m_spLossStreakMax, ref m_spWinStreakCurrent, ref m_spSurvivalStreakCurrent);
                 SendOnChanged();
                 return;
@@ -257,11 +366,41 @@ namespace ClassicardLib.Client.Persistence {
         /// An over bid breaks the under, right-on and combined under-or-right-on streaks. The
         /// combined streak is cleared after the notification is sent.
         /// </summary>
-        void AddOverBid(IGame game) {
+        void AddOverBid() {
             Add(ref m_overBid, ref m_overBidStreakCurrent, ref m_overBidStreakMax, ref m_underBidStreakCurrent, ref m_rightOnBidStreakCurrent);
             SendOnChanged();
             m_underBidOrRightOnBidStreakCurrent = 0;
         }
+
+        /// <summary>
+        /// An under bid breaks the right-on and over streaks and extends the combined
+        /// under-or-right-on streak.
+        /// </summary>
+        void AddUnderBid() {
+            Add(ref m_underBid, ref m_underBidStreakCurrent, ref m_underBidStreakMax, ref m_rightOnBidStreakCurrent, ref m_overBidStreakCurrent);
+            AddUnderOrRightOnBid();
+            SendOnChanged();
+        }
+
+        /// <summary>
+        /// A right-on bid breaks the under and over streaks and extends the combined
+        /// under-or-right-on streak.
+        /// </summary>
+        void AddRightOnBid() {
+            Add(ref m_rightOnBid, ref m_rightOnBidStreakCurrent, ref m_rightOnBidStreakMax, ref m_underBidStreakCurrent, ref m_overBidStreakCurrent);
+            AddUnderOrRightOnBid();
+            SendOnChanged();
+        }
+
+        void AddUnderOrRightOnBid() {
+            if (m_underBidOrRightOnBidStreakCurrent < Int32.MaxValue) {
+                m_underBidOrRightOnBidStreakCurrent += 1;
+                if (m_underBidOrRightOnBidStreakCurrent > m_underBidOrRightOnBidStreakMax) {
+                    m_underBidOrRightOnBidStreakMax = m_underBidOrRightOnBidStreakCurrent;
+                }
+            }
+        }
+
         #region Private Methods
 
         /// <summary>
@@ -270,12 +409,12 @@ namespace ClassicardLib.Client.Persistence {
         /// best 3 become current 4 and best 4.
         /// </summary>
         static void Add(ref int rNum, ref int rCurrentStreak, ref int rStreakMax, ref int rOtherStreak1, ref int rOtherStreak2) {
-            if (rNum <= Int32.MaxValue) {
+            if (rNum < Int32.MaxValue) {
                 rNum += 1;
             }
             rOtherStreak1 = 0;
             rOtherStreak2 = 0;
-            if (rCurrentStreak <= Int32.MaxValue) {
+            if (rCurrentStreak < Int32.MaxValue) {
                 rCurrentStreak += 1;
                 if (rCurrentStreak > rStreakMax) {
                     rStreakMax = rCurrentStreak;
@@ -287,7 +426,7 @@ namespace ClassicardLib.Client.Persistence {
         /// Lets subclasses bump a single counter and notify listeners in one step.
         /// </summary>
         protected void Inc(ref int rNum) {
-            if (rNum <= Int32.MaxValue) {
+            if (rNum < Int32.MaxValue) {
                 rNum += 1;
                 SendOnChanged();
             }

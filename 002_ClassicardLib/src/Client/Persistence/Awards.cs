@@ -9,7 +9,6 @@ using Lib.Storage.DB;
 using Lib.Storage.Persistent;
 using ClassicardLib.Client.Model;
 using ClassicardLib.Shared.Model;
-using Libs.Net.Connection.Object;
 
 
 namespace ClassicardLib.Client.Persistence

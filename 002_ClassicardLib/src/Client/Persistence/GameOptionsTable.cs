@@ -1,6 +1,5 @@
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Game;
-using Libs.Storage.Persistency;
 using Libs.Util.Rumble;
 
 namespace ClassicardLib.Client.Persistence

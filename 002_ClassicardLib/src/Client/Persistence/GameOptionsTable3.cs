@@ -1,9 +1,5 @@
 using Libs.Render;
-using BeltaRo.Assert;
-using BeltaRo.Constants;
 using BeltaRo.Transition;
-using Lib.Storage.Framework;
-using Libs.Audio.Sound.Plain;
 using Libs.Net;
 using Lib.Storage.Persistent;
 

@@ -1,4 +1,3 @@
-using Libs.Audio.Sound.Plain;
 using Libs.Net;
 using Libs.Render;
 using Lib.Storage.Persistent;

@@ -15,6 +15,19 @@ namespace ClassicardLib.Client.Persistence {
             return DBContainsEntry((int)id);
         }
         /// <summary>
+        /// The stored value, or defaultValue when none is stored or it lies outside min..max (both
+        /// included), as when a menu has fewer choices than when the value was saved.
+        /// </summary>
+        public int Get(MenuSettingsId id, int min, int max, int defaultValue){
+            if (DBContainsEntry((int)id)) {
+                int value = DBGetEntry((int)id);
+                if (value >= min && value <= max) {
+                    return value;
+                }
+            }
+            return defaultValue;
+        }
+        /// <summary>
         /// Stores the value under the id's integer key; what happens with an existing key depends
         /// on DBAddEntry.
         /// </summary>

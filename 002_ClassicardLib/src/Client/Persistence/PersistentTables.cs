@@ -17,4 +17,21 @@ namespace ClassicardLib.Client.Persistence
         StatsWhistRomanian = 8,
         MenuSettings = 9
     }
+
+    /// <summary>
+    /// The statistics tables' ids under the name the stats tables use; the same numbers as
+    /// PersistentTables.
+    /// </summary>
+    internal enum StatsId
+    {
+        GameHearts = PersistentTables.StatsHearts
+    }
+
+    /// <summary>
+    /// The simple database tables' ids; the same numbers as PersistentTables.
+    /// </summary>
+    internal enum DBId
+    {
+        MenuSettings = PersistentTables.MenuSettings
+    }
 }

@@ -1,26 +1,18 @@
 using Libs.Render;
 using Libs.Util;
-using Lib.Storage.ExtensionMethods;
 using Lib.Storage.Persistent;
 
 using ClassicardLib.Properties;
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Game;
 using ClassicardLib.Facade.Model;
+using ClassicardLib.Facade.Model.Rules;
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Client.Persistence;
 
 namespace ClassicardLib.Client.Persistence
 {
 	#region Stats structure
-
-	interface IStatsGameEuchre : IStatsBase
-	{
-		int OneManArmy { get; }
-		int Euchre { get; }
-		int SuperEuchre { get; }
-		int HailToTheKing { get; }
-	}
 
 	/// <summary>
 	/// Euchre statistics, saved after the common fields.
@@ -91,6 +83,17 @@ namespace ClassicardLib.Client.Persistence
 		}
 
 		#endregion
+
+		protected override void AddGameEvent(int eventId)
+		{
+			switch (eventId)
+			{
+				case RuleEventEuchre.ONE_MAN_ARMY: Inc(ref m_oneManArmy); break;
+				case RuleEventEuchre.EUCHRE: Inc(ref m_euchre); break;
+				case RuleEventEuchre.SUPER_EUCHRE: Inc(ref m_superEuchre); break;
+				case RuleEventEuchre.HAIL_TO_THE_KING: Inc(ref m_hailToTheKing); break;
+			}
+		}
 
 		event DPersistentContentChanged IStatsBase.OnChanged
 		{

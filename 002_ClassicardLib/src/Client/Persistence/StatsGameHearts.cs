@@ -1,6 +1,7 @@
 using System;
 
 using Lib.Storage.Persistent;
+using ClassicardLib.Facade.Model.Rules;
 
 namespace ClassicardLib.Client.Persistence {
     /// <summary>
@@ -62,6 +63,15 @@ namespace ClassicardLib.Client.Persistence {
         public int FlawlessVictory { get { return m_flawslessVictory; } }
         public int Steamrolled { get { return m_steamrolled; } }
         #endregion
+
+        protected override void AddGameEvent(int eventId) {
+            switch (eventId) {
+                case RuleEventHearts.SHOOT_THE_MOON: Inc(ref m_shootTheMoon); break;
+                case RuleEventHearts.SHOOT_THE_SUN: Inc(ref m_shootTheSun); break;
+                case RuleEventHearts.FLAWLESS_VICTORY: Inc(ref m_flawslessVictory); break;
+                case RuleEventHearts.STEAMROLLED: Inc(ref m_steamrolled); break;
+            }
+        }
 
         /// <summary>
         /// Explicit event implementation that forwards subscriptions to the base OnChanged event,

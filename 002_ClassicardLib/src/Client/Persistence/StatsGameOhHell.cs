@@ -1,24 +1,18 @@
 using Libs.Render;
 using Libs.Util;
-using Lib.Storage.ExtensionMethods;
 using Lib.Storage.Persistent;
 
 using ClassicardLib.Properties;
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Game;
 using ClassicardLib.Facade.Model;
+using ClassicardLib.Facade.Model.Rules;
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Client.Persistence;
 
 namespace ClassicardLib.Client.Persistence
 {
 	#region Stats structure
-
-	interface IStatsGameOhHell : IStatsBase
-	{
-		int GotAllTricks { get; }
-		int BidWon { get; }
-	}
 
 	/// <summary>
 	/// Oh Hell statistics, saved after the common fields.
@@ -71,6 +65,30 @@ namespace ClassicardLib.Client.Persistence
 		}
 
 		#endregion
+
+		/// <summary>
+		/// BidWon keeps the largest bid of all the tricks of a round that was made: 2 after
+		/// WIN_BID_TWO, 6 after WIN_BID_SIX. The guess events have no counter: the guess awards
+		/// follow the right-on bid streak.
+		/// </summary>
+		protected override void AddGameEvent(int eventId)
+		{
+			switch (eventId)
+			{
+				case RuleEventOhHell.GOT_ALL_TRICKS: Inc(ref m_gotAllTricks); break;
+				case RuleEventOhHell.WIN_BID_TWO: SetBidWon(AwardsCollection.BID_TWO_SUCCESS); break;
+				case RuleEventOhHell.WIN_BID_SIX: SetBidWon(AwardsCollection.BID_SIX_SUCCESS); break;
+			}
+		}
+
+		void SetBidWon(int bid)
+		{
+			if (bid > m_bidWon)
+			{
+				m_bidWon = bid;
+				SendOnChanged();
+			}
+		}
 
 		event DPersistentContentChanged IStatsBase.OnChanged
 		{

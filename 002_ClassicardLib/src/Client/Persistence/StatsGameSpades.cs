@@ -1,27 +1,18 @@
 using Libs.Render;
 using Libs.Util;
-using Lib.Storage.ExtensionMethods;
 using Lib.Storage.Persistent;
 
 using ClassicardLib.Properties;
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Game;
 using ClassicardLib.Facade.Model;
+using ClassicardLib.Facade.Model.Rules;
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Client.Persistence;
 
 namespace ClassicardLib.Client.Persistence
 {
 	#region Stats structure
-
-	interface IStatsGameSpades : IStatsBase
-	{
-		int DoubleNIL { get; }
-		int DoubleBlindNIL { get; }
-		int ShootTheMoon { get; }
-		int BlindShootTheMoon { get; }
-		int Sandbagged { get; }
-	}
 
 	/// <summary>
 	/// Spades statistics, saved after the common fields written by AStatsBase.
@@ -110,6 +101,18 @@ namespace ClassicardLib.Client.Persistence
 		}
 
 		#endregion
+
+		protected override void AddGameEvent(int eventId)
+		{
+			switch (eventId)
+			{
+				case RuleEventSpades.DOUBLE_NIL: Inc(ref m_doubleNIL); break;
+				case RuleEventSpades.DOUBLE_BLIND_NIL: Inc(ref m_doubleBlindNIL); break;
+				case RuleEventSpades.SHOOT_THE_MOON: Inc(ref m_shootTheMoon); break;
+				case RuleEventSpades.BLIND_SHOOT_THE_MOON: Inc(ref m_blindShootTheMoon); break;
+				case RuleEventSpades.SANDBAGGED: Inc(ref m_sandbagged); break;
+			}
+		}
 
 		/// <summary>
 		/// Explicit interface event that forwards to the base event, so subscribers through

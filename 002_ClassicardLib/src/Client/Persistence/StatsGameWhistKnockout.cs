@@ -1,5 +1,5 @@
 using Lib.Storage.Persistent;
-using BeltaRo.Assert;
+using ClassicardLib.Facade.Model.Rules;
 
 namespace ClassicardLib.Client.Persistence
 {
@@ -91,6 +91,22 @@ namespace ClassicardLib.Client.Persistence
         public int TenRoundGame
         {
             get { return m_tenRoundGame; }
+        }
+
+        /// <summary>
+        /// DOGSLIFE: back from the dog's life; GOODSTART: a knockout in the first round;
+        /// KNOCKOUTTWO: a knockout; KISHORT and LONGDRAG: a game over in two or in ten rounds.
+        /// </summary>
+        protected override void AddGameEvent(int eventId)
+        {
+            switch (eventId)
+            {
+                case RuleEventWhistKnockout.DOGSLIFE: Inc(ref m_returnFromDogsLife); break;
+                case RuleEventWhistKnockout.GOODSTART: Inc(ref m_kOInFirstRound); break;
+                case RuleEventWhistKnockout.KNOCKOUTTWO: Inc(ref m_KOTwo); break;
+                case RuleEventWhistKnockout.KISHORT: Inc(ref m_twoRoundGame); break;
+                case RuleEventWhistKnockout.LONGDRAG: Inc(ref m_tenRoundGame); break;
+            }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using Lib.Storage.Persistent;
+using ClassicardLib.Facade.Model.Rules;
 
 namespace ClassicardLib.Client.Persistence
 {
@@ -49,6 +50,17 @@ namespace ClassicardLib.Client.Persistence
     }
 
     public int GotAllTricks { get { return m_gotAllTricks; } }
+
+    /// <summary>
+    /// The guess events have no counter: the guess awards follow the right-on bid streak.
+    /// </summary>
+    protected override void AddGameEvent( int eventId )
+    {
+      if( eventId == RuleEventWhistRomanian.GOT_ALL_TRICKS )
+      {
+        Inc( ref m_gotAllTricks );
+      }
+    }
 
     event DPersistentContentChanged IStatsBase.OnChanged
     {

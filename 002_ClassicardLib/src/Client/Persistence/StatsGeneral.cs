@@ -1,5 +1,6 @@
 using System;
 using Lib.Storage.Persistent;
+using ClassicardLib.Facade.Model.Rules;
 
 namespace ClassicardLib.Client.Persistence
 {
@@ -66,6 +67,20 @@ namespace ClassicardLib.Client.Persistence
     public int PlayedOnDevServer { get { return m_playedOnDevServer; } }
     public int MetPlayersThatPlayedTheDev { get { return m_metPlayersThatPlayedTheDev; } }
     public int MetTheDev { get { return m_metTheDev; } }
+
+    /// <summary>
+    /// The developer events the server sends: meeting players who played with a developer,
+    /// playing on a developer's server, meeting a developer.
+    /// </summary>
+    protected override void AddGameEvent( int eventId )
+    {
+      switch( eventId )
+      {
+        case RuleEvent.THERE_MIGHT_BE_CAKE: Inc( ref m_metPlayersThatPlayedTheDev ); break;
+        case RuleEvent.A_SLICE_OF_HEAVEN: Inc( ref m_playedOnDevServer ); break;
+        case RuleEvent.THE_CAKE_IS_REAL: Inc( ref m_metTheDev ); break;
+      }
+    }
 
     /// <summary>
     /// Explicit interface event that forwards to the base event, so subscribers through IStatsBase

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Libs.Render.Sprite;
 using Libs.UI;
-using Xset = ClassicardLib.Client.Persistence.IGameSettings;
 using ClassicardLib.Client.Persistence;
 using Util = BeltaRo.Util;
 using E = BeltaRo.Extensions;

@@ -55,15 +55,4 @@ namespace ClassicardLib.Client.View
 		RedYellowCircle,
 		Smoke
 	}
-	
-	
-	public enum TextureBGtype
-	{
-		Default = 0,
-		KoreanPaint,
-		Wooden,
-		Cover,
-		CityNight,
-		Blue
-	}
 }

@@ -8,6 +8,9 @@ using Libs.Util.Container;
 using BeltaRo.Render;
 using BeltaRo.UI.Widgets;
 using BeltaRo;
+using Lib.Storage.Persistent;
+using ClassicardLib.Client.Persistence;
+using ClassicardLib.Shared.Model;
 
 namespace ClassicardLib.Client.View.Game
 {
@@ -28,6 +31,36 @@ namespace ClassicardLib.Client.View.Game
         private DateTime m_timestamp;
         private IAwardsInfo m_localAwardInfo;
         IGameInfoArea m_infoArea;
+        IPersistenceRegistry m_registry;
+        IRules m_rules;
+
+        /// <summary>
+        /// Counts the game's rule events into the local player's statistics in the registry's
+        /// tables (the player is the one on connection connId); the awards unlock from there.
+        /// </summary>
+        public GameAwards(IGame game, byte connId, IGameTextureManager texMgr, IGameInfoArea infoArea, IPersistenceRegistry registry)
+        {
+            m_game = game;
+            m_connId = connId;
+            m_texMgr = texMgr;
+            m_infoArea = infoArea;
+            m_registry = registry;
+            m_localAwardInfo = registry.Get<IAwardsInfo>();
+            m_awardDisplayer = new AwardDisplayer();
+            StartStatsCatcher();
+        }
+
+        /// <summary>
+        /// Follows the game to its current rules: a new match may bring a new rules object.
+        /// </summary>
+        public void Update()
+        {
+            if (m_game.Rules != m_rules)
+            {
+                ShutdownStatsCatcher();
+                StartStatsCatcher();
+            }
+        }
 
         /// <summary>
         /// Stops the stats catcher so the rule event handlers stop firing after disposal.
@@ -43,5 +76,43 @@ namespace ClassicardLib.Client.View.Game
         }
 
         private delegate void DOnStatsRuleEvent(IGame game, int localPlayerId, int eventId, int eventPlayerId);
+
+        private void StartStatsCatcher()
+        {
+            m_ruleEvent1 = new DOnStatsRuleEvent(OnStatsRuleEvent);
+            m_rules = m_game.Rules;
+            if (m_rules != null)
+            {
+                m_rules.OnRuleEvent += new DOnRuleEvent(OnRuleEvent);
+            }
+        }
+
+        private void ShutdownStatsCatcher()
+        {
+            if (m_rules != null)
+            {
+                m_rules.OnRuleEvent -= new DOnRuleEvent(OnRuleEvent);
+                m_rules = null;
+            }
+            m_ruleEvent1 = null;
+        }
+
+        private void OnRuleEvent(IRules rules, int eventId, byte connId)
+        {
+            if (m_ruleEvent1 != null)
+            {
+                m_ruleEvent1(m_game, m_connId, eventId, connId);
+            }
+        }
+
+        /// <summary>
+        /// The statistics entry point, AStatsBase.AddRuleEvent, with the game's rule set and
+        /// whether the event is the local player's.
+        /// </summary>
+        private void OnStatsRuleEvent(IGame game, int localPlayerId, int eventId, int eventPlayerId)
+        {
+            RuleSet ruleSet = ((RulesBase)game.Rules).RuleSet;
+            AStatsBase.AddRuleEvent(m_registry, ruleSet, eventId, localPlayerId == eventPlayerId, game.IsSinglePlayer);
+        }
     }
 }
