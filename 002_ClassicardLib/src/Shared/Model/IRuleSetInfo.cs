@@ -9,6 +9,5 @@ namespace ClassicardLib.Shared.Model
         IRuleSetHouseRules HouseRules       { get; }
 		RuleSet RuleSet						{ get; }			// The card game the rules are for
 		string Name							{ get; }			// = HouseRules.Name; - NAME OF THE HOUSE RULE SET
-		RuleSet RuleSet						{ get; }			// The game these rules play
 	}
 }
