@@ -38,19 +38,38 @@ namespace ClassicardLib.Server.Net
         }
 
         /// <summary>
-        /// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+        /// Plays the highest card allowed when it takes the trick, else the lowest.
         /// </summary>
         public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards)
         {
+            ICard card = BrainTrickHelper.SelectEasyPlay(game, game.Players[playerIdx]);
+            if (card != null)
+            {
+                selectedCards.Add(card.Id);
+            }
             m_BrainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
         }
 
         /// <summary>
-        /// Plain legal answer until this brain bids from its hand: the first bid offered.
+        /// Turns the cards up when asked blind, then bids the count of its aces and kings and of
+        /// its spades past the third, or the allowed bid nearest it.
         /// </summary>
         public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd)
         {
-            cmd.SelectBid(cmd.PossibleBids[0]);
+            m_expectAdditionalBid = BrainTrickHelper.Contains(cmd.PossibleBids, BidType.ShowCards);
+            if (m_expectAdditionalBid)
+            {
+                cmd.SelectBid(BidType.ShowCards);
+                return;
+            }
+
+            ICardList hand = game.Players[playerIdx].CardsInHand;
+            int count = System.Math.Max(0, BrainTrickHelper.CountSuit(hand, CardSuite.Spades) - 3);
+            for (int i = 0; i < hand.Count; i++)
+            {
+                count += hand[i].TypeId == CardTypeId.Ace || hand[i].TypeId == CardTypeId.King ? 1 : 0;
+            }
+            cmd.SelectBid(BrainTrickHelper.NearestBid(cmd.PossibleBids, count));
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Properties;
 using ClassicardLib.Shared.Model;
@@ -206,17 +207,28 @@ namespace ClassicardLib.Server.Model.Rules
         }
 
         /// <summary>
-        /// The named variants keep every rule at its default; the later Euchre issue sets their
-        /// rules.
+        /// North American: the 24 cards without a joker, no top kitty card rule, 10 points.
         /// </summary>
         private void CreateVariant1()
         {
-            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_NORTH_AMERICAN, null);
+            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_NORTH_AMERICAN, new Dictionary<int, int>
+            {
+                { (int)Property.Jokers, (int)ValueJokers.None },
+                { (int)Property.MakingTrumpBegin, (int)ValueMakingTrumpBegin.None },
+            });
         }
 
+        /// <summary>
+        /// British: the joker as the Benny, named by the dealer when turned up, 11 points.
+        /// </summary>
         private void CreateVariant2()
         {
-            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_BRITISH, null);
+            VariantCreate(Strings.TEXT_HR_EUCHRE_VARIANT_BRITISH, new Dictionary<int, int>
+            {
+                { (int)Property.Jokers, (int)ValueJokers.One },
+                { (int)Property.MakingTrumpBegin, (int)ValueMakingTrumpBegin.Benny },
+                { (int)Property.Target, (int)ValueTarget.POINTS_11 },
+            });
         }
     }
 }
