@@ -153,6 +153,14 @@ namespace Libs.UI.Legacy.Render
         #endregion
 
         #region Public Methods
+        /// <summary>
+        /// The number of Updates a new Color takes to be reached.
+        /// </summary>
+        public void SetTransitionSteps(int steps)
+        {
+            m_color.SetTransitionSteps(steps);
+        }
+
         public void Update()
         {
             m_color.Update();

@@ -1,7 +1,5 @@
-using Libs.Audio.Sound.Plain;
 using Libs.UI.Legacy;
 using Libs.Util.Rumble;
-using BeltaRo.Constants;
 using Libs.Render;
 
 namespace ClassicardLib.Client.Controller

@@ -1,5 +1,4 @@
 using Libs.Net.Shadow;
-using ClassicardLib.Shared.Model.Shadow;
 using ClassicardLib.Shared.Model;
 
 namespace ClassicardLib.Client.Model

@@ -1,4 +1,3 @@
-using BeltaRo.Assert;
 using ClassicardLib.Shared.Model;
 
 namespace ClassicardLib.Client.Model

@@ -5,6 +5,8 @@ namespace ClassicardLib.Client.Model
 {
   public class GameLobbyShadow : B.GameLobbyBase
   {
+    IShadowProxy m_proxy;
+
     /// <summary>
     /// The shadow constructor of the base is used so only the proxy is set; state arrives through
     /// the proxy.
@@ -13,6 +15,20 @@ namespace ClassicardLib.Client.Model
       : base( ShadowConstructorOnly.Value )
     {
       m_proxy = proxy;
+    }
+
+    /// <summary>
+    /// Asks the server to move the player of fromConnId to the seat toPlayerIdx; the server adds
+    /// this client's connection id.
+    /// </summary>
+    public override void SelectSeat( byte fromConnId, int toPlayerIdx )
+    {
+      m_proxy.Call( "SelectSeat", fromConnId, toPlayerIdx );
+    }
+
+    public override void KickPlayer( byte kickPlayerConnId )
+    {
+      m_proxy.Call( "KickPlayer", kickPlayerConnId );
     }
   }
 }

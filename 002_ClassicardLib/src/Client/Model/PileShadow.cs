@@ -1,11 +1,7 @@
 using Libs.Net.Concepts.Shared;
-using Libs.Net.Connection;
 using Libs.Net.Shadow;
 using Libs.Util;
-using ClassicardLib.Facade.Net;
 using ClassicardLib.Facade.Model;
-using ClassicardLib.Server.Model.Proxy;
-using ClassicardLib.Server.Conceptual;
 using ClassicardLib.Client.Model;
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Server.Model;

@@ -11,6 +11,9 @@ namespace ClassicardLib.Client.Model
     /// </summary>
     public partial class PlayerShadow : PlayerBase
     {
+        CardCompare m_cardCompare;
+        IShadowProxy m_proxy;
+
         /// <summary>
         /// Builds the shadow through the base's shadow-only constructor; the comparer must exist
         /// before any content update sorts the hand.
@@ -41,6 +44,19 @@ namespace ClassicardLib.Client.Model
             }
         }
 
+        /// <summary>
+        /// Asks the server to mark the player away from (or back at) the controller.
+        /// </summary>
+        public override void SYS_SetAFK(bool bAFK)
+        {
+            m_proxy.Call("SYS_SetAFK", bAFK);
+        }
+
+        public override void SYS_SetInvisible(bool bIsInvisible)
+        {
+            m_proxy.Call("SYS_SetInvisible", bIsInvisible);
+        }
+
         public void ProxiedSendOnCardToPile()
         {
             SendOnCardToPile();
@@ -56,6 +72,31 @@ namespace ClassicardLib.Client.Model
         partial class CardCompare : IComparer<ICard>
         {
             public CardCompare() { }
+
+            bool m_bRuleBasedSort;
+
+            public bool RuleBasedSort
+            {
+                get { return m_bRuleBasedSort; }
+                set { m_bRuleBasedSort = value; }
+            }
+
+            /// <summary>
+            /// Groups the hand by suite, low values first within a suite; with RuleBasedSort the
+            /// suite and value the rules give the card (trumps, bowers) count instead of the
+            /// printed ones.
+            /// </summary>
+            public int Compare(ICard x, ICard y)
+            {
+                int order = m_bRuleBasedSort
+                    ? (int)x.RuleBasedSuite - (int)y.RuleBasedSuite
+                    : (int)x.Suite - (int)y.Suite;
+                if (order == 0)
+                {
+                    order = m_bRuleBasedSort ? x.RuleBasedValue - y.RuleBasedValue : x.Type - y.Type;
+                }
+                return order != 0 ? order : x.Id - y.Id;
+            }
         }
     }
 }

@@ -1,6 +1,5 @@
 using ClassicardLib.Shared.Model;
 using Libs.Net.Concepts.Facade;
-using Libs.Net.Concepts.Message.Facade;
 using Libs.Net.Shadow;
 using Libs.Util.Container;
 

@@ -1,8 +1,6 @@
 using ClassicardLib.Client.View;
 using ClassicardLib.Server.Net;
 using ClassicardLib.Shared.Model;
-using Libs.Net.Concepts.Message;
-using Libs.Net.Concepts.Message.Facade;
 using Libs.Net.Shadow;
 using Libs.Util.Container;
 

@@ -18,6 +18,25 @@ namespace ClassicardLib.Client.View
         private int m_moveSoundId   ;
         private int m_selectSoundId ;
         private int m_outSoundId;
+        private Libs.Audio.AudioMgr m_audioMgr = new Libs.Audio.AudioMgr();
+
+        public Libs.Audio.AudioMgr AudioMgr
+        {
+            get { return m_audioMgr; }
+        }
+
+        public int GetMenuSound(MenuSound sound)
+        {
+            switch (sound)
+            {
+                case MenuSound.Select:
+                    return m_selectSoundId;
+                case MenuSound.Move:
+                    return m_moveSoundId;
+                default:
+                    return m_outSoundId;
+            }
+        }
 
         public int music1Id
         {

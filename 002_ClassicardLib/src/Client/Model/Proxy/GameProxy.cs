@@ -2,9 +2,7 @@ using Util = Libs.Util.Util;
 
 using Libs.Net.Shadow;
 
-using ClassicardLib.Facade.Net;
 using ClassicardLib.Facade.Model;
-using ClassicardLib.Shared.Net;
 using ClassicardLib.Shared.Model;
 using ClassicardLib.Client.Controller;
 using ClassicardLib.Client.View.Game;

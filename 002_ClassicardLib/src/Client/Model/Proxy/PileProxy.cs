@@ -1,8 +1,6 @@
 using Libs.Net.Shadow;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
-using ClassicardLib.Facade.Audio;
-using ClassicardLib.Facade.Game;
 
 namespace ClassicardLib.Client.Model.Proxy
 {

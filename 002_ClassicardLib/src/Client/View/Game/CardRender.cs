@@ -1,8 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using BeltaRo.Debug;
-using BeltaRo.Extensions;
 using BeltaRo.Render;
 using BeltaRo.Container;
 
@@ -38,6 +36,9 @@ namespace ClassicardLib.Client.View.Game
 		private Vector4[]	m_colorOverlay;
 
 		IGameTextureManager m_texMgr;
+
+		Matrix		m_projectionMatrix;
+		Matrix		m_viewMatrix;
 
 		public Matrix Projection
 		{

@@ -10,27 +10,17 @@ using Libs.Render;
 
 using ClassicardLib.Properties;
 using ClassicardLib.Facade.Model;
-using ClassicardLib.Client.Controller.GameControllers;
-using ClassicardLib.Facade.Net;
 using ClassicardLib.Client.Model;
-using ClassicardLib.Client.Net;
-using Libs.Util.Input;
 using Libs.Util;
 using Libs.UI.Menu;
 
 using ClassicardLib.Client.View.Menu;
-using ClassicardLib.Client.View.HUD;
 using ClassicardLib.Shared.Model;
-using ClassicardLib.Shared.Net;
-using ClassicardLib.Client.View.Game.RuleSetRenders;
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Transition;
-using ClassicardLib.Client.View.Banners;
 using Libs.Render.Particles;
 using Lib.Storage;
 using ClassicardLib.Client.Persistence;
-using ClassicardLib.Client.View.AnimationManagers;
-using ClassicardLib.Client.View.TextMenu;
 
 namespace ClassicardLib.Client.View.Game
 {

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using Lib.UI;
-using Lib.UI.Font;
 using Lib.UI.Text;
 using BeltaRo.UI.Widgets;
-using Lib.Audio;
 
 
 namespace ClassicardLib.Client.View.Game

@@ -3,16 +3,11 @@ using Microsoft.Xna.Framework.Graphics;
 
 using Libs.Render;
 using Libs.Net.Concepts.Facade;
-using Libs.Util.Concepts.Facade;
-using Libs.UI.Concepts.Facade;
-using Libs.Storage.Concepts.Facade;
 
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
 
-using BeltaRo.Debug;
 using BeltaRo.Container;
-using BeltaRo.Math;
 using BeltaRo.Render;
 using BeltaRo.Transition;
 

@@ -1,4 +1,3 @@
-using ClassicardLib.Client.View.Game.BasicView;
 using ClassicardLib.Facade.Model;
 using Libs.Net.Concepts.Facade;
 using Libs.Render.Particles;
@@ -7,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using BeltaRo;
 using BeltaRo.Render;
 using BeltaRo.Transition;
-using BeltaRo.UI.Prefabs;
 using BeltaRo.UI.Widgets;
 #if EXTRASOUNDEFFECTS
 using Microsoft.Xna.Framework.Input.Touch;
@@ -40,6 +38,11 @@ namespace ClassicardLib.Client.View.Game
         private BlackBar m_blackBar;
         private bool m_bIsSinglePlayer;
         private int m_teamConfigurationId;
+
+        /// <summary>
+        /// Places the score texts for the current teams; written with the score screen.
+        /// </summary>
+        partial void LayoutText();
 
         #endregion
 

@@ -12,6 +12,8 @@ namespace ClassicardLib.Client.View.Game
 
 		int m_version;
 		int m_ruleSetVariantId;
+		RuleSet m_ruleSet;
+		NetworkSessionProperties m_sessionProperties;
 
 		enum GameProperties
 		{
@@ -42,6 +44,20 @@ namespace ClassicardLib.Client.View.Game
 			m_version = 8;
 			// Starts with no variant chosen, marked by -1.
 			m_ruleSetVariantId = INVALID_RULESET_VARIANTID;
+		}
+
+		/// <summary>
+		/// The properties as the session carries them, each at the place GameProperties gives it.
+		/// </summary>
+		public NetworkSessionProperties SessionProperties
+		{
+			get
+			{
+				m_sessionProperties[(int)GameProperties.Version] = m_version;
+				m_sessionProperties[(int)GameProperties.RuleSet] = (int)m_ruleSet;
+				m_sessionProperties[(int)GameProperties.VariantId] = m_ruleSetVariantId;
+				return m_sessionProperties;
+			}
 		}
 	}
 }

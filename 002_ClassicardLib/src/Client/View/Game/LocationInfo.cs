@@ -1,10 +1,8 @@
-using Libs.UI.Concepts.Facade;
 using Libs.Net.Concepts.Facade;
 using Microsoft.Xna.Framework;
 
 using ClassicardLib.Facade.Model;
 using BeltaRo.Container;
-using BeltaRo.Debug;
 
 namespace ClassicardLib.Client.View.Game
 {
@@ -42,7 +40,7 @@ namespace ClassicardLib.Client.View.Game
 
 		private CardLocation[]			m_cardLocations;
 		private Rectangle[]				m_cardAreaRects;
-		private PlayerScoreHUD.FieldAlignment[] m_textAlignment;
+		private PlayerScoreHUD.FieldLocation[] m_textAlignment;
 		private PileCardLocation[]		m_pileCardLocations;
 
 		/// <summary>
@@ -59,7 +57,7 @@ namespace ClassicardLib.Client.View.Game
 		/// Static layout tables are shared by every instance; the per-instance arrays above are
 		/// what the getters return.
 		/// </summary>
-		private static readonly PlayerScoreHUD.FieldAlignment[] g_textAlignmentHardCoded;
+		private static readonly PlayerScoreHUD.FieldLocation[] g_textAlignmentHardCoded;
 		private static readonly CardLocation[] g_cardLocationsHardcoded;
 		private static readonly PileCardLocation[] g_pileCardLocationsHardcoded;
 
@@ -73,7 +71,7 @@ namespace ClassicardLib.Client.View.Game
 			get { return m_cardAreaRects; }
 		}
 
-		public PlayerScoreHUD.FieldAlignment[] TextAlignment
+		public PlayerScoreHUD.FieldLocation[] TextAlignment
 		{
 			get { return m_textAlignment; }
 		}

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using Lib.Audio;
 using Lib.UI;
 using BeltaRo.Transition;
 
@@ -12,8 +11,8 @@ namespace ClassicardLib.Client.View.Game
 	partial class Mats
 	{
 	    //Mat stuff
-        MatData m_matData = null;
-        MatData m_matDataOld = null;
+        MatData m_matData;
+        MatData m_matDataOld;
         Texture2D m_matTexture = null;
         Texture2D m_sideTexture = null;
         GameOptionMatsSetting m_currentMatsSetting = GameOptionMatsSetting.Off;
@@ -35,6 +34,13 @@ namespace ClassicardLib.Client.View.Game
         Vector2 m_sideCenter = Vector2.Zero;
         Vector2 m_zoomOrigin = Vector2.Zero;
         float m_zoomFactor = 1.0F;
+
+        GameBaseServices m_baseServices;
+
+        /// <summary>
+        /// Draws one mat at the given opacity; written with the table's layout.
+        /// </summary>
+        partial void DrawMat(MatData matData, float procentVisible);
 
 		//---------------------------------------------
 

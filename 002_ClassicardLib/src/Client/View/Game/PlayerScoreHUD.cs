@@ -1,23 +1,16 @@
 using ClassicardLib.Client.View.Transition;
 using ClassicardLib.Facade.Model;
-using BeltaRo.Constants;
 using BeltaRo.Render;
-using BeltaRo.Assert;
 using BeltaRo.Transition;
-using BeltaRo.Logging;
-using BeltaRo.Localizer;
+using Libs.UI.Legacy.Render;
 using Libs.Render;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Libs.Util.Rumble;
-using Shared;
-using AGame;
 using Libs.Render.Particles;
 using ClassicardLib.Client.Persistence;
-using Libs.Render.Widgets;
 using Microsoft.Xna.Framework.Media;
-using Libs.Storage.StorageDevice;
 
 namespace ClassicardLib.Client.View.Game
 {
@@ -73,6 +66,14 @@ namespace ClassicardLib.Client.View.Game
 	    private int m_showBidTicks;
 	    private bool m_bIsBlindBid;
 	    private bool m_bIsActualBlindBid;
+        private TextWrapRect m_textRectName;
+        private TextWrapRect m_textRectPoints;
+        private BlackMenu m_menu;
+
+        /// <summary>
+        /// Draws the player's gamertag picture with its frame; written with the HUD's layout.
+        /// </summary>
+        partial void DrawGamerTag();
 
         public float FrameAlpha
         {
@@ -113,6 +114,28 @@ namespace ClassicardLib.Client.View.Game
             m_transitionColorBid.SetTransitionSteps(steps);
             m_textRectName.SetTransitionSteps(steps);
             m_textRectPoints.SetTransitionSteps(steps);
+        }
+
+        /// <summary>
+        /// Advances every transition of the HUD by one step, the same ones SetTransitionSteps
+        /// sets.
+        /// </summary>
+        public void Update()
+        {
+            m_transition.Update();
+            m_transitionStateGamerTagFrame.Update();
+            m_transitionStateGamerTag.Update();
+            m_transitionStateGamerTagTalking.Update();
+            m_transitionStateGamerTagMuted.Update();
+            m_transitionStateGamerTagUnknown.Update();
+            m_transitionStateTextAngleName.Update();
+            m_transitionStateTextAnglePoints.Update();
+            m_transitionStateTextDistanceName.Update();
+            m_transitionStateTextDistancePoints.Update();
+            m_transitionStatePosMod.Update();
+            m_transitionColorBid.Update();
+            m_textRectName.Update();
+            m_textRectPoints.Update();
         }
 
         public IPlayer Player => m_player;

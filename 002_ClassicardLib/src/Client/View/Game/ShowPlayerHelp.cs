@@ -5,8 +5,6 @@ using Libs.UI;
 using ClassicardLib.Client.Persistence;
 using B = ClassicardLib.Facade.Model;
 using S = ClassicardLib.Shared;
-using Util = BeltaRo.Util;
-using E = BeltaRo.Extensions;
 
 namespace ClassicardLib.Client.View.Game
 {
@@ -33,6 +31,13 @@ namespace ClassicardLib.Client.View.Game
     private StateRecord[] m_teamStateRecord;
     private SpriteFont m_font;
     private byte m_connId;
+    private BeltaRo.Render.BlackMenu m_blackMenu;
+
+    // Written with the help texts: the command of the player, the buttons it takes and the bids
+    // to show.
+    partial void UpdateCommandInfo( B.IPlayer player );
+    partial void UpdateButtonInfoOnCommand( IPlayerCardSelectionInfo cardSelectionInfo, Rectangle cardArea );
+    partial void UpdateBiddingInfo();
 
     /// <summary>
     /// updates the help info for the given player

@@ -4,16 +4,49 @@ using Libs.Audio;
 
 using ClassicardLib.Facade.Model;
 
-using BeltaRo.Debug;
-using BeltaRo.Audio;
 
 namespace ClassicardLib.Client.View.Game
 {
 	partial class Sound
 	{
 		IGame m_game;
+		GameBaseServices m_baseServices;
+		AudioMgr m_audioMgr;
 
 		bool m_bDevVolume = false;
+
+		/// <summary>
+		/// Plays the table's sounds for the events of the game, its deck and its pile.
+		/// </summary>
+		public Sound(GameBaseServices baseServices, IGame game)
+		{
+			m_baseServices = baseServices;
+			m_audioMgr = baseServices.AudioMgr;
+			m_game = game;
+			m_game.Deck.OnDeal += DeckOnDeal;
+			m_game.Deck.OnShuffle += DeckOnShuffle;
+			m_game.OnTurnCycleEnd += TurnCycleEnd;
+			m_game.OnRoundEnd += RoundEnd;
+			m_game.OnMatchEnd += MatchEnd;
+			m_game.Pile.OnCardToPileFromPlayer += OnCardToPileFromPlayer;
+		}
+
+		/// <summary>
+		/// Stops listening to the game; later calls do nothing.
+		/// </summary>
+		public void Dispose()
+		{
+			if (m_game != null)
+			{
+				m_game.Deck.OnDeal -= DeckOnDeal;
+				m_game.Deck.OnShuffle -= DeckOnShuffle;
+				m_game.OnTurnCycleEnd -= TurnCycleEnd;
+				m_game.OnRoundEnd -= RoundEnd;
+				m_game.OnMatchEnd -= MatchEnd;
+				m_game.Pile.OnCardToPileFromPlayer -= OnCardToPileFromPlayer;
+				m_game = null;
+			}
+		}
 
 		// dtor
 

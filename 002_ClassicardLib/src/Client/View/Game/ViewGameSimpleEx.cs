@@ -5,25 +5,16 @@ using ClassicardLib.Properties;
 using Libs.Net;
 using Libs.Net.Concepts;
 using Libs.Net.Concepts.Facade;
-using Libs.Net.Concepts.Impl;
-using Libs.Net.Concepts.Message;
-using Libs.Net.Concepts.Message.Facade;
 using Libs.UI.Legacy;
 using Libs.UI.Legacy.Game;
-using Libs.UI.Legacy.OldMenu;
 using Libs.UI.Legacy.OldWidgets;
-using Libs.UI.Render.Effects.Misc;
-using Libs.UI.Widgets;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Storage;
 using System.Net.Sockets;
 using BeltaRo;
-using BeltaRo.Collections;
 using BeltaRo.Transition;
-using BeltaRo.UI.Prefabs;
 using BeltaRo.UI.Widgets;
 #if !XBOX_1_BUILD
-using Libs.UI.Legacy.SinglePlayer;
 #endif
 
 namespace ClassicardLib.Client.View.Game
@@ -55,8 +46,30 @@ namespace ClassicardLib.Client.View.Game
         private string m_strTest;
         private bool m_bTestWait;
         private ShadowClassFactory m_shadowClassFactory;
+        private GameBaseServices m_baseServices;
+        private Libs.Audio.AudioMgr m_audioMgr;
+        private IVirtualNet m_net;
 
         #endregion
+
+        /// <summary>
+        /// The game of the player at playerIdx, shown once the client has the model. The in-game
+        /// music takes over from the menu music until the view is disposed.
+        /// </summary>
+        public ViewGameSimpleEx(GameBaseServices baseServices, IVirtualNet net, PlayerIndex playerIdx, GameTestConfig testConfig)
+        {
+            m_baseServices = baseServices;
+            m_net = net;
+            m_playerIdx = playerIdx;
+            m_testConfig = testConfig;
+            m_audioMgr = baseServices.AudioMgr;
+
+            m_audioMgr.stop(m_baseServices.SoundEffects.music1Id);
+            if (m_baseServices.Options.Music)
+            {
+                m_audioMgr.playStopping(m_baseServices.SoundEffects.music2Id);
+            }
+        }
 
         #region IViewGame
 
@@ -158,6 +171,44 @@ namespace ClassicardLib.Client.View.Game
             base.Dispose();
         }
 
+        /// <summary>
+        /// Runs the table once connected. A client or server of another model version cannot
+        /// play: the player is told which one is old and the game closes.
+        /// </summary>
+        public override void Update(IViewMgr viewMgr)
+        {
+            switch (m_state)
+            {
+                case State.Connected:
+                    m_view.Update(viewMgr);
+                    break;
+                case State.DisconnectedDueToOldClientVersion:
+                    viewMgr.Push(new Libs.UI.Legacy.Dialogs.DlgOldVersion<GameBaseServices>(m_baseServices, Libs.UI.Legacy.Dialogs.DlgOldVersion<GameBaseServices>.Reason.OldClient));
+                    m_state = State.BeginClose;
+                    break;
+                case State.DisconnectedDueToOldServerVersion:
+                    viewMgr.Push(new Libs.UI.Legacy.Dialogs.DlgOldVersion<GameBaseServices>(m_baseServices, Libs.UI.Legacy.Dialogs.DlgOldVersion<GameBaseServices>.Reason.OldServer));
+                    m_state = State.BeginClose;
+                    break;
+            }
+        }
+
+        public override void Draw()
+        {
+            if (m_view != null)
+            {
+                m_view.Draw();
+            }
+        }
+
+        public override void OnButtonStatusChanged(IViewMgr viewMgr, BeltaRo.Input.VirtualButtons btn, bool bPressed)
+        {
+            if (m_view != null)
+            {
+                m_view.OnButtonStatusChanged(viewMgr, btn, bPressed);
+            }
+        }
+
         public override void OnEvent(ViewEvent viewEvent, bool b)
         {
             if (m_view != null)
@@ -181,6 +232,25 @@ namespace ClassicardLib.Client.View.Game
                 m_view = new ViewSimple(m_baseServices, m_net, m_world, connId, m_playerIdx);
                 HideCards(m_bHideCards);
                 SetFocus(m_bHasFocus);
+            }
+        }
+
+        /// <summary>
+        /// A version mismatch is shown on the next Update; a kick or a lost session ends the game.
+        /// </summary>
+        public void OnDisconnected(DisconnectReason reason)
+        {
+            switch (reason)
+            {
+                case DisconnectReason.OldClientVersion:
+                    m_state = State.DisconnectedDueToOldClientVersion;
+                    break;
+                case DisconnectReason.OldServerVersion:
+                    m_state = State.DisconnectedDueToOldServerVersion;
+                    break;
+                default:
+                    m_state = State.BeginClose;
+                    break;
             }
         }
 

@@ -9,34 +9,27 @@ using Microsoft.Xna.Framework.Net;
 using Libs.Audio;
 using Libs.Render;
 using Libs.Util;
-using Libs.Util.Input;
 using Libs.UI.Menu;
 using Libs.Render.Particles;
 using Lib.Storage;
 using BeltaRo.Transition;
+using BeltaRo.Input;
+using Libs.Net;
+using Libs.UI.Legacy;
 
 using Util = Libs.Util.Util;
 using ViewStrings = ClassicardLib.Properties.Strings;
 
 using ClassicardLib.Properties;
 using ClassicardLib.Client.View.Menu;
-using ClassicardLib.Client.View.HUD;
-using ClassicardLib.Client.Controller.GameControllers;
 using ClassicardLib.Facade;
-using ClassicardLib.Facade.Net;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Shared.Model;
-using ClassicardLib.Shared.Net;
-using ClassicardLib.Client.View.Game.RuleSetRenders;
 using ClassicardLib.Client.View;
 using ClassicardLib.Client.View.Transition;
-using ClassicardLib.Client.View.Banners;
 using ClassicardLib.Client;
 using ClassicardLib.Client.Model;
 using ClassicardLib.Client.Model.Proxy;
-using ClassicardLib.Client.Net;
-using ClassicardLib.Client.View.AnimationManagers;
-using ClassicardLib.Client.View.TextMenu;
 using ClassicardLib.Client.Persistence;
 
 namespace ClassicardLib.Client.View.Game
@@ -154,6 +147,95 @@ namespace ClassicardLib.Client.View.Game
 		int m_zoomFactorAdjustCurrent = 0;
 		bool m_bZoomAdjustet = false;
 		bool m_bCardZoomActiveOld = false;
+
+		/// <summary>
+		/// The table of game as the player of connId (on pad playerIndex) sees it. For now it
+		/// keeps the game and plays its sounds; the table's parts are made with the in-game views.
+		/// </summary>
+		public ViewSimple(GameBaseServices baseServices, IVirtualNet net, IGame game, byte connId, PlayerIndex playerIndex)
+		{
+			m_game = game;
+			m_connId = connId;
+			m_playerIndex = playerIndex;
+			m_bIsSinglePlayerGame = game.IsSinglePlayer;
+			m_texMgr = baseServices.TexMgr;
+			m_gameOptions = baseServices.Options;
+			m_sound = new Sound(baseServices, game);
+			m_playerHelp = new ShowPlayerHelp();
+		}
+
+		public void HideCards(bool bEnabled)
+		{
+			m_bHideCards = bEnabled;
+		}
+
+		public void SetFocus(bool bHasFocus)
+		{
+			m_bHasFocus = bHasFocus;
+		}
+
+		/// <summary>
+		/// The command that waits for an answer of a player of this client, or null.
+		/// </summary>
+		ICommand LocalPendingCmd
+		{
+			get
+			{
+				for (int i = 0; i < m_game.Players.Count; i++)
+				{
+					IPlayer player = m_game.Players[i];
+					ICommand cmd = player.GetPendingCommand();
+					if (player.ConnId == m_connId && cmd != null && !cmd.IsLocked)
+					{
+						return cmd;
+					}
+				}
+				return null;
+			}
+		}
+
+		public bool DEBUG_HasPendingCmd
+		{
+			get { return LocalPendingCmd != null; }
+		}
+
+		public bool DEBUG_HasPendingCardCmd
+		{
+			get { return LocalPendingCmd is ICommandPlayerSelectCards; }
+		}
+
+		public bool DEBUG_AllowPass
+		{
+			get
+			{
+				ICommandPlayerSelectCards cmd = LocalPendingCmd as ICommandPlayerSelectCards;
+				return cmd != null && cmd.AllowPass;
+			}
+		}
+
+		/// <summary>
+		/// Counts the start delay, after which the view is ready.
+		/// </summary>
+		public void Update(IViewMgr viewMgr)
+		{
+			if (!m_bIsReady && ++m_delayTicksStart >= START_DELAY)
+			{
+				m_bIsReady = true;
+			}
+		}
+
+		public void Draw()
+		{
+		}
+
+		public void OnEvent(ViewEvent viewEvent)
+		{
+		}
+
+		public void OnButtonStatusChanged(IViewMgr viewMgr, VirtualButtons btn, bool bPressed)
+		{
+		}
+
 		/// <summary>
 		/// The finalizer runs Dispose so player help is shut down even when no caller disposes the
 		/// view.
@@ -177,6 +259,12 @@ namespace ClassicardLib.Client.View.Game
 				m_playerHelp.Shutdown();
 			}
 			
+			if (m_sound != null)
+			{
+				m_sound.Dispose();
+				m_sound = null;
+			}
+
 			if (m_gameAwards != null)
 			{
 				m_gameAwards.Dispose();

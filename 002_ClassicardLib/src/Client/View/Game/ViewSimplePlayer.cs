@@ -6,7 +6,6 @@ using ClassicardLib.Client.Model;
 using ClassicardLib.Client.View.Transition;
 using ClassicardLib.Facade.Model;
 
-using BeltaRo.Concepts;
 using BeltaRo.Input;
 using BeltaRo.Math2;
 

@@ -1,10 +1,8 @@
 using ClassicardLib.Client.View.Game;
 using ClassicardLib.Facade.Model;
-using BeltaRo.Constants;
 using Libs.Render;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using BeltaRo.Assert;
 using BeltaRo.Transition;
 using Libs.Util.Rumble;
 using Libs.Render.Particles;

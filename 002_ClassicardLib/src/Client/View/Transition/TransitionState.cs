@@ -1,8 +1,6 @@
 namespace ClassicardLib.Client.View.Transition
 {
     using BeltaRo.Transition;
-    using Vtmf = ClassicardLib.Facade.View.TransitionVectorMask;
-    using Vtf = ClassicardLib.Facade.View.TransitionValueFlags;
     using Xna = Microsoft.Xna.Framework;
 
     /// <summary>
@@ -73,11 +71,12 @@ namespace ClassicardLib.Client.View.Transition
         }
 
         /// <summary>
-        /// Write-only: setting it starts a transition, and the current value is read through
+        /// Setting it starts a transition; the value reached so far is read through
         /// ActualPosition.
         /// </summary>
         public Xna.Vector3 Position
         {
+            get { return m_position.Value; }
             set { m_position.Value = value; }
         }
 
