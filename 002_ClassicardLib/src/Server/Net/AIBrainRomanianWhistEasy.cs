@@ -20,17 +20,29 @@ namespace ClassicardLib.Server.Net {
         }
 
         /// <summary>
-        /// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+        /// Plays for the trick while it has taken fewer tricks than it bid, and against it after.
         /// </summary>
         public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards) {
-            m_BrainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
+            IPlayer player = game.Players[playerIdx];
+            ICard card = AIBrainWhistEasy.SelectPlayCard(game, player.CardsInHand, AIBrainWhistEasy.WantsTrick(player));
+            if (card != null) {
+                selectedCards.Add(card.Id);
+            }
+            m_BrainHelper.SelectLowestCards(player, cmd, selectedCards);
         }
 
         /// <summary>
-        /// Plain legal answer until this brain bids from its hand: the first bid offered.
+        /// Bids its sure tricks: its aces and jokers, and the king of trump.
         /// </summary>
         public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd) {
-            cmd.SelectBid(cmd.PossibleBids[0]);
+            ICardList hand = game.Players[playerIdx].CardsInHand;
+            int tricks = 0;
+            for (int i = 0; i < hand.Count; i++) {
+                if (hand[i].RuleBasedValue >= 14 || (hand[i].RuleBasedSuite == game.Rules.TrumpSuite && hand[i].RuleBasedTypeId == CardTypeId.King)) {
+                    tricks++;
+                }
+            }
+            AIBrainWhistEasy.SelectNearestBid(cmd, tricks);
         }
 
         public IAIBrain NewInstance() {

@@ -21,17 +21,49 @@ namespace ClassicardLib.Server.Net {
         }
 
         /// <summary>
-        /// Plain legal answer until this brain plays its own game: the lowest cards allowed.
+        /// Plays for the trick while it has taken fewer tricks than it bid, and against it after.
         /// </summary>
         public void SelectCards(IGame game, int playerIdx, ICommandPlayerSelectCards cmd, Libs.Util.Container.DynamicArray<int> selectedCards) {
-            m_brainHelper.SelectLowestCards(game.Players[playerIdx], cmd, selectedCards);
+            IPlayer player = game.Players[playerIdx];
+            ICard card = AIBrainWhistEasy.SelectPlayCard(game, player.CardsInHand, AIBrainWhistEasy.WantsTrick(player));
+            if (card != null) {
+                selectedCards.Add(card.Id);
+            }
+            m_brainHelper.SelectLowestCards(player, cmd, selectedCards);
         }
 
         /// <summary>
-        /// Plain legal answer until this brain bids from its hand: the first bid offered.
+        /// Bids the tricks its hand is worth: a trump ace, king or joker one each, the queen of
+        /// trump most of one and a lower trump a third; an ace of another suit most of one, and
+        /// a king with another card of its suit half of one.
         /// </summary>
         public void SelectBid(IGame game, int playerIdx, ICommandPlayerSelectBid cmd) {
-            cmd.SelectBid(cmd.PossibleBids[0]);
+            ICardList hand = game.Players[playerIdx].CardsInHand;
+            CardSuite trump = game.Rules.TrumpSuite;
+            float tricks = 0;
+            for (int i = 0; i < hand.Count; i++) {
+                int value = hand[i].RuleBasedValue;
+                if (hand[i].RuleBasedSuite == trump) {
+                    tricks += value >= 13 ? 1f : value == 12 ? 0.7f : 0.35f;
+                }
+                else if (value >= 14) {
+                    tricks += 0.85f;
+                }
+                else if (value == 13 && CountSuite(hand, hand[i].RuleBasedSuite) >= 2) {
+                    tricks += 0.5f;
+                }
+            }
+            AIBrainWhistEasy.SelectNearestBid(cmd, (int)System.Math.Round(tricks));
+        }
+
+        static int CountSuite(ICardList hand, CardSuite suite) {
+            int count = 0;
+            for (int i = 0; i < hand.Count; i++) {
+                if (hand[i].RuleBasedSuite == suite) {
+                    count++;
+                }
+            }
+            return count;
         }
 
         /// <summary>
