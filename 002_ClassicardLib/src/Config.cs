@@ -87,6 +87,15 @@ namespace ClassicardLib
 		public static int DefaultEndRoundDelay { get { return g_defaultEndRoundDelay; } }
 		public static int DefaultCardDealingDelay { get { return g_defaultCardDealingDelay; } }
 
+		/// <summary>
+		/// Length of a menu transition, in ms; GameMenuConfig counts it in ticks.
+		/// </summary>
+		public static int MenuTransitionSteps { get { return g_menuTransitionSteps; } }
+		public static bool DefaultForceCenterMenuX { get { return g_bDefaultForceCenterMenuX; } }
+		public static bool DefaultForceCenterMenuY { get { return g_bDefaultForceCenterMenuY; } }
+		public static bool DebugMonitorControllers { get { return g_debugMonitorControllers; } }
+		public static NetworkSessionType DefaultSessionType { get { return g_defaultSessionType; } }
+
 		public static float DefaultMusicVolume { get { return g_defaultMusicVolume; } }
 		public static float DefaultSoundFxVolume { get { return g_defaultSoundFxVolume; } }
 

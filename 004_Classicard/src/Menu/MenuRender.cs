@@ -15,7 +15,6 @@ using Libs.UI.Legacy.Dialogs;
 using Libs.UI.Legacy.OldWidgets;
 using Libs.UI.Legacy.View;
 using ClassicardLib.Shared.Model;
-using ClassicardLib.Shared.AI;
 using ClassicardLib.Properties;
 using Libs.Audio;
 using Libs.Storage;

@@ -18,6 +18,47 @@ namespace ClassicardLib.Client.View
         private int m_moveSoundId   ;
         private int m_selectSoundId ;
         private int m_outSoundId;
+        private Libs.Audio.AudioMgr m_audioMgr;
+
+        /// <summary>
+        /// Opens the XACT files (Content\Audio next to the program) and loads every cue once; a cue
+        /// the sound bank lacks gets the invalid id, which plays nothing.
+        /// </summary>
+        public GameSoundMgr()
+        {
+            m_audioMgr = new Libs.Audio.AudioMgr();
+            m_music1Id = m_audioMgr.Load("music1", true);
+            m_music2Id = m_audioMgr.Load("music2", true);
+            m_tackleId = m_audioMgr.Load("tackle", false);
+            m_slideFastId = m_audioMgr.Load("slideFast", false);
+            m_slideSlowId = m_audioMgr.Load("slideSlow", false);
+            m_pileDeckId = m_audioMgr.Load("pileDeck", false);
+            m_applauseId = m_audioMgr.Load("applause", false);
+            m_awardId = m_audioMgr.Load("award", false);
+            m_moveSoundId = m_audioMgr.Load("menuMove", false);
+            m_selectSoundId = m_audioMgr.Load("menuSelect", false);
+            m_outSoundId = m_audioMgr.Load("menuOut", false);
+        }
+
+        #region ISoundManager Members
+        public Libs.Audio.AudioMgr AudioMgr
+        {
+            get { return m_audioMgr; }
+        }
+
+        public int GetMenuSound(MenuSound sound)
+        {
+            switch (sound)
+            {
+                case MenuSound.Select:
+                    return m_selectSoundId;
+                case MenuSound.Move:
+                    return m_moveSoundId;
+                default:
+                    return m_outSoundId;
+            }
+        }
+        #endregion
 
         public int music1Id
         {

@@ -1,5 +1,3 @@
-using LibsForms = Libs.UI.Forms;
-using LibsFormsGame = Libs.UI.Forms.Game;
 using LibsUi = Libs.UI;
 using ClassicardLib.Facade.Model;
 using ClassicardLib.Client.View.Game;

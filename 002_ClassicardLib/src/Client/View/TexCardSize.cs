@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 
 using ClassicardLib.Facade.Model;
 
-using BeltaRo.Debug;
 
 namespace ClassicardLib.Client.View
 {

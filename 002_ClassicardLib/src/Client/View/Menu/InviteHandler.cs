@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Net;
 using LibsNet = Libs.Net;
 using LibsNetFacade = Libs.Net.Concepts.Facade;
-using LibsUiWidgets = Libs.UI.Legacy.Widgets;
 using LibsUi = Libs.UI;
 
 namespace ClassicardLib.Client.View.Menu
@@ -21,5 +20,16 @@ namespace ClassicardLib.Client.View.Menu
 
 		private PlayerIndex m_invitedPlayerIdx;
 		private NetworkSession m_session;
+
+		/// <summary>
+		/// Accepting invites is not written yet (a later issue): Update does nothing.
+		/// </summary>
+		public InviteHandler(GameBaseServices baseServices)
+		{
+		}
+
+		public void Update(Libs.UI.Legacy.IViewMgr viewMgr, Libs.UI.Legacy.IView menu)
+		{
+		}
     }
 }

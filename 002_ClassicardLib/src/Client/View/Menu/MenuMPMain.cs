@@ -1,17 +1,12 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeltaRo = BeltaRo;
-using UnaBase = BeltaRo.Base;
 using UnaInput = BeltaRo.Input;
 using LibsGfx = Libs.Render;
 using LibsUi = Libs.UI;
-using LibsUiWidgets = Libs.UI.Widgets;
 using LibsUiLegacy = Libs.UI.Legacy;
 using LibsUiLegacyWidgets = Libs.UI.Legacy.OldWidgets;
-using LibsForms = Libs.UI.Forms;
-using LibsFormsWidgets = Libs.UI.Forms.Widgets;
 using LibsNetFacade = Libs.Net.Concepts.Facade;
-using LibsUiMisc = Libs.UI.Legacy.Misc;
 using ClassicardLib.Facade.Model;
 
 namespace ClassicardLib.Client.View.Menu
@@ -25,5 +20,19 @@ namespace ClassicardLib.Client.View.Menu
 		private LibsUiLegacyWidgets.MenuItem m_menuItemQuickMatch;
 		private LibsUiLegacyWidgets.MenuItem m_menuItemCustomMatch;
 		private LibsUiLegacyWidgets.MenuItem m_menuItemCreateGame;
+
+		/// <summary>
+		/// The three ways into a multiplayer game. Choosing one is not written yet (a later
+		/// issue); B goes back.
+		/// </summary>
+		public MenuMPMain(GameBaseServices baseServices)
+			: base(baseServices)
+		{
+			LibsUiLegacyWidgets.MenuList menu = MenuMgr.AddMenu(string.Empty, true);
+			m_menuItemQuickMatch = menu.AddMenuItem(ClassicardLib.Properties.Strings.TEXT_QUICKMATCH);
+			m_menuItemCustomMatch = menu.AddMenuItem(ClassicardLib.Properties.Strings.TEXT_CUSTOMMATCH);
+			m_menuItemCreateGame = menu.AddMenuItem(ClassicardLib.Properties.Strings.TEXT_CREATEGAME);
+			MenuMgr.ActiveMenu(menu);
+		}
 	}
 }
