@@ -7,15 +7,20 @@ using UnaInput = BeltaRo.Input;
 
 namespace ClassicardLib.Client.View
 {
+	/// <summary>
+	/// The view services with the game's own options, texture manager and sounds.
+	/// </summary>
 	public class GameBaseServices : LibsUi.Legacy.ViewBaseServices
 	{
 		Persistence.IGameOptions m_options;
-		new IGameTextureManager m_texMgr;
+		/// <summary>
+		/// The base's texture manager, as the game's; it hides the base field of the same name.
+		/// </summary>
+		IGameTextureManager m_texMgr;
 		GameSoundMgr m_soundEffects;
 
 		/// <summary>
-		/// The services of the library's views, with the game's textures and sounds; the options
-		/// are the ones the storage manager keeps.
+		/// The options are the storage manager's table, so they follow each profile it loads.
 		/// </summary>
 		public GameBaseServices(Microsoft.Xna.Framework.Graphics.GraphicsDevice device, Microsoft.Xna.Framework.Content.ContentManager contentMgr,
 			BeltaRo.components.UConsole console, Libs.Storage.StorageMgr storageMgr, GameServiceContainer service,
