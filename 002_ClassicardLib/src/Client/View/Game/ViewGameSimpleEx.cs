@@ -49,6 +49,7 @@ namespace ClassicardLib.Client.View.Game
         private GameBaseServices m_baseServices;
         private Libs.Audio.AudioMgr m_audioMgr;
         private IVirtualNet m_net;
+        private DevMenuOptions m_devOptions;
 
         #endregion
 
@@ -69,6 +70,15 @@ namespace ClassicardLib.Client.View.Game
             {
                 m_audioMgr.playStopping(m_baseServices.SoundEffects.music2Id);
             }
+        }
+
+        /// <summary>
+        /// The developer menu's switches, which the pause menu opens in developer mode.
+        /// </summary>
+        public DevMenuOptions DevOptions
+        {
+            get { return m_devOptions; }
+            set { m_devOptions = value; }
         }
 
         #region IViewGame
@@ -201,8 +211,19 @@ namespace ClassicardLib.Client.View.Game
             }
         }
 
+        /// <summary>
+        /// Start pauses the game with the pause menu; the table gets every other button.
+        /// </summary>
         public override void OnButtonStatusChanged(IViewMgr viewMgr, BeltaRo.Input.VirtualButtons btn, bool bPressed)
         {
+            if (btn == BeltaRo.Input.VirtualButtons.ButtonStart && m_state == State.Connected)
+            {
+                if (bPressed)
+                {
+                    viewMgr.Push(new PauseMenuRender(m_baseServices, m_world, m_playerIdx, m_devOptions, OnPauseMenuResult));
+                }
+                return;
+            }
             if (m_view != null)
             {
                 m_view.OnButtonStatusChanged(viewMgr, btn, bPressed);
