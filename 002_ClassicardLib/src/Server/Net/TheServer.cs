@@ -413,13 +413,14 @@ namespace ClassicardLib.Server.Net
         }
 
         /// <summary>
-        /// Takes the first seat that no gamer holds.
+        /// Takes the first seat that no gamer holds or has held, so that a seat left stays kept
+        /// for its gamer's return.
         /// </summary>
         bool ConnectToNotUsedAI(IVirtualGamer gamer)
         {
             foreach (ConnRecord rec in m_gamers)
             {
-                if (null == rec.Gamer)
+                if (null == rec.Gamer && null == rec.StrLastGamerNick)
                 {
                     rec.SetPlayer(gamer);
                     return true;
@@ -429,13 +430,19 @@ namespace ClassicardLib.Server.Net
         }
 
         /// <summary>
-        /// Every seat has a gamer: the newcomer takes the last seat, whose gamer is left watching.
+        /// The first free seat another gamer has left; with every seat held, the newcomer takes
+        /// the last seat, whose gamer is left watching.
         /// </summary>
         void ConnectToAI(IVirtualGamer gamer)
         {
-            if (m_gamers.Count > 0)
+            ConnRecord seat = m_gamers.Find(rec => null == rec.Gamer);
+            if (null == seat && m_gamers.Count > 0)
             {
-                m_gamers[m_gamers.Count - 1].SetPlayer(gamer);
+                seat = m_gamers[m_gamers.Count - 1];
+            }
+            if (null != seat)
+            {
+                seat.SetPlayer(gamer);
             }
         }
 

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Net;
 
-using Libs.Audio.Concepts;
 using Libs.UI.Legacy;
 using Libs.UI.Legacy.OldWidgets;
 using Libs.UI.Legacy.Render;
@@ -60,6 +59,65 @@ namespace ClassicardLib.Client.View.Menu
 		State m_state = State.Menu;
 
 		IMenuSettings m_menuSettings;
+
+		/// <summary>
+		/// The game to list sessions of, Any or one of the supported games, and under it the
+		/// session type (left and right change it), as last chosen.
+		/// </summary>
+		public MenuMPMatchType(GameBaseServices baseServices)
+			: base(baseServices)
+		{
+			m_menuSettings = baseServices.StorageMgr.Get<IMenuSettings>();
+			m_sessionTypeIdx = m_menuSettings.Get(MenuSettingsId.MenuMP_SessionTypeId, 0, g_sessionTypes.Length - 1,
+				System.Array.IndexOf(g_serverSessionTypes, Config.DefaultSessionType));
+			MenuList menu = MenuMgr.AddMenu(string.Empty, true);
+			m_menuItemAny = menu.AddMenuItem(p.TEXT_ANY);
+			m_menuRuleSets = new MenuItem[m_ruleSets.Count];
+			for (int i = 0; i < m_menuRuleSets.Length; i++)
+			{
+				m_menuRuleSets[i] = menu.AddMenuItem(m_ruleSets[i].Name);
+			}
+			m_menuItemSessionType = menu.AddMenuItem();
+			MenuMgr.ActiveMenu(menu);
+			UpdateMenu();
+		}
+
+		void UpdateMenu()
+		{
+			m_menuItemSessionType.Caption(p.TEXT_SESSIONTYPE + ": " + g_sessionTypes[m_sessionTypeIdx]);
+		}
+
+		/// <summary>
+		/// A on a game opens the list of its sessions; left, right or A change the session type.
+		/// Nothing is taken while the list is still open.
+		/// </summary>
+		protected override bool OnMenuEvent(IViewMgr viewMgr, MenuList menu, MenuItem item, MenuEvent menuEvent)
+		{
+			if (m_state != State.Menu)
+			{
+				return true;
+			}
+			if (item == m_menuItemSessionType)
+			{
+				if (menuEvent == MenuEvent.EMenuEventLeft)
+				{
+					PreviousSessionType();
+				}
+				else if (menuEvent == MenuEvent.EMenuEventRight || menuEvent == MenuEvent.OnMenuEvent)
+				{
+					NextSessionType();
+				}
+				UpdateMenu();
+			}
+			else if (menuEvent == MenuEvent.OnMenuEvent)
+			{
+				int idx = System.Array.IndexOf(m_menuRuleSets, item);
+				RuleSet ruleSet = idx >= 0 ? m_ruleSets[idx].RuleSet : RuleSet.UNDEFINED;
+				viewMgr.Push(new MenuMPMatchBrowser(m_baseServices, g_serverSessionTypes[m_sessionTypeIdx], ruleSet));
+				m_state = State.InSubMenu;
+			}
+			return false;
+		}
 
 		public override void OnEvent(ViewEvent viewEvent, bool b)
 		{

@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Net;
 
-using Libs.Audio.Concepts;
-using Libs.Net.Simulator;
 using Libs.UI.Legacy;
 using Libs.UI.Legacy.OldWidgets;
 using Libs.UI.Legacy.Render;
@@ -43,6 +41,16 @@ namespace ClassicardLib.Client.View.Menu
 
 		NetworkSessionType m_sessionType;
 
+		/// <summary>
+		/// The game looked for; UNDEFINED finds any.
+		/// </summary>
+		RuleSet m_findRuleSet;
+
+		/// <summary>
+		/// The dialog or game pushed last; the next step waits until it has closed.
+		/// </summary>
+		IView m_view;
+
 		public MenuMPQuickMatch
 		(
 			GameBaseServices baseServices,
@@ -78,6 +86,79 @@ namespace ClassicardLib.Client.View.Menu
 		}
 
 		public override void Draw() { }
+
+		/// <summary>
+		/// Finds the sessions of this model version and game, joins the first with room and
+		/// enters its game; a failure or no session found is told in a dialog. Once the game or
+		/// the dialog has closed, or the player has cancelled one, the quick match closes too.
+		/// </summary>
+		public override void Update(IViewMgr viewMgr)
+		{
+			switch (m_state)
+			{
+				case State.Find:
+					GameSessionProperties properties = new GameSessionProperties();
+					properties.RuleSet = m_findRuleSet;
+					Push(viewMgr, new Libs.UI.Legacy.Dialogs.ViewNetworkSessionFind<GameBaseServices>(m_baseServices, p.TEXT_LOCATESESSIONS, p.TEXT_PLEASEWAIT,
+						properties.SessionProperties, OnFindResult, new Libs.UI.Legacy.Dialogs.NetSessionConfig(Libs.Util.InputConfig.ControllingPlayer, m_sessionType, false)),
+						State.FindInProgress);
+					break;
+				case State.FindCompleted:
+					AvailableNetworkSession found = null;
+					foreach (AvailableNetworkSession session in m_sessions)
+					{
+						if (session.OpenPublicGamerSlots > 0)
+						{
+							found = session;
+							break;
+						}
+					}
+					if (found != null)
+					{
+						Push(viewMgr, new Libs.UI.Legacy.Dialogs.ViewNetworkSessionJoin<GameBaseServices>(m_baseServices, p.TEXT_JOININGSESSION, p.TEXT_PLEASEWAIT,
+							ReceiveJoinResult, found), State.JoinInProgress);
+					}
+					else
+					{
+						m_state = State.NoSessionsFound;
+					}
+					break;
+				case State.NoSessionsFound:
+					Push(viewMgr, new Libs.UI.Legacy.Dialogs.InfoDialog<GameBaseServices>(m_baseServices, p.TEXT_NOSESSIONSCAPTION, p.TEXT_NOSESSIONSFOUND, string.Empty), State.Menu);
+					break;
+				case State.FindFailed:
+					Push(viewMgr, new Libs.UI.Legacy.Dialogs.InfoDialog<GameBaseServices>(m_baseServices, p.TEXT_FINDFAILEDCAPTION, p.TEXT_FINDFAILED, string.Empty), State.Menu);
+					break;
+				case State.JoinFailed:
+					Push(viewMgr, new Libs.UI.Legacy.Dialogs.InfoDialog<GameBaseServices>(m_baseServices, p.TEXT_JOINFAILEDCAPTION, p.TEXT_JOINFAILED, string.Empty), State.Menu);
+					break;
+				case State.JoinCompleted:
+					// The game owns the session from now on.
+					Push(viewMgr, new ViewGame(m_baseServices, Libs.Util.InputConfig.ControllingPlayer, m_session), State.Menu);
+					m_session = null;
+					break;
+				case State.FindInProgress:
+				case State.JoinInProgress:
+				case State.Menu:
+					if (!viewMgr.Exists(m_view))
+					{
+						m_state = State.Close;
+					}
+					break;
+				case State.Close:
+					viewMgr.Close(this);
+					m_state = State.Closed;
+					break;
+			}
+			base.Update(viewMgr);
+		}
+
+		void Push(IViewMgr viewMgr, IView view, State next)
+		{
+			m_view = view;
+			m_state = next;
+			viewMgr.Push(view);
+		}
 
 		protected override bool OnMenuEvent
 		(
