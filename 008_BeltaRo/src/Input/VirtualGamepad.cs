@@ -21,8 +21,8 @@ namespace BeltaRo.Input
 		private const float STICK_THRESHOLD = 0.5f;
 
 		/// <summary>
-		/// The pad's buttons and what they map to; the left trigger and the big button map to
-		/// nothing.
+		/// The pad's buttons and what they map to; the left trigger and the big button are the
+		/// developer buttons the keyboard's F and H also give.
 		/// </summary>
 		private static readonly Buttons[] g_padButtons = new Buttons[]
 		{
@@ -30,6 +30,7 @@ namespace BeltaRo.Input
 			Buttons.LeftShoulder, Buttons.RightShoulder, Buttons.RightTrigger,
 			Buttons.LeftStick, Buttons.RightStick,
 			Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight,
+			Buttons.LeftTrigger, Buttons.BigButton,
 		};
 		private static readonly VirtualButtons[] g_padButtonMap = new VirtualButtons[]
 		{
@@ -37,6 +38,7 @@ namespace BeltaRo.Input
 			VirtualButtons.BtnL1, VirtualButtons.BtnR1, VirtualButtons.BtnR2,
 			VirtualButtons.BtnLThumb, VirtualButtons.BtnRThumb,
 			VirtualButtons.BtnDPadUp, VirtualButtons.BtnDPadDown, VirtualButtons.BtnDPadLeft, VirtualButtons.BtnDPadRight,
+			VirtualButtons.BtnDebug2, VirtualButtons.BtnDebug3,
 		};
 
 		private static readonly int g_buttonCount = CountButtons();
@@ -124,7 +126,8 @@ namespace BeltaRo.Input
 		/// <summary>
 		/// Listens to a pad, with its buttons mapped as the pad's layout has them (A to BtnA, the
 		/// D-pad to BtnDPad*, the left stick to Joystick*, the shoulders to BtnL1/BtnR1, the right
-		/// trigger to BtnR2, the sticks pressed in to BtnLThumb/BtnRThumb).
+		/// trigger to BtnR2, the sticks pressed in to BtnLThumb/BtnRThumb, the left trigger and the big
+		/// button to BtnDebug2/BtnDebug3).
 		/// </summary>
 		public void AddMapping(PlayerIndex playerIndex)
 		{
