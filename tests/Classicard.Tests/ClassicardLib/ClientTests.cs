@@ -52,7 +52,7 @@ namespace Classicard.Tests.ClassicardLib
 		public Texture2D AwardBackgroundTexture { get { return m_blank; } }
 		public Texture2D AwardIconTexture { get { return m_blank; } }
 		public Texture2D DealerIcon { get { return m_blank; } }
-		public MatData[] MatData { get { return new MatData[0]; } }
+		public MatData[] MatData { get { return new MatData[4]; } }
 		public Point CardSize { get { return new Point(64, 96); } }
 		public int CardBacksideTextureId { get { return 0; } }
 		public Texture2D GetPointSprite(TexPointSprite sprite) { return m_blank; }

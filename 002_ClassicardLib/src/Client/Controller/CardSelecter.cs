@@ -29,6 +29,8 @@ namespace ClassicardLib.Client.Controller
 		PlayerCmd m_playerCmd;
 		// The version of the command the selection is for.
 		int m_lastCmdVersion;
+		// The version of the command the focus was last put on the hand for.
+		int m_focusCmdVersion = -1;
 		#endregion
 
 		#region IPlayerCardSelectionInfo Members
@@ -195,6 +197,32 @@ namespace ClassicardLib.Client.Controller
 						Send(cmd);
 					}
 					break;
+			}
+		}
+
+		/// <summary>
+		/// Puts the focus on the hand for each new card command: when the card in focus is not in
+		/// the hand (none yet, or it has been played) or may not be chosen, the first card that
+		/// may be selected takes the focus.
+		/// </summary>
+		public void Update()
+		{
+			ICommandPlayerSelectCards cmd = PendingCmd;
+			ICardList hand = m_player.CardsInHand;
+			int first = -1, focus = -1;
+			for (int i = 0; cmd != null && i < hand.Count; i++)
+			{
+				first = (first < 0 && hand[i].CanBeSelected) ? i : first;
+				focus = hand[i].Id == m_currentFocusId ? i : focus;
+			}
+			if (first < 0 || cmd.CommandVersion == m_focusCmdVersion)
+			{
+				return;
+			}
+			m_focusCmdVersion = cmd.CommandVersion;
+			if (focus < 0 || !hand[focus].CanBeSelected)
+			{
+				m_currentFocusId = hand[first].Id;
 			}
 		}
 

@@ -30,5 +30,9 @@ namespace ClassicardLib.Client.Model
     {
       m_proxy.Call( "KickPlayer", kickPlayerConnId );
     }
+
+    public override void StartGame() { m_proxy.Call( "StartGame" ); }
+    public override void ContinueGame() { m_proxy.Call( "ContinueGame" ); }
+    public override void ContinueToLobby() { m_proxy.Call( "ContinueToLobby" ); }
   }
 }

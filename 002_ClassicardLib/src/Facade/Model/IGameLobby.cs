@@ -10,6 +10,9 @@ namespace ClassicardLib.Facade.Model
 	{
 		void SelectSeat(byte fromConnId, int toPlayerIdx);
 		void KickPlayer(byte kickPlayerConnId);
+		void StartGame();
+		void ContinueGame();
+		void ContinueToLobby();
 
 		object Tag { get; set; }
 	}

@@ -63,6 +63,13 @@ namespace ClassicardLib.Server.Model
         {
         }
 
+        /// <summary>
+        /// The match calls pass on to the server lobby.
+        /// </summary>
+        public override void StartGame() { if (m_serverLobby != null) m_serverLobby.StartGame(); }
+        public override void ContinueGame() { if (m_serverLobby != null) m_serverLobby.ContinueGame(); }
+        public override void ContinueToLobby() { if (m_serverLobby != null) m_serverLobby.ContinueToLobby(); }
+
         #endregion
     }
 }

@@ -9,5 +9,8 @@ namespace ClassicardLib.Server.Model
 		// Lobby functions
 		void SelectSeat(byte connId, byte fromPlayerConnId, int toPlayerIdx);
 		void KickPlayer(byte connId, byte kickPlayerConnId);
+		void StartGame();
+		void ContinueGame();
+		void ContinueToLobby();
 	}
 }

@@ -54,6 +54,13 @@ namespace ClassicardLib.Shared.Model
         public abstract void KickPlayer(
             byte kickPlayerConnId
             );
+
+        /// <summary>
+        /// Starts the match from the lobby; after a match, plays another or goes back to the lobby.
+        /// </summary>
+        public abstract void StartGame();
+        public abstract void ContinueGame();
+        public abstract void ContinueToLobby();
         #endregion
 
         #region ITaggable Members

@@ -39,7 +39,7 @@ namespace ClassicardLib.Shared.Model
         /// <summary>
         /// The time a player has to answer a command, in seconds; 0 for no limit.
         /// </summary>
-        public int TimeLimit => m_timeLimit;
+        public int TimeLimit { get => m_timeLimit; set => m_timeLimit = value; }
 
         public IRuleSetInfo InitialRuleSet { get => m_initialRuleset; set => m_initialRuleset = value; }
 

@@ -33,12 +33,14 @@ namespace ClassicardLib.Client.View.Game
         IGameInfoArea m_infoArea;
         IPersistenceRegistry m_registry;
         IRules m_rules;
+        IAwards m_awards;
 
         /// <summary>
         /// Counts the game's rule events into the local player's statistics in the registry's
-        /// tables (the player is the one on connection connId); the awards unlock from there.
+        /// tables (the player is the one on connection connId); the awards unlock from there and
+        /// are announced by the popup, drawn on device.
         /// </summary>
-        public GameAwards(IGame game, byte connId, IGameTextureManager texMgr, IGameInfoArea infoArea, IPersistenceRegistry registry)
+        public GameAwards(Microsoft.Xna.Framework.Graphics.GraphicsDevice device, IGame game, byte connId, IGameTextureManager texMgr, IGameInfoArea infoArea, IPersistenceRegistry registry)
         {
             m_game = game;
             m_connId = connId;
@@ -46,7 +48,12 @@ namespace ClassicardLib.Client.View.Game
             m_infoArea = infoArea;
             m_registry = registry;
             m_localAwardInfo = registry.Get<IAwardsInfo>();
-            m_awardDisplayer = new AwardDisplayer();
+            m_awardDisplayer = new AwardDisplayer(device, texMgr);
+            m_awards = registry.Get<IAwards>();
+            if (m_awards != null)
+            {
+                m_awards.OnAwardObtained += m_awardDisplayer.Show;
+            }
             StartStatsCatcher();
         }
 
@@ -60,6 +67,7 @@ namespace ClassicardLib.Client.View.Game
                 ShutdownStatsCatcher();
                 StartStatsCatcher();
             }
+            m_awardDisplayer.Update();
         }
 
         /// <summary>
@@ -68,6 +76,11 @@ namespace ClassicardLib.Client.View.Game
         public void Dispose()
         {
             ShutdownStatsCatcher();
+            if (m_awards != null)
+            {
+                m_awards.OnAwardObtained -= m_awardDisplayer.Show;
+                m_awards = null;
+            }
         }
 
         public void Draw()

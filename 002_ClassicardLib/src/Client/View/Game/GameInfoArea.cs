@@ -25,6 +25,19 @@ namespace ClassicardLib.Client.View.Game
         int m_screenWidth = 0;
         int m_screenHeight = 0;
 
+		/// <summary>
+		/// The message box in the bottom left corner of the safe area, LINE_HEIGHT high, as wide as
+		/// the space left of the local hand; it shows once there is a line.
+		/// </summary>
+		public GameInfoArea(Microsoft.Xna.Framework.Graphics.GraphicsDevice device, IGameTextureManager texMgr, Rectangle safeArea)
+		{
+			m_texMgr = texMgr;
+			m_screenWidth = device.Viewport.Width;
+			m_screenHeight = device.Viewport.Height;
+			m_textDisplayer = new FramedTextDisplayer(device, texMgr.FontSmall, new Rectangle(safeArea.X, safeArea.Bottom - LINE_HEIGHT, safeArea.Width * 2 / 7 - 16, LINE_HEIGHT), 0);
+			m_textDisplayer.Alpha = 0.0f;
+		}
+
 		//---------------------------------------------
 
 		public float Alpha														//inherited
@@ -61,6 +74,7 @@ namespace ClassicardLib.Client.View.Game
 
 		void AddLine(string str)
 		{
+			m_textDisplayer.Alpha = 1.0f;
 			m_textDisplayer.Add(str);
 		}
 

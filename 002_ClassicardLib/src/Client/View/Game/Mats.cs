@@ -38,9 +38,46 @@ namespace ClassicardLib.Client.View.Game
         GameBaseServices m_baseServices;
 
         /// <summary>
-        /// Draws one mat at the given opacity; written with the table's layout.
+        /// The mat the options choose, under the cards of the table's area (screen pixels); a
+        /// full mat covers it, a half one its lower half.
         /// </summary>
-        partial void DrawMat(MatData matData, float procentVisible);
+        public Mats(GameBaseServices baseServices, Rectangle tableArea)
+        {
+            m_baseServices = baseServices;
+            m_width = tableArea.Width;
+            m_height = tableArea.Height;
+            m_width2 = tableArea.Width / 2;
+            m_height2 = tableArea.Height / 2;
+            m_matCenter = new Vector2(tableArea.X + m_width2, tableArea.Y + m_height2);
+            m_sideCenter = m_matCenter;
+            m_zoomOrigin = m_matCenter;
+        }
+
+        /// <summary>
+        /// Draws one mat at the given opacity, zoomed about the zoom origin: the blurred bottom
+        /// over the mat's area and the sharp side texture as its border.
+        /// </summary>
+        void DrawMat(MatData matData, float procentVisible)
+        {
+            if (matData.BottomTexture == null || procentVisible < 0.001f)
+            {
+                return;
+            }
+            int height = matData.matType == MatType.Full ? m_height : m_height2;
+            Vector2 center = matData.matType == MatType.Full ? m_matCenter : m_matCenter + new Vector2(0, m_height2 / 2);
+            center = m_zoomOrigin + (center - m_zoomOrigin) * m_zoomFactor;
+            Vector2 size = new Vector2(m_width, height) * m_zoomFactor;
+            Rectangle rect = new Rectangle((int)(center.X - size.X / 2), (int)(center.Y - size.Y / 2), (int)size.X, (int)size.Y);
+            Color color = new Color(1.0f, 1.0f, 1.0f, procentVisible);
+            SpriteBatch spriteBatch = m_baseServices.SpriteBatch;
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Draw(matData.BottomTexture, rect, color);
+            if (matData.SideTexture != null)
+            {
+                spriteBatch.Draw(matData.SideTexture, rect, color);
+            }
+            spriteBatch.End();
+        }
 
 		//---------------------------------------------
 

@@ -11,6 +11,8 @@ using Libs.Util.Rumble;
 using Libs.Render.Particles;
 using ClassicardLib.Client.Persistence;
 using Microsoft.Xna.Framework.Media;
+using ClassicardLib.Shared.Model;
+using ViewStrings = ClassicardLib.Properties.Strings;
 
 namespace ClassicardLib.Client.View.Game
 {
@@ -70,10 +72,163 @@ namespace ClassicardLib.Client.View.Game
         private TextWrapRect m_textRectPoints;
         private BlackMenu m_menu;
 
+        private byte m_connId;
+        private SpriteBatch m_spriteBatch;
+        private PlayerScoreHudTricks m_tricks;
+
         /// <summary>
-        /// Draws the player's gamertag picture with its frame; written with the HUD's layout.
+        /// The HUD of player as the connection connId sees it: gamertag picture, name (and AFK),
+        /// points, and the bid and tricks beside them. Position is the picture's top left corner
+        /// on the screen.
         /// </summary>
-        partial void DrawGamerTag();
+        public PlayerScoreHUD(GameBaseServices baseServices, IGame game, IPlayer player, byte connId, NameMgr nameMgr)
+        {
+            m_texMgr = baseServices.TexMgr;
+            m_gameOptions = baseServices.Options;
+            m_spriteBatch = baseServices.SpriteBatch;
+            m_game = game;
+            m_player = player;
+            m_connId = connId;
+            m_nameMgr = nameMgr;
+            m_textFieldWidth = 200;
+            m_defaultGamerTagIdx = player.Id % m_texMgr.GetAIGamerTags().Length;
+            m_strPlayerName = string.Empty;
+            m_strPlayerPoints = string.Empty;
+
+            m_transition = new TransitionState(TRANSITION_STEPS);
+            m_transitionStateGamerTagFrame = new TransitionState(TRANSITION_STEPS);
+            m_transitionStateGamerTag = new TransitionState(TRANSITION_STEPS);
+            m_transitionStateGamerTagTalking = new TransitionState(TRANSITION_STEPS);
+            m_transitionStateGamerTagMuted = new TransitionState(TRANSITION_STEPS);
+            m_transitionStateGamerTagUnknown = new TransitionState(TRANSITION_STEPS);
+            m_textRectName = new TextWrapRect(baseServices.Device, m_spriteBatch, m_texMgr.Font, TRANSITION_STEPS);
+            m_textRectPoints = new TextWrapRect(baseServices.Device, m_spriteBatch, m_texMgr.FontSmall, TRANSITION_STEPS);
+            m_textRectName.ShadowEffect = true;
+            m_textRectPoints.ShadowEffect = true;
+            m_menu = new BlackMenu(baseServices.Device, m_texMgr.MenuBackground);
+            m_tricks = new PlayerScoreHudTricks(baseServices, player);
+            SetTransitionSteps(TRANSITION_STEPS);
+
+            Color = Vector4.One;
+            TextNameColor = Vector4.One;
+            TextPointsColor = Vector4.One;
+        }
+
+        /// <summary>
+        /// The name the HUD shows.
+        /// </summary>
+        public string PlayerName => m_strPlayerName;
+
+        /// <summary>
+        /// Takes name, AFK, points (the rules' primary hints, and the secondary ones in brackets)
+        /// and bid from the game, and lays the texts out on the side textLocation of the picture.
+        /// </summary>
+        public void UpdateInfo(FieldLocation textLocation)
+        {
+            RulesBase rules = m_game.Rules as RulesBase;
+            string strName = m_nameMgr.GetName(m_player);
+            m_bIsAFK = m_player.IsAFK;
+            if (strName != m_strPlayerName || m_bIsAFK != m_textRectName.Text.EndsWith(ViewStrings.TEXT_AFK))
+            {
+                m_strPlayerName = strName;
+                m_textRectName.Text = m_bIsAFK ? strName + "\n" + ViewStrings.TEXT_AFK : strName;
+            }
+            string strPoints = string.Empty;
+            if (rules != null)
+            {
+                strPoints = PointsText(m_player, rules.DisplayPointsHintsPrimary);
+                string strSecondary = PointsText(m_player, rules.DisplayPointsHintsSecondary);
+                if (!m_bShowPrimaryScoreOnly && strSecondary.Length > 0)
+                {
+                    strPoints += " (" + strSecondary + ")";
+                }
+            }
+            if (strPoints != m_strPlayerPoints)
+            {
+                m_strPlayerPoints = strPoints;
+                m_textRectPoints.Text = strPoints;
+            }
+
+            m_textLocation = textLocation;
+            Vector3 pos = m_transition.Position + m_transitionStatePosMod.Value;
+            m_gamerTagLocation = new Vector2(pos.X, pos.Y);
+            int nameHeight = 2 * m_texMgr.Font.LineSpacing;
+            int pointsHeight = m_texMgr.FontSmall.LineSpacing;
+            int x = (int)pos.X, y = (int)pos.Y;
+            switch (textLocation)
+            {
+                case FieldLocation.Left: x -= BORDER_X + m_textFieldWidth; break;
+                case FieldLocation.Right: x += GAMERTAG_WIDTH + BORDER_X; break;
+                case FieldLocation.Above: y -= BORDER_Y + nameHeight + 2 * pointsHeight; break;
+                default: y += GAMERTAG_HEIGHT + BORDER_Y; break;
+            }
+            m_textRectName.Rect = new Rectangle(x, y, m_textFieldWidth, nameHeight);
+            m_textRectPoints.Rect = new Rectangle(x, y + nameHeight, m_textFieldWidth, pointsHeight);
+            m_textRectName.Alignment = m_textRectPoints.Alignment =
+                textLocation == FieldLocation.Left && !m_bTextFieldInternalAlignemntDecoupled ? TextWrapRect.TextAlignment.Right : TextWrapRect.TextAlignment.Left;
+
+            Viewport viewport = m_spriteBatch.GraphicsDevice.Viewport;
+            int left = System.Math.Min((int)pos.X, x) - BORDER_X / 2, top = System.Math.Min((int)pos.Y, y) - BORDER_Y;
+            Rectangle frame = new Rectangle(left, top,
+                System.Math.Max((int)pos.X + GAMERTAG_WIDTH, x + m_textFieldWidth) + BORDER_X / 2 - left,
+                System.Math.Max((int)pos.Y + GAMERTAG_HEIGHT, y + nameHeight + 2 * pointsHeight) + BORDER_Y - top);
+            m_menu.Width = frame.Width;
+            m_menu.Height = frame.Height;
+            m_menu.Position = new Vector3(frame.X + frame.Width / 2 - viewport.Width / 2, viewport.Height / 2 - frame.Y - frame.Height / 2, 0);
+            m_menu.Alpha = m_frameAlpha.Value * m_transition.Color.W;
+
+            m_tricks.TextFieldLocation = textLocation;
+            m_tricks.Position = new Vector3(x, y + nameHeight + pointsHeight, 0);
+            m_tricks.Alpha = m_transition.Color.W;
+            m_tricks.Update(m_textFieldWidth);
+        }
+
+        /// <summary>
+        /// The points a place of the score display shows (hints): the matches won, the points, the
+        /// points of the round and the overtricks, the team's with TEAM, negative with NEGATIVE,
+        /// separated by " / "; empty for no hints.
+        /// </summary>
+        internal static string PointsText(IPlayer player, DisplayPointsHints hints)
+        {
+            string text = string.Empty;
+            PointType[] types = { PointType.Match, PointType.Round, PointType.Turn, PointType.Sandbags };
+            DisplayPointsHints[] flags = { DisplayPointsHints.WINS, DisplayPointsHints.POINTS, DisplayPointsHints.ROUND, DisplayPointsHints.SANDBAGS };
+            for (int i = 0; i < types.Length; i++)
+            {
+                if ((hints & flags[i]) == 0)
+                {
+                    continue;
+                }
+                int points = 0;
+                bool bTeam = (hints & DisplayPointsHints.TEAM) != 0 && player.Team != null && types[i] != PointType.Match;
+                for (int j = 0; bTeam && j < player.Team.Members.Count; j++)
+                {
+                    points += player.Team.Members[j].GetPoints(types[i]);
+                }
+                points = bTeam ? points : player.GetPoints(types[i]);
+                if ((hints & DisplayPointsHints.NEGATIVE) != 0 && (types[i] == PointType.Round || types[i] == PointType.Turn))
+                {
+                    points = -points;
+                }
+                text += (text.Length > 0 ? " / " : string.Empty) + points;
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// Draws the player's gamertag picture (the AI's picture for an AI seat, the unknown one
+        /// for a gamer) in its frame.
+        /// </summary>
+        void DrawGamerTag()
+        {
+            Color color = new Color(m_transition.Color);
+            Texture2D tex = m_player.IsAIControlled ? m_texMgr.GetAIGamerTags()[m_defaultGamerTagIdx] : m_texMgr.GamerTagUnknown;
+            Rectangle rect = new Rectangle((int)m_gamerTagLocation.X, (int)m_gamerTagLocation.Y, GAMERTAG_WIDTH, GAMERTAG_HEIGHT);
+            m_spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            m_spriteBatch.Draw(tex, rect, color);
+            m_spriteBatch.Draw(m_texMgr.GamerTagFrame, rect, color);
+            m_spriteBatch.End();
+        }
 
         public float FrameAlpha
         {
@@ -152,7 +307,7 @@ namespace ClassicardLib.Client.View.Game
             set { m_textRectPoints.Color = value; }
         }
 
-        private bool IsLocal { get; }
+        private bool IsLocal { get { return m_player.ConnId == m_connId; } }
 
         public int TextFieldWidth
         {
@@ -169,12 +324,15 @@ namespace ClassicardLib.Client.View.Game
         }
 
         /// <summary>
-        /// Draws the menu first and the gamertag over it.
+        /// Draws the menu first and the gamertag over it, then the texts, bid and tricks.
         /// </summary>
         public void Draw()
         {
             m_menu.Draw();
             DrawGamerTag();
+            m_textRectName.Draw();
+            m_textRectPoints.Draw();
+            m_tricks.Draw();
         }
 
         /// <summary>
@@ -215,6 +373,15 @@ namespace ClassicardLib.Client.View.Game
         {
             get { return m_transition.Position; }
             set { m_transition.Position = value; }
+        }
+
+        /// <summary>
+        /// Puts the HUD at once where Position would move it.
+        /// </summary>
+        public Vector3 ActualPosition
+        {
+            get { return m_transition.ActualPosition; }
+            set { m_transition.ActualPosition = value; }
         }
 
         public Vector3 Scale

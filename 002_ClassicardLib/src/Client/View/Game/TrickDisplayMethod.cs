@@ -4,6 +4,7 @@ namespace ClassicardLib.Client.View.Game
 	{
 		Circle = 0,
 		Score,
-		Hide
+		Hide,
+		BidAndTricks = Circle
 	}
 }

@@ -57,6 +57,30 @@ namespace ClassicardLib.Client.View.Game
 
 		Vector3 m_cardPosMod;
 
+		CardRender m_cardRender;
+
+		/// <summary>
+		/// The space between two won tricks on the table, in pixels.
+		/// </summary>
+		const int TRICK_SPACE = 6;
+
+		/// <summary>
+		/// The hand and the tricks of player as seen by the connection ownerConnId, drawn with
+		/// cardRender at cards of cardSize pixels; the local player's hand is answered through a
+		/// CardSelecter.
+		/// </summary>
+		public ViewSimplePlayer(IGameTextureManager texMgr, IPlayer player, byte ownerConnId, Point cardSize, CardRender cardRender)
+		{
+			m_texMgr = texMgr;
+			m_player = player;
+			m_ownerConnId = ownerConnId;
+			m_cardSize = cardSize;
+			m_cardRender = cardRender;
+			m_playerCmd = new PlayerCmd(player);
+			m_cardSelector = new CardSelecter(player, m_playerCmd);
+			m_transitionStatePass = new TransitionState(20);
+		}
+
 		#region Properties
 
 		public Rectangle Area { get { return m_screenArea; } set { m_screenArea = value; } }
@@ -69,7 +93,7 @@ namespace ClassicardLib.Client.View.Game
 
 		public int Id { get { return m_player.Id; } }
 
-		public bool HasPendingCmd { get; }
+		public bool HasPendingCmd { get { return IsLocal && m_playerCmd.PendingCmd != null; } }
 
 		public bool HasPendingCardCmd { get { return m_cardSelector.HasPendingCmd; } }
 
@@ -106,6 +130,77 @@ namespace ClassicardLib.Client.View.Game
 		public void OnButtonStatusChanged(VirtualButtons btn, bool bPressed)
 		{
 			m_cardSelector.OnButtonStatusChanged(btn, bPressed);
+		}
+
+		/// <summary>
+		/// Keeps the focus of the local hand and shows the pass arrow while the local player has
+		/// cards to pass.
+		/// </summary>
+		public void Update()
+		{
+			if (IsLocal)
+			{
+				m_cardSelector.Update();
+			}
+			ICommandPlayerSelectCards cmd = IsLocal ? m_playerCmd.PendingCmd as ICommandPlayerSelectCards : null;
+			bool bPass = cmd != null && cmd.Reason == CardSelectReason.Pass;
+			m_transitionStatePass.Color = new Vector4(1, 1, 1, bPass ? 1 : 0);
+			m_transitionStatePass.Angle = new Vector3(0, 0, cmd == null ? 0 : cmd.Target == CardTarget.PassLeft ? MathHelper.Pi : cmd.Target == CardTarget.PassAcross ? -MathHelper.PiOver2 : 0);
+			m_transitionStatePass.Update();
+		}
+
+		/// <summary>
+		/// Draws the hand as a row (or, on the sides, a column) of cards in Area, the local
+		/// player's face up with the focus and selection of its CardSelecter and the cards it may
+		/// not choose darkened; the other hands face down, or not at all when HideCards. The won
+		/// tricks lie face down beside the hand.
+		/// </summary>
+		public void Draw(float zoomFactor)
+		{
+			ICardList hand = m_player.CardsInHand;
+			bool bVertical = m_location == CardLocation.Left || m_location == CardLocation.Right;
+			float angle = m_location == CardLocation.Left ? MathHelper.PiOver2 : m_location == CardLocation.Right ? -MathHelper.PiOver2 : 0.0f;
+			float scale = (IsLocal ? LOCALPLAYER_SCALE_FACTOR : PLAYER_SCALE_FACTOR) * zoomFactor;
+			Vector2 size = new Vector2(m_cardSize.X, m_cardSize.Y) * scale;
+			int length = bVertical ? m_screenArea.Height : m_screenArea.Width;
+			float step = hand.Count > 1 ? System.Math.Min(size.X + 4, (length - size.X) / (hand.Count - 1)) : 0;
+			Vector2 center = new Vector2(m_screenArea.X + m_screenArea.Width / 2, m_screenArea.Y + m_screenArea.Height / 2) + new Vector2(m_cardPosMod.X, m_cardPosMod.Y);
+			Vector2 dir = bVertical ? Vector2.UnitY : Vector2.UnitX;
+			Vector2 first = center - dir * (step * (hand.Count - 1) / 2);
+			bool bPending = HasPendingCardCmd;
+
+			m_cardRender.Begin();
+			for (int i = 0; i < hand.Count && !HideCards; i++)
+			{
+				ICard card = hand[i];
+				bool bFaceUp = IsLocal && card.Show;
+				Vector4 color = (bFaceUp && bPending && !card.CanBeSelected) ? new Vector4(0.6f, 0.6f, 0.6f, 1) : Vector4.One;
+				m_cardRender.Draw(card, first + dir * step * i, angle, size, bFaceUp, color,
+					bFaceUp && bPending && card.Id == m_cardSelector.CardFocus, bFaceUp && m_cardSelector.CardSelected(card.Id));
+			}
+			ICardList tricks = m_player.Tricks.Cards;
+			Vector2 trickPos = first - dir * (size.X + TRICK_SPACE * 4);
+			for (int i = 0; i < m_player.Tricks.Count && tricks.Count > 0; i++)
+			{
+				m_cardRender.Draw(tricks[0], trickPos + new Vector2(i * TRICK_SPACE, -i * TRICK_SPACE), angle, size * 0.6f, false, Vector4.One, false, false);
+			}
+			m_cardRender.End();
+		}
+
+		/// <summary>
+		/// The arrow over the local hand's left end that points where the cards are passed.
+		/// </summary>
+		public void DrawPassArrow(SpriteBatch spriteBatch)
+		{
+			Vector4 color = m_transitionStatePass.Color;
+			if (color.W > 0.001f)
+			{
+				Texture2D tex = m_texMgr.PassArrow;
+				spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+				spriteBatch.Draw(tex, new Vector2(m_screenArea.X + m_cardSize.X / 2, m_screenArea.Y - m_cardSize.Y), null, new Color(color),
+					m_transitionStatePass.Angle.Z, new Vector2(tex.Width / 2, tex.Height / 2), 1.0f, SpriteEffects.None, 0);
+				spriteBatch.End();
+			}
 		}
 
 		private void DEBUG_DrawSplines() { }

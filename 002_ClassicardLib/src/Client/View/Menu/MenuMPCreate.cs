@@ -213,6 +213,7 @@ namespace ClassicardLib.Client.View.Menu
         private void LaunchGame(IViewMgr viewMgr)
         {
             m_serverConfig = new ServerConfig(RuleSetInfo, m_bSinglePlayer);
+            m_serverConfig.TimeLimit = g_responseTimeLimit[m_responseLimitIdx];
             PlayerIndex playerIdx = InputConfig.ControllingPlayer;
             Libs.UI.Legacy.Dialogs.NetSessionConfig config;
             if (m_bSinglePlayer)
