@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 using BeltaRo.Input;
@@ -150,11 +151,12 @@ namespace Classicard.Tests.ClassicardLib
 			Assert.Contains(Strings.TEXT_YOU_BID, Screen);
 			Assert.Contains("13", Screen);
 			Assert.Contains(Strings.TEXT_BID_NIL, Screen);
-			Assert.Equal(Strings.TEXT_BID_ONE, Screen[Screen.Count - 1]);
+			// Counts show as numbers; only the focused bid is named.
+			Assert.Contains(Strings.TEXT_BID_ONE, Screen);
 
 			Press(VirtualButtons.DpadRight);
 			Press(VirtualButtons.DpadDown);
-			Assert.Equal(Strings.TEXT_BID_NINE, Screen[Screen.Count - 1]);
+			Assert.Contains(Strings.TEXT_BID_NINE, Screen);
 			Assert.False(m_bidMenu.OnButtonStatusChanged(VirtualButtons.B, true));
 			Press(VirtualButtons.A);
 			Assert.False(m_bidMenu.IsActive);
@@ -175,10 +177,11 @@ namespace Classicard.Tests.ClassicardLib
 			Assert.False(m_bidMenu.IsActive);
 			Assert.Contains(Strings.TEXT_SELECTTRUMP, Screen);
 			Assert.Contains(Strings.TEXT_BID_DIAMONDS, Screen);
-			Assert.Equal(Strings.TEXT_BID_SPADES, Screen[Screen.Count - 1]);
+			// Each suit is named under its icon, and the focused one again as the caption.
+			Assert.Equal(2, Screen.Count(s => s == Strings.TEXT_BID_SPADES));
 
 			Press(VirtualButtons.DpadLeft);
-			Assert.Equal(Strings.TEXT_BID_DIAMONDS, Screen[Screen.Count - 1]);
+			Assert.Equal(2, Screen.Count(s => s == Strings.TEXT_BID_DIAMONDS));
 			Press(VirtualButtons.A);
 			FramesUntil(() => m_namedTrump != CardSuite.Invalid);
 			Assert.Equal(CardSuite.Diamonds, m_namedTrump);
