@@ -71,13 +71,6 @@ namespace ClassicardLib.Client.View.Game
 			m_color = new TransitionVector4(baseServices.Config.MenuTransitionSteps);
 		}
 
-		/// <returns>The bid's name (TEXT_BID_*), e.g. "Go Alone" for GoAlone.</returns>
-		public static string GetBidText(BidType bid)
-		{
-			string key = System.Text.RegularExpressions.Regex.Replace(bid.ToString(), "(?<=.)([A-Z])", "_$1").ToUpperInvariant();
-			return Strings.ResourceManager.GetString("TEXT_BID_" + key, Strings.Culture);
-		}
-
 		/// <summary>
 		/// Shows the menu for a new pending bid command (or a new version of it, when the server
 		/// asks again) and hides it once there is none.
@@ -142,7 +135,7 @@ namespace ClassicardLib.Client.View.Game
 		private void Focus(int item)
 		{
 			m_selectedItem = item;
-			m_activeText = GetBidText(m_bids[item]);
+			m_activeText = NameMgr.GetBidName(m_bids[item]);
 			m_color.ActualValue = Vector4.One;
 			m_color.Value = Color.Yellow.ToVector4();
 		}
@@ -210,7 +203,7 @@ namespace ClassicardLib.Client.View.Game
 				{
 					SpriteBatch.Draw(icon, new Rectangle((int)pos.X, (int)pos.Y, ICON_SIZE, ICON_SIZE), new Color(Color.White, Alpha));
 				}
-				string label = (m_bids[i] <= BidType.Thirteen) ? ((int)m_bids[i]).ToString() : GetBidText(m_bids[i]);
+				string label = (m_bids[i] <= BidType.Thirteen) ? ((int)m_bids[i]).ToString() : NameMgr.GetBidName(m_bids[i]);
 				Color color = (i == m_selectedItem) ? new Color(m_color.Value) : Color.Gray;
 				DrawCentered(m_font, label, pos.X + ICON_SIZE / 2, pos.Y + (ICON_SIZE - m_font.LineSpacing) / 2, color);
 			}

@@ -100,7 +100,7 @@ namespace ClassicardLib.Client.View.Game
 		private void Focus(int item)
 		{
 			m_selectedItem = item;
-			m_activeText = MenuSelectBid.GetBidText(BidType.Spades + (int)g_suites[item]);
+			m_activeText = NameMgr.GetBidName(BidType.Spades + (int)g_suites[item]);
 			m_color.ActualValue = Vector4.One;
 			m_color.Value = Color.Yellow.ToVector4();
 		}
@@ -157,7 +157,7 @@ namespace ClassicardLib.Client.View.Game
 				Vector2 pos = m_items[i].Value;
 				Color color = (i == m_selectedItem) ? new Color(m_color.Value) : Color.Gray;
 				SpriteBatch.Draw(TexMgr.GetCardSuite(g_suites[i]), new Rectangle((int)pos.X, (int)pos.Y, ICON_SIZE, ICON_SIZE), new Color(color, Alpha));
-				DrawCentered(m_font, MenuSelectBid.GetBidText(BidType.Spades + (int)g_suites[i]), pos.X + ICON_SIZE / 2, pos.Y + ICON_SIZE, color);
+				DrawCentered(m_font, NameMgr.GetBidName(BidType.Spades + (int)g_suites[i]), pos.X + ICON_SIZE / 2, pos.Y + ICON_SIZE, color);
 			}
 			DrawCentered(Font, m_activeText, rect.X + rect.Width / 2, rect.Bottom - YBORDER - 5 * m_textHeight / 4, Color.Yellow);
 			SpriteBatch.End();
