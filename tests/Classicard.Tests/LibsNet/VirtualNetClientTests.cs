@@ -113,9 +113,11 @@ namespace Classicard.Tests.LibsNet
 		const int MainObjectId = 9;
 		List<VirtualNetClient> m_clients = new List<VirtualNetClient>();
 
+		string m_dir = Path.Combine(Path.GetTempPath(), "xna-sessions-" + Guid.NewGuid().ToString("N"));
+
 		public VirtualNetClientTests()
 		{
-			Environment.SetEnvironmentVariable("XNA_NET_DIR", Path.Combine(Path.GetTempPath(), "xna-sessions-" + Guid.NewGuid().ToString("N")));
+			Environment.SetEnvironmentVariable("XNA_NET_DIR", m_dir);
 			StandIn.Reset();
 		}
 
@@ -124,6 +126,8 @@ namespace Classicard.Tests.LibsNet
 			foreach (VirtualNetClient client in m_clients)
 				client.Dispose();
 			StandIn.Reset();
+			if (Directory.Exists(m_dir))
+				Directory.Delete(m_dir, true);
 		}
 
 		static NetworkSession Create(NetworkSessionType type)

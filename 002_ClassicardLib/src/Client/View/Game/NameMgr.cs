@@ -49,8 +49,17 @@ namespace ClassicardLib.Client.View.Game
 		/// </summary>
 		public string GetName(IPlayer player)
 		{
+			return GetGamertag(player) ?? g_strAIName[player.Id % g_strAIName.Length];
+		}
+
+		/// <summary>
+		/// The gamertag of the gamer on the player's seat, or null for an AI seat or a gamer no
+		/// longer in the session.
+		/// </summary>
+		public string GetGamertag(IPlayer player)
+		{
 			IVirtualGamer gamer = (player.IsAIControlled || m_net == null) ? null : m_net.FindGamer(player.ConnId);
-			return gamer != null ? gamer.Gamertag : g_strAIName[player.Id % g_strAIName.Length];
+			return gamer != null ? gamer.Gamertag : null;
 		}
 
 		/// <summary>

@@ -391,9 +391,10 @@ namespace ClassicardLib.Client.View.Game
 			System.Collections.Generic.List<string> gamers = new System.Collections.Generic.List<string>();
 			for (int i = 0; i < m_game.Players.Count; i++)
 			{
-				if (!m_game.Players[i].IsAIControlled)
+				string gamertag = m_nameMgr.GetGamertag(m_game.Players[i]);
+				if (gamertag != null)
 				{
-					gamers.Add(m_nameMgr.GetName(m_game.Players[i]));
+					gamers.Add(gamertag);
 				}
 			}
 			for (int i = 0; m_gamers != null && i < gamers.Count; i++)
