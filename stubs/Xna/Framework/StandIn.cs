@@ -21,6 +21,7 @@ namespace Microsoft.Xna.Framework
 		const int PressFrames = 3;
 		const int ReleaseFrames = 3;
 		const float ShadowPixels = 4;
+		const float LinePixels = 6;
 
 		static readonly object g_lock = new object();
 		static readonly Queue<string> g_lines = new Queue<string>();
@@ -282,13 +283,17 @@ namespace Microsoft.Xna.Framework
 		/// </summary>
 		public static bool EndDraw()
 		{
-			g_drawn.Sort((a, b) =>
+			// Strings whose tops lie within a few pixels of a line's first string are on that line,
+			// read left to right, so a string moving by a pixel does not change the reading order.
+			g_drawn.Sort((a, b) => a.Y != b.Y ? a.Y.CompareTo(b.Y) : a.Order.CompareTo(b.Order));
+			for (int start = 0; start < g_drawn.Count; )
 			{
-				int c = Math.Round(a.Y).CompareTo(Math.Round(b.Y));
-				if (c == 0)
-					c = a.X.CompareTo(b.X);
-				return c != 0 ? c : a.Order.CompareTo(b.Order);
-			});
+				int end = start + 1;
+				while (end < g_drawn.Count && g_drawn[end].Y - g_drawn[start].Y <= LinePixels)
+					end++;
+				g_drawn.Sort(start, end - start, Comparer<TextRecord>.Create((a, b) => a.X != b.X ? a.X.CompareTo(b.X) : a.Order.CompareTo(b.Order)));
+				start = end;
+			}
 			// A string drawn again within a few pixels (a shadow under it) is one string on screen.
 			List<string> text = new List<string>(g_drawn.Count);
 			for (int i = 0; i < g_drawn.Count; i++)
