@@ -269,9 +269,10 @@ namespace ClassicardLib.Server.Model.Rules
 			new RuleSetHouseRuleValue(Strings.TEXT_HR_HEARTS_JOKERS_FOUR, Strings.TEXT_HR_HEARTS_JOKERS_FOUR_DESC, (int)ValueJokers.Four),
 		};
 		/// <summary>
-		/// The score that ends the match, 50 to 1050 points in steps of 50, as associated values.
+		/// The score that ends the match, 50 to 1050 points in steps of 50, as associated values;
+		/// Spades offers the same targets.
 		/// </summary>
-		static readonly RuleSetHouseRuleValue[] m_target = new[]
+		internal static readonly RuleSetHouseRuleValue[] m_target = new[]
 		{
 			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_0, 50),
 			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_1, 100),

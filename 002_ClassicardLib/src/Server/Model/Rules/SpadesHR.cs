@@ -369,30 +369,7 @@ namespace ClassicardLib.Server.Model.Rules
 		/// <summary>
 		/// Twenty-one choices of target score.
 		/// </summary>
-		static readonly RuleSetHouseRuleValue[] m_target = new[]
-		{
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_0, 50),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_1, 100),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_2, 150),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_3, 200),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_4, 250),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_5, 300),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_6, 350),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_7, 400),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_8, 450),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_9, 500),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_10, 550),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_11, 600),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_12, 650),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_13, 700),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_14, 750),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_15, 800),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_16, 850),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_17, 900),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_18, 950),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_19, 1000),
-			new RuleSetHouseRuleValue(Strings.TEXT_HR_TARGET_20, 1050),
-		};
+		static readonly RuleSetHouseRuleValue[] m_target = HeartsHR.m_target;
 		#endregion
 
 		/// <summary>
