@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ClassicardLib.Client.Model;
+using ClassicardLib.Client.Persistence;
 using ClassicardLib.Properties;
 using ClassicardLib.Shared.Model;
 using Libs.Util;
@@ -148,13 +149,17 @@ namespace Classicard.Tests.Classicard
 		}
 
 		[Fact]
-		public void Awards_ListsEveryAwardLocked_WithItsProgress()
+		public void Awards_ListsEveryAwardLocked_ByItsName_WithItsDescriptionAndProgress()
 		{
 			Start();
 			Open(Strings.TEXT_AWARDS);
 			Assert.Equal(Strings.TEXT_AWARDS_CAPTION, Screen[0]);
-			Assert.Contains("(" + Strings.TEXT_LOCKED + ")", Screen);
-			Assert.Contains(string.Format(Strings.TEXT_STATUS_DESC, 0), Screen);
+			Assert.Equal(AwardsCollection.Awards[0].Name + " (" + Strings.TEXT_LOCKED + ")", Screen[1]);
+			Assert.Equal(Strings.TEXT_AWARD_GENERAL_LIVE_BEGINNER + " (" + Strings.TEXT_LOCKED + ")", Screen[2]);
+			Assert.Contains(string.Format(Strings.TEXT_STATUS_DESC, 0, AwardsCollection.WINS_NOVICE), Screen);
+			Play("Down");
+			Assert.Contains(Strings.TEXT_AWARDDESC_GENERAL_LIVE, Screen);
+			Assert.Contains(string.Format(Strings.TEXT_STATUS_DESC, 0, AwardsCollection.WINS_BEGINNER), Screen);
 			BackToMainMenu();
 		}
 

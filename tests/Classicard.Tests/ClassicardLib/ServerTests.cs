@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using ClassicardLib.Client.Model;
 using ClassicardLib.Facade.Model;
+using ClassicardLib.Facade.Model.Rules;
 using ClassicardLib.Server.Net;
 using ClassicardLib.Shared.Model;
 using Libs.Net;
@@ -154,6 +158,56 @@ namespace Classicard.Tests.ClassicardLib
 			server.OnConnect(new TestGamer { ConnId = 7, Gamertag = "Anna" });
 			Assert.Equal(7, game.Players[0].ConnId);
 			Assert.True(game.Players[2].IsAIControlled);
+		}
+
+		/// <summary>
+		/// Moves the server's developer clocks (the last refresh, each seat's arrival) back by
+		/// that many seconds, as if that time had passed.
+		/// </summary>
+		static void PassSeconds(TheServer server, int seconds)
+		{
+			BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+			List<object> clocks = new List<object> { server };
+			foreach (object rec in (IEnumerable)typeof(TheServer).GetField("m_gamers", flags).GetValue(server))
+				clocks.Add(rec);
+			foreach (object clock in clocks)
+			{
+				FieldInfo timestamp = clock.GetType().GetField("m_timestamp", flags);
+				timestamp.SetValue(clock, ((DateTime)timestamp.GetValue(clock)).AddSeconds(-seconds));
+			}
+			server.Update();
+		}
+
+		[Fact]
+		public void DeveloperHost_GivesEachGuestTheDeveloperEventsOnce_WhenFullyConnected_AndNoneWhileInvisible()
+		{
+			TheServer server = new TheServer(new ServerConfig(ServerInfo.GetRuleSet(RuleSet.Hearts), false));
+			IGame game = (IGame)server.GetShadowRoot();
+			List<string> events = new List<string>();
+			game.Rules.OnRuleEvent += (rules, eventId, connId) => events.Add(connId + ":" + eventId);
+			server.OnConnect(new TestGamer { ConnId = 1, Gamertag = "mintfalcon" });
+			server.OnConnect(new TestGamer { ConnId = 2, Gamertag = "Anna" });
+			Assert.True(game.Players[0].IsDeveloper);
+			Assert.False(game.Players[1].IsDeveloper);
+
+			// Nothing before the guest is fully connected, nor while the developer is invisible.
+			server.Update();
+			game.Players[0].SYS_SetInvisible(true);
+			PassSeconds(server, 40);
+			Assert.Empty(events);
+
+			game.Players[0].SYS_SetInvisible(false);
+			PassSeconds(server, 20);
+			string[] met = new[] { "2:" + RuleEvent.THE_CAKE_IS_REAL, "2:" + RuleEvent.A_SLICE_OF_HEAVEN };
+			Assert.Equal(met, events);
+			PassSeconds(server, 20);
+			Assert.Equal(met, events);
+
+			// A newcomer meets the guest who has met the developer, who is invisible again.
+			game.Players[0].SYS_SetInvisible(true);
+			server.OnConnect(new TestGamer { ConnId = 3, Gamertag = "Ben" });
+			PassSeconds(server, 40);
+			Assert.Equal(new[] { "3:" + RuleEvent.THERE_MIGHT_BE_CAKE }, events.Skip(2));
 		}
 
 		[Fact]

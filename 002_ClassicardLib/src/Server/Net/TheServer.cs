@@ -8,6 +8,7 @@ namespace ClassicardLib.Server.Net
     using Libs.Net.Shadow;
     using Libs.Util.Container;
     using Facade.Model;
+    using Facade.Model.Rules;
     using ClassicardLib.Shared.Model;
     using ClassicardLib.Server.Model;
 
@@ -35,6 +36,7 @@ namespace ClassicardLib.Server.Net
             private bool m_bHasMetDeveloper;
             private bool m_bAwardedASliceOfHeaven;
             private bool m_bIsPlayingOnDevServer;
+            private bool m_bHasMetPlayerThatMetDeveloper;
             private DateTime m_timestamp;
             private bool m_bIsFullyConnected;
 
@@ -87,8 +89,14 @@ namespace ClassicardLib.Server.Net
                 set { m_bIsPlayingOnDevServer = value; }
             }
 
+            public bool HasMetPlayerThatMetDeveloper
+            {
+                get { return m_bHasMetPlayerThatMetDeveloper; }
+                set { m_bHasMetPlayerThatMetDeveloper = value; }
+            }
+
             /// <summary>
-            /// Kept in m_bIsFullyConnected.
+            /// Set once the gamer has sat here for DEV_FULLY_CONNECTED_DELAY seconds.
             /// </summary>
             public bool IsFullyConnected { get { return m_bIsFullyConnected; } set { m_bIsFullyConnected = value; } }
 
@@ -108,15 +116,37 @@ namespace ClassicardLib.Server.Net
 
             /// <summary>
             /// Seats a gamer, or with null gives the seat back to its AI. The last gamer's nick is
-            /// kept so that the gamer gets this seat back on reconnecting.
+            /// kept so that the gamer gets this seat back on reconnecting; he keeps the seat's
+            /// developer flags too, while another gamer starts without them.
             /// </summary>
             public void SetPlayer(IVirtualGamer gamer)
             {
                 m_gamer = gamer;
+                m_timestamp = DateTime.Now;
+                m_bIsFullyConnected = false;
                 if (null != gamer)
                 {
+                    if (gamer.Gamertag != m_strLastGamerNick)
+                    {
+                        m_bHasMetDeveloper = false;
+                        m_bAwardedASliceOfHeaven = false;
+                        m_bIsPlayingOnDevServer = false;
+                        m_bHasMetPlayerThatMetDeveloper = false;
+                    }
                     m_strLastGamerNick = gamer.Gamertag;
                 }
+            }
+
+            /// <returns>True when the gamer has just become fully connected.</returns>
+            public bool UpdateFullyConnected(DateTime now)
+            {
+                if (null == m_gamer || m_bIsFullyConnected
+                    || (now - m_timestamp).TotalSeconds < DEV_FULLY_CONNECTED_DELAY)
+                {
+                    return false;
+                }
+                m_bIsFullyConnected = true;
+                return true;
             }
         }
         ServerShadowClassRegistry m_registry;
@@ -228,6 +258,7 @@ namespace ClassicardLib.Server.Net
             UpdateConnectionIds();
             UpdateCommandTimeouts();
             UpdateAIs();
+            UpdateDeveloper();
         }
         #endregion
 
@@ -308,6 +339,83 @@ namespace ClassicardLib.Server.Net
                     rec.AI.Disable();
                 }
                 rec.AI.Update(m_playerCmds[i].bForcedAFK);
+            }
+        }
+
+        /// <summary>
+        /// Every DEV_REFRESH_PERIOD seconds, and as soon as a gamer is fully connected, the fully
+        /// connected gamers are looked at, and each gamer gets each developer event once: meeting
+        /// a developer, playing on the server of a developer host (the gamer with the lowest
+        /// connection id) and meeting a player who has met a developer. An invisible developer
+        /// counts as none there; a developer, invisible or not, gets no events.
+        /// </summary>
+        void UpdateDeveloper()
+        {
+            DateTime now = DateTime.Now;
+            foreach (ConnRecord rec in m_gamers)
+            {
+                if (rec.UpdateFullyConnected(now))
+                {
+                    m_bForceDevUpdate = true;
+                }
+            }
+            if (!m_bForceDevUpdate && (now - m_timestamp).TotalSeconds < DEV_REFRESH_PERIOD)
+            {
+                return;
+            }
+            m_bForceDevUpdate = false;
+            m_timestamp = now;
+
+            bool[] isDeveloper = new bool[m_gamers.Count];
+            bool bMeetsDeveloper = false;
+            int host = -1;
+            for (int i = 0; i < m_gamers.Count; i++)
+            {
+                IPlayer player = m_world.Players[i];
+                isDeveloper[i] = m_gamers[i].IsFullyConnected && player.IsDeveloper && !player.IsInvisible;
+                bMeetsDeveloper |= isDeveloper[i];
+                if (null != m_gamers[i].Gamer && (host < 0 || m_gamers[i].ConnId < m_gamers[host].ConnId))
+                {
+                    host = i;
+                }
+            }
+
+            for (int i = 0; i < m_gamers.Count; i++)
+            {
+                ConnRecord rec = m_gamers[i];
+                if (!rec.IsFullyConnected || m_world.Players[i].IsDeveloper)
+                {
+                    continue;
+                }
+                rec.IsPlayingOnDevServer = isDeveloper[host];
+                if (bMeetsDeveloper && !rec.HasMetDeveloper)
+                {
+                    rec.HasMetDeveloper = true;
+                    m_world.RulesEx.SendEvent(RuleEvent.THE_CAKE_IS_REAL, m_world.Players[i].Id);
+                }
+                if (rec.IsPlayingOnDevServer && !rec.AwardedASliceOfHeaven)
+                {
+                    rec.AwardedASliceOfHeaven = true;
+                    m_world.RulesEx.SendEvent(RuleEvent.A_SLICE_OF_HEAVEN, m_world.Players[i].Id);
+                }
+            }
+
+            for (int i = 0; i < m_gamers.Count; i++)
+            {
+                ConnRecord rec = m_gamers[i];
+                if (!rec.IsFullyConnected || m_world.Players[i].IsDeveloper || rec.HasMetPlayerThatMetDeveloper)
+                {
+                    continue;
+                }
+                for (int j = 0; j < m_gamers.Count; j++)
+                {
+                    if (j != i && m_gamers[j].IsFullyConnected && m_gamers[j].HasMetDeveloper)
+                    {
+                        rec.HasMetPlayerThatMetDeveloper = true;
+                        m_world.RulesEx.SendEvent(RuleEvent.THERE_MIGHT_BE_CAKE, m_world.Players[i].Id);
+                        break;
+                    }
+                }
             }
         }
         #endregion
@@ -472,7 +580,7 @@ namespace ClassicardLib.Server.Net
                 // Rewriting an unchanged seat would clear that player's AFK state.
                 if (player.IsAIControlled != bIsAI || (!bIsAI && player.ConnId != rec.ConnId))
                 {
-                    player.SetPlayerInfo(bIsAI, rec.ConnId, false);
+                    player.SetPlayerInfo(bIsAI, rec.ConnId, !bIsAI && Libs.Util.Dev.IsValidDeveloperName(rec.Gamer.Gamertag));
                 }
             }
         }

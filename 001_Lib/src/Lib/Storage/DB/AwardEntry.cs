@@ -48,22 +48,9 @@ namespace Lib.Storage.DB
         }
 
         /// <summary>
-        /// An award with no description.
-        /// </summary>
-        public AwardEntry(int awardId, string strName)
-            : this(awardId, strName, string.Empty)
-        {
-        }
-
-        /// <summary>
         /// An award with no description; the value has no format item to go into, so it is not
         /// shown.
         /// </summary>
-        public AwardEntry(int awardId, string strName, int value)
-            : this(awardId, strName, string.Empty, value)
-        {
-        }
-
         public AwardEntry(int awardId, string strName, int value, bool bIsSecret)
             : this(awardId, strName, string.Empty, value, bIsSecret)
         {
