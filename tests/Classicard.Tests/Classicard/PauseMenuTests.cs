@@ -20,6 +20,7 @@ namespace Classicard.Tests.Classicard
 	{
 		string m_storageDir = Path.Combine(Path.GetTempPath(), "classicard-pause-" + Guid.NewGuid().ToString("N"));
 		string m_oldStorageDir = Environment.GetEnvironmentVariable("XNA_STORAGE_DIR");
+		string m_oldGamertag = Environment.GetEnvironmentVariable("XNA_GAMERTAG");
 		Game1 m_game;
 
 		public PauseMenuTests()
@@ -37,6 +38,8 @@ namespace Classicard.Tests.Classicard
 			for (int i = 0; i < ruleSets.Count; i++)
 				ruleSets[i].HouseRules.VariantSetDefault();
 			InputConfig.SYS_ClearControllingPlayer();
+			Config.SYS_DevMode = false;
+			Environment.SetEnvironmentVariable("XNA_GAMERTAG", m_oldGamertag);
 			StandIn.Reset();
 			Environment.SetEnvironmentVariable("XNA_STORAGE_DIR", m_oldStorageDir);
 			if (Directory.Exists(m_storageDir))
@@ -76,6 +79,22 @@ namespace Classicard.Tests.Classicard
 			Assert.DoesNotContain(Strings.TEXT_RETURN_TO_GAME, Screen);
 			Play("Start");
 			Assert.Contains(Strings.TEXT_LEAVE_GAME, Screen);
+		}
+
+		[Theory]
+		[InlineData("mintfalcon", true)]
+		[InlineData("Player1", false)]
+		public void DeveloperSequence_InGame_TurnsDeveloperModeOn_ForADevelopersGamertagOnly(string gamertag, bool bDeveloper)
+		{
+			Environment.SetEnvironmentVariable("XNA_GAMERTAG", gamertag);
+			StandIn.Reset();
+			StartGameAndPause();
+			Play("A");
+			Play("LeftTrigger", "LeftTrigger", "LeftTrigger", "LeftTrigger", "BigButton", "BigButton", "Start");
+			Assert.Contains(Strings.TEXT_LEAVE_GAME, Screen);
+			Assert.Equal(bDeveloper, Screen.Contains("D"));
+			Play("Y");
+			Assert.Equal(bDeveloper, Screen[0] == "Auto play: Off");
 		}
 
 		[Fact]

@@ -194,9 +194,8 @@ namespace Classicard.Tests.ClassicardLib
 			// Developer mode as its pad sequence turns it on for a developer's gamertag.
 			Environment.SetEnvironmentVariable("XNA_GAMERTAG", "mintfalcon");
 			StandIn.Reset();
-			Config.SYS_DevMode = true;
 			StartGame(RuleSet.Spades);
-			Play("60", "Start");
+			Play("60", "LeftTrigger", "LeftTrigger", "LeftTrigger", "LeftTrigger", "BigButton", "BigButton", "Start");
 			Play("Y");
 			Assert.Equal("Auto play: Off", Screen[0]);
 			Play("Down", "Right");
