@@ -78,6 +78,7 @@ namespace Classicard.Tests.ClassicardLib
 	public class MultiplayerTests : IDisposable
 	{
 		const int MaxFrames = 3000;
+		static readonly FieldInfo g_inputMgr = typeof(ViewMgr<GameBaseServices>).GetField("m_inputMgr", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		string m_dir = Path.Combine(Path.GetTempPath(), "classicard-mp-" + Guid.NewGuid().ToString("N"));
 		string m_oldStorageDir = Environment.GetEnvironmentVariable("XNA_STORAGE_DIR");
@@ -86,6 +87,7 @@ namespace Classicard.Tests.ClassicardLib
 		ViewMgr<GameBaseServices> m_host;
 		ViewMgr<GameBaseServices> m_guest;
 		TestMainMenu m_guestMenu;
+		object m_hostPad;
 
 		public MultiplayerTests()
 		{
@@ -202,7 +204,8 @@ namespace Classicard.Tests.ClassicardLib
 			Play("Down", "Down", "A");
 			Assert.Equal(Strings.TEXT_SESSIONTYPE + ": " + Strings.TEXT_SESSIONTYPE2, Screen[5]);
 			Play("Right", "Down", "Down", "Down", "Down", "Down", "Left", "Down", "A");
-			typeof(ViewMgr<GameBaseServices>).GetField("m_inputMgr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_host, null);
+			m_hostPad = g_inputMgr.GetValue(m_host);
+			g_inputMgr.SetValue(m_host, null);
 			FramesUntil(() => Seat(m_host) >= 0);
 			GameSessionProperties hearts = new GameSessionProperties();
 			hearts.RuleSet = RuleSet.Hearts;
@@ -254,6 +257,23 @@ namespace Classicard.Tests.ClassicardLib
 
 			int seat = Seat(m_guest);
 			typeof(ViewGameSimpleEx).GetMethod("OnPauseMenuResult", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameView(m_guest), new object[] { true });
+			FramesUntil(() => Model(m_host).Players[seat].IsAIControlled);
+			Assert.Equal(255, Model(m_host).Players[seat].ConnId);
+			FramesUntil(() => Screen.Contains(Strings.TEXT_ANY));
+		}
+
+		[Fact]
+		public void Lobby_TheHostKicksTheGuest_WhoseSeatGoesBackToTheAI()
+		{
+			HostHearts();
+			GuestOpensLanAny(Strings.TEXT_QUICKMATCH);
+			Play("A");
+			AssertBothSeeTheSameTable();
+
+			int seat = Seat(m_guest);
+			// The host's pad back: the guest's lobby does nothing with Y and A.
+			g_inputMgr.SetValue(m_host, m_hostPad);
+			Play("Y", "A");
 			FramesUntil(() => Model(m_host).Players[seat].IsAIControlled);
 			Assert.Equal(255, Model(m_host).Players[seat].ConnId);
 			FramesUntil(() => Screen.Contains(Strings.TEXT_ANY));
