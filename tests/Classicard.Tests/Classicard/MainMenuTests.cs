@@ -32,6 +32,10 @@ namespace Classicard.Tests.Classicard
 		/// </summary>
 		List<string> m_seen = new List<string>();
 		/// <summary>
+		/// Whether a guide screen was open since the last Play.
+		/// </summary>
+		bool m_guideSeen;
+		/// <summary>
 		/// The main menu's selected item.
 		/// </summary>
 		int m_selected;
@@ -70,6 +74,7 @@ namespace Classicard.Tests.Classicard
 				if (!m_game.Tick())
 					return false;
 				m_seen.Add(StandIn.Screen);
+				m_guideSeen |= GuideEx.IsVisible;
 			}
 			return true;
 		}
@@ -80,6 +85,7 @@ namespace Classicard.Tests.Classicard
 		void Play(params string[] lines)
 		{
 			m_seen.Clear();
+			m_guideSeen = false;
 			StandIn.Input(lines);
 			while (StandIn.InputPending && Frames(1))
 			{
@@ -236,6 +242,7 @@ namespace Classicard.Tests.Classicard
 		{
 			Start();
 			Open(Strings.TEXT_BUYNOW);
+			Assert.True(m_guideSeen);
 			Frames(60);
 			Assert.Equal(g_mainMenu, Screen);
 			Assert.True(GuideEx.IsTrialMode);

@@ -6,7 +6,6 @@ using Libs.Storage;
 using Libs.UI.Legacy;
 using Libs.UI.Legacy.Dialogs;
 using Libs.Util;
-using Libs.Util.Xna;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Storage;
@@ -67,23 +66,6 @@ namespace Classicard.Tests.LibsUILegacy
 
 			Assert.Equal(0, m_bed.ViewMgr.Count);
 			Assert.False(File.Exists(SaveFile));
-		}
-
-		[Fact]
-		public void DlgBuyGame_InTrial_SignsInOpensTheMarketplaceAndCloses_TheGameStillUnpaid()
-		{
-			m_bed.Push(new DlgBuyGame<ViewBaseServices>(m_bed.Services, PlayerIndex.One, false));
-			bool bGuideShown = false;
-			for (int i = 0; i < 60; i++)
-			{
-				m_bed.Frames(1);
-				bGuideShown |= Guide.IsVisible;
-			}
-
-			Assert.True(bGuideShown);
-			Assert.Equal(0, m_bed.ViewMgr.Count);
-			Assert.True(Guide.IsTrialMode);
-			Assert.True(GuideEx.IsTrialMode);
 		}
 
 		[Fact]

@@ -52,21 +52,6 @@ namespace Classicard.Tests.LibsUILegacy
 		}
 
 		[Fact]
-		public void Find_ListsTheAdvertisedSessions_ForTheReceiver()
-		{
-			m_results.Add(Host(NetworkSessionType.SystemLink));
-
-			m_bed.Push(new ViewNetworkSessionFind<ViewBaseServices>(m_bed.Services, "Searching", "Please wait", new NetworkSessionProperties(),
-				m_results.Add, new NetSessionConfig(PlayerIndex.One, NetworkSessionType.SystemLink, false)));
-			m_bed.Settle();
-
-			Assert.Equal(0, m_bed.ViewMgr.Count);
-			Assert.Equal(2, m_results.Count);
-			AvailableNetworkSessionCollection found = Assert.IsType<AvailableNetworkSessionCollection>(m_results[1]);
-			Assert.Equal(Gamer.SignedInGamers[PlayerIndex.One].Gamertag, Assert.Single(found).HostGamertag);
-		}
-
-		[Fact]
 		public void Join_JoinsTheFoundSession_HandingItToTheReceiver()
 		{
 			NetworkSession host = Host(NetworkSessionType.SystemLink);

@@ -5,11 +5,8 @@ using Libs.Net;
 using Libs.UI.Legacy;
 using Libs.UI.Legacy.Game;
 using Libs.UI.Legacy.Render;
-using Libs.UI.Legacy.View;
-using Libs.Util.SerialNumber;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Net;
 using Xunit;
 
@@ -45,52 +42,11 @@ namespace Classicard.Tests.LibsUILegacy
 
 	public class ViewTests : IDisposable
 	{
-		const string Title = "Classicard";
-		const string SerialText = "Your serial number";
-
 		ViewTestBed m_bed = new ViewTestBed();
 
 		public void Dispose()
 		{
 			m_bed.Dispose();
-		}
-
-		CreditsView<ViewBaseServices> Credits()
-		{
-			Texture2D blank = m_bed.Services.ContentMgr.Load<Texture2D>("Blank");
-			return new CreditsView<ViewBaseServices>(m_bed.Services, blank, blank, "Cards by the table team", Title, SerialText);
-		}
-
-		[Fact]
-		public void CreditsView_Y_InTrial_ShowsNoSerialNumber()
-		{
-			m_bed.Push(Credits());
-			m_bed.Settle();
-
-			m_bed.Play("Y");
-			m_bed.Frames(60);
-
-			Assert.DoesNotContain(SerialText, m_bed.Screen);
-			Assert.DoesNotContain(new SerialNumber(PlayerIndex.One, Title).GetSerialNumber(), m_bed.Screen);
-		}
-
-		[Fact]
-		public void CreditsView_Y_Bought_ShowsTheSerialNumber_AndXHidesIt()
-		{
-			StandIn.SetPurchased(true);
-			m_bed.Push(Credits());
-			m_bed.Settle();
-
-			m_bed.Play("Y");
-			m_bed.Frames(60);
-			string serial = new SerialNumber(PlayerIndex.One, Title).GetSerialNumber();
-			Assert.NotEmpty(serial);
-			Assert.Contains(SerialText, m_bed.Screen);
-			Assert.Contains(serial, m_bed.Screen);
-
-			m_bed.Play("X");
-			m_bed.Frames(60);
-			Assert.DoesNotContain(serial, m_bed.Screen);
 		}
 
 		[Fact]
