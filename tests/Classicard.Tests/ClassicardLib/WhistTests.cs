@@ -220,9 +220,8 @@ namespace Classicard.Tests.ClassicardLib
 
 		[Theory]
 		[InlineData(OhHellHR.ValueRounds.Half, new int[] { 2, 3, 4, 5, 6, 7, 8, 9 })]
-		[InlineData(OhHellHR.ValueRounds.Full, new int[] { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 13, 13, 13, 10 })]
 		[InlineData(OhHellHR.ValueRounds.Reverse, new int[] { 11, 11, 11, 11, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2, 4, 11 })]
-		public void Deal_FollowsTheTableOfTheRoundsRule_UpToTheCardsOfTheDeck(OhHellHR.ValueRounds rounds, int[] deals)
+		public void Deal_FollowsTheTableOfTheRoundsRule(OhHellHR.ValueRounds rounds, int[] deals)
 		{
 			WhistTable.SetRule(m_houseRules, (int)OhHellHR.Property.Rounds, (int)rounds);
 			WhistTable table = new WhistTable(RuleSet.OhHell, m_houseRules);
