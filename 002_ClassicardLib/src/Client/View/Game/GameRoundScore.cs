@@ -114,7 +114,7 @@ namespace ClassicardLib.Client.View.Game
             m_color.Update();
             if (IsVisible)
             {
-                UpdateTeams(false);
+                UpdateTeams(true);
             }
         }
 
