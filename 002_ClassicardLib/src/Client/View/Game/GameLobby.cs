@@ -244,7 +244,7 @@ namespace ClassicardLib.Client.View.Game
 			for (int i = 0; i < m_playerScoreHUD.Length; i++)
 			{
 				string strSeat = (i + 1).ToString();
-				bool bChosen = m_state != State.Normal && i == m_selectedPlayerId;
+				bool bChosen = m_state != State.Normal && m_state != State.Inactive && i == m_selectedPlayerId;
 				Vector3 pos = m_playerScoreHUD[i].Position;
 				m_spriteBatch.DrawString(m_font, bChosen ? "[" + strSeat + "]" : strSeat, new Vector2(pos.X - 3 * BUTTON_SIZE / 2, pos.Y), color);
 			}
@@ -256,7 +256,7 @@ namespace ClassicardLib.Client.View.Game
 
 			m_blackBar.Alpha = alpha * 0.6f;
 			m_blackBar.Draw();
-			if (m_state == State.Normal)
+			if (m_state == State.Normal || m_state == State.Inactive)
 			{
 				DrawButtons(alpha, ButtonTexture.A, IsHost(m_game, m_connId) ? ViewStrings.TEXT_START_GAME : null, ButtonTexture.X, ViewStrings.TEXT_CHANGE_SEAT,
 					ButtonTexture.Y, IsHost(m_game, m_connId) ? ViewStrings.TEXT_KICK_PLAYER : null);
