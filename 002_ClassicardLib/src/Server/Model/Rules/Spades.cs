@@ -68,6 +68,13 @@ namespace ClassicardLib.Server.Model.Rules
 
         void DoRoundBegin()
         {
+            // Own bids go back to none first, so the team bids' change below reads as no bid made.
+            for (int i = 0; i < m_game.PlayerListEx.Count; i++)
+            {
+                m_game.PlayerListEx[i].BidEx = BidType.None;
+                m_game.PlayerListEx[i].IsBlindBidEx = false;
+            }
+
             // All team bids go back to 0 before cards are dealt.
             TeamUtil.SetBid(m_game.TeamMgrEx.TeamsEx, 0);
 
@@ -321,11 +328,6 @@ namespace ClassicardLib.Server.Model.Rules
             m_dealerIdx = m_bRandomFirstDealer ? m_game.Random(0, numPlayers) : (m_dealerIdx + 1) % numPlayers;
             m_bRandomFirstDealer = false;
             m_game.SetAllPlayerState(PlayerState.Playing);
-            for (int i = 0; i < numPlayers; i++)
-            {
-                m_game.PlayerListEx[i].BidEx = BidType.None;
-                m_game.PlayerListEx[i].IsBlindBidEx = false;
-            }
             m_game.RulesEx.TrumpSuiteEx = CardSuite.Spades;
             m_dealCards.Begin(m_dealerIdx, CARDS_TO_DEAL);
         }
