@@ -59,6 +59,8 @@ namespace Classicard.Tests.Classicard
 			if (m_viewMgr != null)
 				m_viewMgr.CloseAll();
 			((int[])g_responseTimes.GetValue(null))[0] = m_shortestResponseTime;
+			// The menu changes the process-wide rule set's variant: back to its default.
+			ServerInfo.GetRuleSet(RuleSet.Hearts).HouseRules.VariantSetDefault();
 			InputConfig.SYS_ClearControllingPlayer();
 			StandIn.Reset();
 			Environment.SetEnvironmentVariable("XNA_STORAGE_DIR", m_oldStorageDir);
@@ -117,17 +119,25 @@ namespace Classicard.Tests.Classicard
 		}
 
 		/// <summary>
-		/// From the main menu a single-player game of Hearts (with the response time that is first
-		/// in the menu's list, or the default), until the first cards are to be passed.
+		/// From the main menu a single-player game, of the type and variant the lines choose (Euchre
+		/// for none), with the response time that is first in the menu's list, or the default.
 		/// </summary>
-		void StartHearts(bool bShortestResponseTime)
+		void StartGame(bool bShortestResponseTime, params string[] game)
 		{
 			m_game = new Game1();
 			for (int i = 0; i < 180; i++)
 				Frame();
 			Play("A");
 			Play("A");
-			Play(bShortestResponseTime ? new[] { "Right", "Down", "Down", "Down", "Left", "Left", "Left", "Down", "A" } : new[] { "Right", "Down", "Down", "Down", "Down", "A" });
+			Play(game.Concat(bShortestResponseTime ? new[] { "Down", "Down", "Down", "Left", "Left", "Left", "Down", "A" } : new[] { "Down", "Down", "Down", "Down", "A" }).ToArray());
+		}
+
+		/// <summary>
+		/// A single-player game of Hearts, until the first cards are to be passed.
+		/// </summary>
+		void StartHearts(bool bShortestResponseTime)
+		{
+			StartGame(bShortestResponseTime, "Right");
 			FramesUntil(() => Screen.Contains(string.Format(Strings.TEXT_PASS_MULTIPLE_CARDS, 3)));
 		}
 
@@ -204,6 +214,41 @@ namespace Classicard.Tests.Classicard
 			FramesUntil(() => Screen.Contains(string.Format(Strings.TEXT_PASS_MULTIPLE_CARDS, 3)));
 			Assert.DoesNotContain(Strings.TEXT_FINAL_SCORE, Screen);
 			Assert.DoesNotContain(Strings.TEXT_AFK, Screen);
+		}
+
+		/// <summary>
+		/// A match of Hearts, team Hearts or Euchre played by the AI (the player AFK): whenever the
+		/// score table shows, its rows (a player's or a team's name, then the points) are ranked,
+		/// best first, and the players' panels show the points of the table, a team's for each
+		/// member.
+		/// </summary>
+		[Theory]
+		[InlineData(4, "Right")]
+		[InlineData(2, "Right,Down,Right,Up")]
+		[InlineData(2, "")]
+		public void ScoreTable_RanksTheRowsEachTimeItShows_AndThePanelsShowItsPoints(int teams, string game)
+		{
+			bool bHearts = game.Length > 0;
+			((int[])g_responseTimes.GetValue(null))[0] = 2;
+			StartGame(true, game.Split(',', StringSplitOptions.RemoveEmptyEntries));
+			WaitForAFK();
+			string[] names = { m_gamertag, "The Borg", "C3PO", "ArnoldS" };
+			int tables = 0;
+			for (int i = 0; i < 200000 && !Screen.Contains(Strings.TEXT_FINAL_SCORE); i++)
+			{
+				Frame();
+				if (!Screen.Contains(Strings.TEXT_MATCH_SCORE) && !Screen.Contains(Strings.TEXT_FINAL_SCORE))
+					continue;
+				List<int> rows = Enumerable.Range(1, Screen.Count - 1).Where(k => Regex.IsMatch(Screen[k], @"^-?\d+$") && (names.Contains(Screen[k - 1]) || Screen[k - 1].Contains(" & ")))
+					.Select(k => int.Parse(Screen[k])).ToList();
+				List<int> panels = Screen.Select(s => Regex.Match(s, @"^(-?\d+) \(")).Where(m => m.Success).Select(m => int.Parse(m.Groups[1].Value)).ToList();
+				Assert.True(rows.Count == teams, StandIn.Screen);
+				Assert.True(rows.SequenceEqual(bHearts ? rows.OrderBy(p => p) : rows.OrderByDescending(p => p)), StandIn.Screen);
+				Assert.True(new HashSet<int>(panels).SetEquals(rows), StandIn.Screen);
+				tables++;
+			}
+			Assert.Contains(Strings.TEXT_FINAL_SCORE, Screen);
+			Assert.True(tables > 0);
 		}
 
 		[Fact]

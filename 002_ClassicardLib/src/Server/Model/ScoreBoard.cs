@@ -59,8 +59,8 @@ namespace ClassicardLib.Server.Model
         }
 
         /// <summary>
-        /// Orders the teams best first. A team's score is the sum of its members' match points
-        /// (PointType.Round); the best is the lowest or the highest, as the point system says.
+        /// Orders the teams best first. A team's score is its match points (PointType.Round), which
+        /// each member holds; the best is the lowest or the highest, as the point system says.
         /// </summary>
         public void Rank()
         {
@@ -69,11 +69,7 @@ namespace ClassicardLib.Server.Model
             {
                 TeamRecord record;
                 record.Team = m_teamMgr.Teams[i];
-                record.Score = 0;
-                for (int j = 0; j < record.Team.Members.Count; j++)
-                {
-                    record.Score += record.Team.Members[j].GetPoints(PointType.Round);
-                }
+                record.Score = record.Team.Members[0].GetPoints(PointType.Round);
                 m_teamScore.Add(record);
             }
 

@@ -185,8 +185,8 @@ namespace ClassicardLib.Client.View.Game
 
         /// <summary>
         /// The points a place of the score display shows (hints): the matches won, the points, the
-        /// points of the round and the overtricks, the team's with TEAM, negative with NEGATIVE,
-        /// separated by " / "; empty for no hints.
+        /// points of the round and the overtricks (in a team game each member holds the team's, so
+        /// TEAM reads them the same), negative with NEGATIVE, separated by " / "; empty for no hints.
         /// </summary>
         internal static string PointsText(IPlayer player, DisplayPointsHints hints)
         {
@@ -199,13 +199,7 @@ namespace ClassicardLib.Client.View.Game
                 {
                     continue;
                 }
-                int points = 0;
-                bool bTeam = (hints & DisplayPointsHints.TEAM) != 0 && player.Team != null && types[i] != PointType.Match;
-                for (int j = 0; bTeam && j < player.Team.Members.Count; j++)
-                {
-                    points += player.Team.Members[j].GetPoints(types[i]);
-                }
-                points = bTeam ? points : player.GetPoints(types[i]);
+                int points = player.GetPoints(types[i]);
                 if ((hints & DisplayPointsHints.NEGATIVE) != 0 && (types[i] == PointType.Round || types[i] == PointType.Turn))
                 {
                     points = -points;

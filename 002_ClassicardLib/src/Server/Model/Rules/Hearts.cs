@@ -551,8 +551,9 @@ namespace ClassicardLib.Server.Model.Rules
 
 		/// <summary>
 		/// Each player's round points (PointType.Turn: the booster bonus so far) gain the points
-		/// of the cards in the tricks taken, are changed by shooting the moon or the sun, are at
-		/// most MAX_SCORE_PER_ROUND, and are added to the match total (PointType.Round).
+		/// of the cards in the tricks taken, are changed by shooting the moon or the sun and are at
+		/// most MAX_SCORE_PER_ROUND; then each player holds its side's sum (with teams, as in every
+		/// team game, each member holds the team's) and adds it to the match total (PointType.Round).
 		/// </summary>
 		void CalcPlayerRoundPoints()
 		{
@@ -567,9 +568,14 @@ namespace ClassicardLib.Server.Model.Rules
 				CheckForShootingTheMoon();
 			}
 
+			int[] turns = new int[players.Count];
 			for (int i = 0; i < players.Count; i++)
 			{
-				int points = System.Math.Min(players[i].GetPoints(PointType.Turn), MAX_SCORE_PER_ROUND);
+				turns[i] = System.Math.Min(players[i].GetPoints(PointType.Turn), MAX_SCORE_PER_ROUND);
+			}
+			for (int i = 0; i < players.Count; i++)
+			{
+				int points = SideTotal(i, turns);
 				players[i].SetPoints(PointType.Turn, points);
 				players[i].AddPoints(PointType.Round, points);
 			}
@@ -667,20 +673,21 @@ namespace ClassicardLib.Server.Model.Rules
 		{
 			IConstArray<IPlayerEx> players = m_game.PlayerListEx;
 			int[] totals = MatchTotals();
+			int[] gains = new int[players.Count];
 			for (int i = 0; i < players.Count; i++)
 			{
 				if (!OnSameTeam(shooter, players[i]))
 				{
-					totals[i] += value;
+					gains[i] = value;
 				}
 			}
 
-			int shooterSide = SideTotal(RuleHelper.IndexOfPlayer(m_game, shooter), totals);
+			int shooterSide = totals[RuleHelper.IndexOfPlayer(m_game, shooter)];
 			bool bEnds = false;
 			bool bLowest = true;
 			for (int i = 0; i < players.Count; i++)
 			{
-				int side = SideTotal(i, totals);
+				int side = totals[i] + SideTotal(i, gains);
 				bEnds |= side >= m_hrTargetValue;
 				if (!OnSameTeam(shooter, players[i]) && side <= shooterSide)
 				{
@@ -695,7 +702,7 @@ namespace ClassicardLib.Server.Model.Rules
 			return a == b || (m_hrTeams && a.Team == b.Team);
 		}
 
-		/// <returns>Each player's match total, by player index.</returns>
+		/// <returns>Each player's match total (its side's), by player index.</returns>
 		int[] MatchTotals()
 		{
 			IConstArray<IPlayerEx> players = m_game.PlayerListEx;
@@ -730,7 +737,7 @@ namespace ClassicardLib.Server.Model.Rules
 			int[] totals = MatchTotals();
 			for (int i = 0; i < totals.Length; i++)
 			{
-				if (SideTotal(i, totals) >= m_hrTargetValue)
+				if (totals[i] >= m_hrTargetValue)
 				{
 					return true;
 				}
@@ -751,14 +758,14 @@ namespace ClassicardLib.Server.Model.Rules
 			int worst = int.MinValue;
 			for (int i = 0; i < players.Count; i++)
 			{
-				best = System.Math.Min(best, SideTotal(i, totals));
-				worst = System.Math.Max(worst, SideTotal(i, totals));
+				best = System.Math.Min(best, totals[i]);
+				worst = System.Math.Max(worst, totals[i]);
 			}
 
 			for (int i = 0; i < players.Count; i++)
 			{
 				IPlayerEx player = players[i];
-				int side = SideTotal(i, totals);
+				int side = totals[i];
 				if (side != best)
 				{
 					m_game.RulesEx.SendEvent(side == worst ? RuleEvent.LOSS : RuleEvent.SURVIVE, player.Id);
@@ -774,7 +781,7 @@ namespace ClassicardLib.Server.Model.Rules
 				bool bSteamrolled = true;
 				for (int j = 0; j < players.Count; j++)
 				{
-					if (!OnSameTeam(player, players[j]) && SideTotal(j, totals) < m_hrTargetValue)
+					if (!OnSameTeam(player, players[j]) && totals[j] < m_hrTargetValue)
 					{
 						bSteamrolled = false;
 					}
