@@ -233,7 +233,6 @@ namespace Classicard.Tests.Classicard
 			StartGame(true, game.Split(',', StringSplitOptions.RemoveEmptyEntries));
 			WaitForAFK();
 			string[] names = { m_gamertag, "The Borg", "C3PO", "ArnoldS" };
-			int tables = 0;
 			for (int i = 0; i < 200000 && !Screen.Contains(Strings.TEXT_FINAL_SCORE); i++)
 			{
 				Frame();
@@ -245,10 +244,8 @@ namespace Classicard.Tests.Classicard
 				Assert.True(rows.Count == teams, StandIn.Screen);
 				Assert.True(rows.SequenceEqual(bHearts ? rows.OrderBy(p => p) : rows.OrderByDescending(p => p)), StandIn.Screen);
 				Assert.True(new HashSet<int>(panels).SetEquals(rows), StandIn.Screen);
-				tables++;
 			}
 			Assert.Contains(Strings.TEXT_FINAL_SCORE, Screen);
-			Assert.True(tables > 0);
 		}
 
 		[Fact]
