@@ -177,11 +177,13 @@ namespace Classicard.Tests.ClassicardLib
 			Assert.False(m_bidMenu.IsActive);
 			Assert.Contains(Strings.TEXT_SELECTTRUMP, Screen);
 			Assert.Contains(Strings.TEXT_BID_DIAMONDS, Screen);
-			// Each suit is named under its icon, and the focused one again as the caption.
-			Assert.Equal(2, Screen.Count(s => s == Strings.TEXT_BID_SPADES));
+			// Each suit is named under its icon, and the focused one again as the caption; the
+			// table names trump too, once an earlier bid has made it.
+			Func<string, CardSuite, int> named = (name, suit) => Screen.Count(s => s == name) - (Client.Rules.TrumpSuite == suit ? 1 : 0);
+			Assert.Equal(2, named(Strings.TEXT_BID_SPADES, CardSuite.Spades));
 
 			Press(VirtualButtons.DpadLeft);
-			Assert.Equal(2, Screen.Count(s => s == Strings.TEXT_BID_DIAMONDS));
+			Assert.Equal(2, named(Strings.TEXT_BID_DIAMONDS, CardSuite.Diamonds));
 			Press(VirtualButtons.A);
 			FramesUntil(() => m_namedTrump != CardSuite.Invalid);
 			Assert.Equal(CardSuite.Diamonds, m_namedTrump);
