@@ -112,5 +112,21 @@ namespace Classicard.Tests.Lib
 			Assert.False(one.Flag);
 			Assert.Equal(12, two.Number);
 		}
+
+		[Fact]
+		public void TableThatFailsToSerialize_IsLeftOut_AndTheCountHoldsTheRecordsWritten()
+		{
+			TestTable failing = new TestTable(1, 1);
+			failing.Throws = true;
+			byte[] bytes = Save(failing, new TestTable(2, 1));
+			Assert.Equal(new byte[] { 1, 0, 0, 0 }, bytes[12..16]);
+
+			TestTable one = Loaded(1);
+			TestTable two = Loaded(2);
+			PersistenceMgr mgr = new PersistenceMgr(new TestRegistry(one, two));
+			mgr.SetData(bytes, bytes.Length, "p");
+			Assert.Equal(-1, one.LoadedVersion);
+			Assert.Equal(12, two.Number);
+		}
 	}
 }

@@ -14,6 +14,7 @@ namespace Classicard.Tests.Lib
 		public int Version;
 		public int LoadedVersion = -1;
 		public bool WritesFlag = true;
+		public bool Throws;
 
 		public TestTable(int id, int version)
 			: base(id)
@@ -32,6 +33,8 @@ namespace Classicard.Tests.Lib
 		{
 			base.Serialize(writer, out rVersion);
 			rVersion = Version;
+			if (Throws)
+				throw new System.InvalidOperationException();
 			writer.Write(Number);
 			if (WritesFlag)
 				writer.Write(Flag);

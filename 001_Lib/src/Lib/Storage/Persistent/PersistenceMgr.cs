@@ -130,6 +130,7 @@ namespace Lib.Storage.Persistent
                 data.Write((Int32)Lib.Storage.Persistent.PersistenceMgr.HEADER_VERSION_CURRENT);
                 data.Write((Int32)m_tableList.Count);
 
+                int written = 0;
                 for (int i = 0; i < m_tableList.Count; ++i)
                 {
                     int rVersion;
@@ -144,14 +145,20 @@ namespace Lib.Storage.Persistent
                         data.Write((Int32)rVersion);
                         data.Write((Int32)m_tableArray.Length);
                         data.Write(m_tableArray.AsBytes, 0, m_tableArray.Length);
+                        ++written;
                     }
                     catch (System.Exception)
                     {
-                        // Rewinding drops the partial record of a failed table, but the count
-                        // written in the header still includes it.
+                        // Rewinding drops the partial record of a failed table; the header's
+                        // count is set below to the records written.
                         data.Position = startPos;
                     }
                 }
+
+                int endPos = data.Position;
+                data.Position = 8 + 4;
+                data.Write((Int32)written);
+                data.Position = endPos;
                 return data;
             }
             catch (System.Exception)
@@ -244,7 +251,8 @@ namespace Lib.Storage.Persistent
 
         /// <summary>
         /// m_tableArray is cleared and used as the scratch buffer, so GetData reads the serialized
-        /// bytes from it afterwards.
+        /// bytes from it afterwards. A table that fails to serialize throws on to GetData, which
+        /// leaves its record out.
         /// </summary>
         private void SerializeObject(BeltaRo.Container.FixedSerializedArray tableArray, APersistent srcData, out int rVersion)
         {
@@ -258,7 +266,7 @@ namespace Lib.Storage.Persistent
             {
                 m_arrayWrapper.Array = null;
                 tableArray.Clear();
-                rVersion = 0;
+                throw;
             }
         }
 
