@@ -340,8 +340,9 @@ namespace Libs.UI.Legacy
          }
          this.m_views.Clear();
          this.m_viewCacheEntries     = 0;
-         this.m_hActiveView          = 0;
-         this.m_hTargetView          = 0;
+         this.m_hActiveView          = int.MaxValue;
+         this.m_hTargetView          = int.MaxValue;
+         this.m_state                = State.Idle;
          this.m_previousViewRenderMode = ViewRenderMode.Solid;
          this.m_bChangeWasPush         = true;
       }

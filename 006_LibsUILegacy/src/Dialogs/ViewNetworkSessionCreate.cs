@@ -74,9 +74,9 @@ namespace Libs.UI.Legacy.Dialogs
             {
                 try
                 {
-                    // Ends a create still pending so its result is collected; errors are ignored
-                    // since the view is going away.
-                    NetworkSession.EndCreate(m_createResult);
+                    // Ends a create still pending and disposes the session it made, which no
+                    // receiver gets; errors are ignored since the view is going away.
+                    NetworkSession.EndCreate(m_createResult).Dispose();
                 }
                 catch (Exception e)
                 {
@@ -139,9 +139,14 @@ namespace Libs.UI.Legacy.Dialogs
             // Only the configured player joins as the local gamer; this throws if that slot has no
             // signed-in gamer, and Update then fails the dialog.
             l.Add(Gamer.SignedInGamers[m_config.PlayerIdx]);
-            m_createResult = NetworkSession.BeginCreate(m_config.Type, l,
-                m_maximumGamers, m_config.PrivateGamerSlots,
-                m_sessionProperties, CreateCompleted, null);
+            // The callback waits for the handle to be stored here, so a quick completion is not
+            // taken for an abandoned request.
+            lock (this)
+            {
+                m_createResult = NetworkSession.BeginCreate(m_config.Type, l,
+                    m_maximumGamers, m_config.PrivateGamerSlots,
+                    m_sessionProperties, CreateCompleted, null);
+            }
         }
 
         private void ShowProfileSignIn(IViewMgr viewMgr)
@@ -155,9 +160,12 @@ namespace Libs.UI.Legacy.Dialogs
         {
             // The callback runs on another thread; results after disposal or from an abandoned
             // request are ignored.
-            if (IsDisposed || m_createResult != result)
+            lock (this)
             {
-                return;
+                if (IsDisposed || m_createResult != result)
+                {
+                    return;
+                }
             }
             try
             {

@@ -58,7 +58,7 @@ namespace Libs.UI.Legacy.Dialogs {
             }
             if (m_findResult != null)
             {
-                NetworkSession.EndFind(m_findResult);
+                NetworkSession.EndFind(m_findResult).Dispose();
                 m_findResult = null;
             }
         }
@@ -105,12 +105,15 @@ namespace Libs.UI.Legacy.Dialogs {
             List<SignedInGamer> gamers = new List<SignedInGamer>();
             // The search runs for the single local gamer at the configured player index.
             gamers.Add(Gamer.SignedInGamers[m_config.PlayerIdx]);
-            m_findResult = NetworkSession.BeginFind(
-                m_config.Type,
-                gamers,
-                m_sessionProperties,
-                new AsyncCallback(FindCompleted),
-                null);
+            // The callback waits for the handle to be stored here.
+            lock (this) {
+                m_findResult = NetworkSession.BeginFind(
+                    m_config.Type,
+                    gamers,
+                    m_sessionProperties,
+                    new AsyncCallback(FindCompleted),
+                    null);
+            }
         }
 
 
@@ -128,8 +131,10 @@ namespace Libs.UI.Legacy.Dialogs {
 
         private void FindCompleted(IAsyncResult result) {
             // Results arriving after disposal or from an earlier search are ignored.
-            if (IsDisposed || m_findResult != result) {
-                return;
+            lock (this) {
+                if (IsDisposed || m_findResult != result) {
+                    return;
+                }
             }
             try {
                 if (result.IsCompleted) {

@@ -40,7 +40,7 @@ namespace Libs.UI.Legacy.Dialogs {
                 m_session = null;
             }
             if (m_joinResult != null) {
-                NetworkSession.EndJoin(m_joinResult);
+                NetworkSession.EndJoin(m_joinResult).Dispose();
                 m_joinResult = null;
             }
         }
@@ -52,10 +52,12 @@ namespace Libs.UI.Legacy.Dialogs {
                 ShowBusyIcon = true;
                 switch (m_state) {
                     case State.Join:
-                        // BeginJoin runs once; the state moves to JoinInProgress so later updates
-                        // wait for the callback.
-                        m_joinResult = NetworkSession.BeginJoin(m_availableSession, new AsyncCallback(JoinCompleted), null);
+                        // BeginJoin runs once; the state moves to JoinInProgress first so later
+                        // updates wait for the callback, which waits for the handle to be stored.
                         m_state = State.JoinInProgress;
+                        lock (this) {
+                            m_joinResult = NetworkSession.BeginJoin(m_availableSession, new AsyncCallback(JoinCompleted), null);
+                        }
                         break;
                     case State.JoinCompleted:
                         m_state = State.Done;
@@ -85,8 +87,10 @@ namespace Libs.UI.Legacy.Dialogs {
         /// are ignored.
         /// </summary>
         private void JoinCompleted(IAsyncResult result) {
-            if (IsDisposed || m_joinResult != result) {
-                return;
+            lock (this) {
+                if (IsDisposed || m_joinResult != result) {
+                    return;
+                }
             }
 
             try {

@@ -45,7 +45,7 @@ namespace Libs.UI.Legacy.Dialogs
 
             if( m_joinResult != null )
             {
-                NetworkSession.EndJoinInvited( m_joinResult );
+                NetworkSession.EndJoinInvited( m_joinResult ).Dispose();
                 m_joinResult = null;
             }
         }
@@ -71,15 +71,19 @@ namespace Libs.UI.Legacy.Dialogs
                 switch( m_state )
                 {
                     // The async join is started only once; later passes wait in JoinInProgress
-                    // until the completion callback changes the state.
+                    // until the completion callback changes the state. The state is set first,
+                    // and the callback waits for the handle to be stored.
                     case State.Join:
                         {
-                            m_joinResult = NetworkSession.BeginJoinInvited(
-                                1
-                                , JoinCompleted
-                                , null );
-
                             m_state = State.JoinInProgress;
+
+                            lock( this )
+                            {
+                                m_joinResult = NetworkSession.BeginJoinInvited(
+                                    1
+                                    , JoinCompleted
+                                    , null );
+                            }
                         }
                         break;
                     case State.JoinCompleted:
@@ -117,7 +121,10 @@ namespace Libs.UI.Legacy.Dialogs
 
             // Ignores a completion that does not belong to the pending join, including one that
             // arrives after Dispose has cleared it.
-            if( m_joinResult != result ) { return; }
+            lock( this )
+            {
+                if( m_joinResult != result ) { return; }
+            }
 
             try
             {

@@ -82,8 +82,8 @@ namespace Libs.UI.Legacy.Effects {
         public void Draw() {
             if (m_bFullscreenFade) {
                 m_device.RenderState.AlphaBlendEnable = true;
-                m_device.RenderState.AlphaDestinationBlend = Blend.One;
-                m_device.RenderState.AlphaSourceBlend = Blend.One;
+                m_device.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
+                m_device.RenderState.SourceBlend = Blend.SourceAlpha;
                 m_effect.DiffuseColor = Color.Black.ToVector3();
                 m_effect.Alpha = m_alpha;
                 m_quad.Draw(m_effect);

@@ -55,11 +55,16 @@ namespace Libs.UI.Legacy.OldWidgets
 
 
         /// <summary>
-        /// Removal does not adjust the current index, so removing the last item while it is
-        /// selected leaves the index past the end.
+        /// The selection stays on its item when one before it goes; removing the selected last
+        /// item selects the one before it.
         /// </summary>
         public bool RemoveMenuItem(MenuItem menuItem)
         {
+            int index = m_menuItems.IndexOf(menuItem);
+            if (index >= 0 && m_currentItem > 0 && (index < m_currentItem || m_currentItem == m_menuItems.Count - 1))
+            {
+                m_currentItem--;
+            }
             return m_menuItems.Remove(menuItem);
         }
 
@@ -168,6 +173,11 @@ namespace Libs.UI.Legacy.OldWidgets
 
         private MenuItem NextItem()
         {
+            // An empty list has no item to move to.
+            if (m_menuItems.Count == 0)
+            {
+                return null;
+            }
             m_currentItem++;
             // With wrap off the index stops at the last item; with 3 items, Down on index 2 stays
             // at 2, with wrap on it goes to 0.
@@ -179,8 +189,6 @@ namespace Libs.UI.Legacy.OldWidgets
                 }
                 else
                 {
-                    // On an empty list this sets the index to -1, and the following indexer
-                    // throws.
                     m_currentItem = (m_menuItems.Count - 1);
                 }
             }
@@ -191,6 +199,10 @@ namespace Libs.UI.Legacy.OldWidgets
 
         private MenuItem PreviousItem()
         {
+            if (m_menuItems.Count == 0)
+            {
+                return null;
+            }
             m_currentItem--;
             // With wrap on, Up from index 0 jumps to the last item; with wrap off it stays at 0.
             if (m_currentItem < 0)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BeltaRo.UI.Widgets;
 using Libs.UI.Legacy;
+using Libs.UI.Legacy.OldWidgets;
 using Libs.UI.Legacy.View;
 using Xunit;
 
@@ -89,6 +90,19 @@ namespace Classicard.Tests.LibsUILegacy
 
 			Assert.Empty(results);
 			Assert.Equal(0, m_bed.ViewMgr.Count);
+		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void MenuList_UpAndDownWithNoItems_LeaveTheFirstItemSelected(bool bWrapAround)
+		{
+			MenuList menu = new MenuList(string.Empty, bWrapAround);
+			menu.SendMenuEvent(MenuEvent.EMenuEventDown);
+			menu.SendMenuEvent(MenuEvent.EMenuEventUp);
+
+			MenuItem item = menu.AddMenuItem("Only");
+			Assert.Same(item, menu.SelectedItem);
 		}
 	}
 }

@@ -51,6 +51,52 @@ namespace Classicard.Tests.LibsUILegacy
 			Assert.True(session.AllowJoinInProgress);
 		}
 
+		/// <summary>
+		/// Pushes the dialog and runs frames until it hands on its result; a second dialog pushed
+		/// once the first has gone and run a frame less is still waiting for its session.
+		/// </summary>
+		int FramesToResult(IView dialog)
+		{
+			int count = m_results.Count;
+			m_bed.Push(dialog);
+			int frames = 0;
+			while (m_results.Count == count && frames < 600)
+			{
+				m_bed.Frames(1);
+				frames++;
+			}
+			return frames;
+		}
+
+		ViewNetworkSessionCreate<ViewBaseServices> Create(NetworkSessionType type)
+		{
+			return new ViewNetworkSessionCreate<ViewBaseServices>(m_bed.Services, "Creating", "Please wait", new NetworkSessionProperties(),
+				m_results.Add, new NetSessionConfig(PlayerIndex.One, type, true));
+		}
+
+		[Fact]
+		public void ClosedWhileCreatingOrJoining_EndsTheSessionThatNoReceiverGot()
+		{
+			int frames = FramesToResult(Create(NetworkSessionType.SystemLink));
+			NetworkSession host = Assert.IsType<NetworkSession>(Assert.Single(m_results));
+			m_bed.ViewMgr.CloseAll();
+			m_bed.Push(Create(NetworkSessionType.SystemLink));
+			m_bed.Frames(frames - 1);
+			m_bed.ViewMgr.CloseAll();
+			AvailableNetworkSessionCollection found = Find(NetworkSessionType.SystemLink);
+			Assert.Single(found);
+
+			frames = FramesToResult(new ViewNetworkSessionJoin<ViewBaseServices>(m_bed.Services, "Joining", "Please wait", m_results.Add, found[0]));
+			Assert.IsType<NetworkSession>(m_results[1]);
+			m_bed.ViewMgr.CloseAll();
+			m_bed.Push(new ViewNetworkSessionJoin<ViewBaseServices>(m_bed.Services, "Joining", "Please wait", m_results.Add, found[0]));
+			m_bed.Frames(frames - 1);
+			m_bed.ViewMgr.CloseAll();
+			host.Update();
+			Assert.Equal(2, host.AllGamers.Count);
+			Assert.Equal(2, m_results.Count);
+		}
+
 		[Fact]
 		public void Join_JoinsTheFoundSession_HandingItToTheReceiver()
 		{

@@ -132,5 +132,26 @@ namespace Classicard.Tests.LibsUILegacy
 			Assert.Equal(0, m_bed.ViewMgr.Count);
 			Assert.True(only.IsDisposed);
 		}
+
+		[Fact]
+		public void CloseAll_DisposesEveryView_AndTheNextViewGetsTheFocus()
+		{
+			LogView menu = new LogView("menu", m_log);
+			LogView dialog = new LogView("dialog", m_log);
+			m_bed.Push(menu);
+			m_bed.Settle();
+			m_bed.Push(dialog);
+			m_bed.Settle();
+
+			m_bed.ViewMgr.CloseAll();
+			m_bed.Settle();
+			Assert.True(menu.IsDisposed);
+			Assert.True(dialog.IsDisposed);
+
+			m_log.Clear();
+			m_bed.Push(new LogView("next", m_log));
+			m_bed.Settle();
+			Assert.Equal(new[] { "next Focus True" }, m_log);
+		}
 	}
 }
