@@ -142,9 +142,14 @@ namespace Libs.Audio
             if ((ID < m_maxID) && (ID > m_invalidID)&& (m_soundArray[ID].bInUse))
             {
                // XACT cues cannot be played again once stopped, so a fresh cue of the same name is
-               // fetched on every play; the previous cue object is replaced without being
-               // disposed.
-               m_soundArray[ID].cue = m_soundBank.GetCue(m_soundArray[ID].cue.Name);
+               // fetched on every play; the previous cue is disposed once it has ended, while one
+               // still playing is left to sound on beside the new one.
+               Cue oldCue = m_soundArray[ID].cue;
+               m_soundArray[ID].cue = m_soundBank.GetCue(oldCue.Name);
+               if (!oldCue.IsPlaying)
+               {
+                   oldCue.Dispose();
+               }
                m_soundArray[ID].cue.Play();
             }
         }
@@ -175,8 +180,13 @@ namespace Libs.Audio
                 }
                 // A new cue is fetched because a stopped cue cannot be restarted; with music
                 // fading as authored, the old cue's fade may still be heard while the new one
-                // starts.
-                m_soundArray[ID].cue = m_soundBank.GetCue(m_soundArray[ID].cue.Name);
+                // starts, so the old cue is disposed only once it no longer plays.
+                Cue oldCue = m_soundArray[ID].cue;
+                m_soundArray[ID].cue = m_soundBank.GetCue(oldCue.Name);
+                if (!oldCue.IsPlaying)
+                {
+                    oldCue.Dispose();
+                }
                 m_soundArray[ID].cue.Play();
             }
         }
