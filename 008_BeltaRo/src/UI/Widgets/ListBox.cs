@@ -262,7 +262,7 @@ namespace BeltaRo.UI.Widgets
             // An arrow fades in only when there are rows beyond that edge; 0.6 is its maximum
             // opacity.
             m_arrowAlphaUp.Value = (m_beginItemIdx == 0) ? 0.0f : 0.6f;
-            m_arrowAlphaDown.Value = (m_endItemIdx >= m_items.Count) ? 0.0f : 0.6f;
+            m_arrowAlphaDown.Value = (m_beginItemIdx + m_numItems >= m_items.Count) ? 0.0f : 0.6f;
             m_arrowAlphaUp.Update();
             m_arrowAlphaDown.Update();
 
