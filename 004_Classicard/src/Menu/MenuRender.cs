@@ -135,9 +135,12 @@ namespace Classicard.Menu
                 m_menuOptions = null;
             }
 
-            // Only this handler is removed here; the SignedIn and SignedOut handlers stay attached
-            // after Dispose.
+            // The handlers are removed so a disposed menu gets no more events.
             InputConfig.OnControllingPlayerSet -= new DOnControllingPlayerSet(OnControllingPlayerSet);
+            SignedInGamer.SignedIn -= new EventHandler<SignedInEventArgs>(SignedInGamer_SignedIn);
+            SignedInGamer.SignedOut -= new EventHandler<SignedOutEventArgs>(SignedInGamer_SignedOut);
+            m_basicEffect.Dispose();
+            m_spriteBatch.Dispose();
             base.Dispose();
         }
 
