@@ -117,9 +117,8 @@ namespace Libs.Render.Particles.Basic
                 {
                     //swap with last active particle & clear dead 
                     m_particleCount--;
-                    // The dead particle swaps with the last live one, but i still advances, so the
-                    // particle moved into slot i is neither updated nor checked until the next
-                    // call.
+                    // The dead particle swaps with the last live one, and slot i is visited again
+                    // so the particle moved into it is updated in this call too.
                     VertexPositionColorSize tmpPos = m_positions[m_particleCount];
                     m_positions[m_particleCount] = m_positions[i];
                     m_positions[i] = tmpPos;
@@ -127,6 +126,7 @@ namespace Libs.Render.Particles.Basic
                     ParticleData tmpData = m_data[m_particleCount];
                     m_data[m_particleCount] = m_data[i];
                     m_data[i] = tmpData;
+                    i--;
                 }
             }
             return m_particleCount > 0;
